@@ -307,6 +307,7 @@ namespace SelveTec
         FINAL_COOL_OFF,
         TOP_OFF,
         CONSTANT_VOLTAGE,
+        RST = 0x0F,
     }
 
     public enum CHARGER_PACK_AMPHRS

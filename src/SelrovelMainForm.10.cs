@@ -4,11 +4,6 @@ using System.Windows.Forms;
 using System.Threading;
 using Peak.Can.Basic;
 using ZedGraph;
-using SelrovelPGNParser;
-using FlashFilenameDB;
-using SelrovelCAN_DBC;
-using SelrovelAPC;
-using SevenZip;
 
 
 namespace SelveTec

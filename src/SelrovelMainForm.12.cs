@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Data;
 using System.ComponentModel;
-using ZedGraphPlottingData;
+using static SelveTec.ZedGraphPlottingData;
 using ChartFX.WinForms.Gauge;
 using System.Globalization; // parse hex http://stackoverflow.com/questions/364750/convert-hex-to-int-in-c-sharp
 

@@ -9,8 +9,6 @@ namespace SelveTec
     using System.Collections.Generic;
     using System.IO;
     using System.Windows.Forms;
-    using Selrovel;
-    using Selrovel.Utilities;
 
     public partial class SelrovelMainForm : Form
     {

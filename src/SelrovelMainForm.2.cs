@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using System.Threading;
 using System.IO.Ports;
 using ZedGraph;
-using SelrovelFirmwareDownload;
 
 namespace SelveTec
 {
@@ -20,12 +19,6 @@ namespace SelveTec
     {
         #region Delegates used for graphic user interface threads
 
-        public delegate void UpdateGUIDelegate();
-        public delegate void UpdateMCHistoryUploadDelegate();
-        public delegate void RestartBGProcessesDelegate();
-        public delegate void SendSamplingButtonClickEventDelegate();
-        public delegate void UpdateStatusDisplayDelegate();
-        public delegate void ParseFileDelegate(string[] filenames);
 
         public delegate void UpdateDisplay(); //Delegate to dashboard display
 
@@ -386,7 +379,7 @@ namespace SelveTec
 
             // The semaphore starts with one free slot and allows at most one, so it acts as a
             // mutex around cell data shared between the GUI and the worker thread.
-            this.m_cellupdateSemaphore = new System.Threading.Semaphore(1, 1); //For safekeeping of data between GUI and thread.
+            m_cellupdateSemaphore = new System.Threading.Semaphore(1, 1); //For safekeeping of data between GUI and thread.
 
             #endregion
             

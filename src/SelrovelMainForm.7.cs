@@ -15,7 +15,6 @@ namespace SelveTec
     {
 
         #region VARIABLES
-        private delegate void ReadCANBusHandlerDelegate();
         #endregion
 
         /// <summary>
@@ -438,8 +437,8 @@ namespace SelveTec
         {
             // Sets the handle of the Receive Event
             //
-            var handle = Convert.ToUInt32(m_canMsgEvent.SafeWaitHandle.DangerousGetHandle().ToInt32());
-            var result = PCANBasic.SetValue(m_pcanDevHandle, TPCANParameter.PCAN_RECEIVE_EVENT, ref handle, sizeof(UInt32));
+            var handle = Convert.ToUInt64(m_canMsgEvent.SafeWaitHandle.DangerousGetHandle().ToInt64());
+            var result = PCANBasic.SetValue(m_pcanDevHandle, TPCANParameter.PCAN_RECEIVE_EVENT, ref handle, sizeof(UInt64));
             // If this fails the event is never signalled by the driver, and the loop below waits
             // on it with nothing to wake it.
             if (result != TPCANStatus.PCAN_ERROR_OK)

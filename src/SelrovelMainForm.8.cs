@@ -11,7 +11,6 @@ using TPCANHandle = System.UInt16;
 
 using ZedGraph;
 
-using SelveTec.BMS;
 
 namespace SelveTec
 {

@@ -4,7 +4,6 @@ namespace SelveTec
     using System.Windows.Forms;
 
     using System.ComponentModel;
-    using SelrovelDiagnosticsFramework;
     using ChartFX.WinForms;
     using ChartFX.WinForms.Gauge;
     using ChartFX.WinForms.Gauge.Primitives;
