@@ -954,6 +954,54 @@ namespace SelveTec
         }
 
         
+        /// <summary>
+        /// Writes the curves of PlotObject to FileName in the layout that ReadBufferFullOfData reads
+        /// back: the header block, then one line a sample holding the curves' values in the order of
+        /// the plot's selected items, separated by semicolons.
+        /// </summary>
+        public bool SaveCapturedData()
+        {
+            if (m_plotDataObject == null)
+            {
+                m_strErrorCode = "SaveCapturedData: No plot object to save";
+                return false;
+            }
+            ZedGraphPlottingData.PGNPlottingSyncData[] syncData = m_plotDataObject.GetPlotSyncData;
+            int numCurves = 0;
+            foreach (ZedGraphPlottingData.AxisManager axis in m_plotDataObject.AxisData)
+                numCurves += axis.m_numCurves;
+            SingleCurveManager[] curves = new SingleCurveManager[numCurves];
+            int numRows = numCurves > 0 ? int.MaxValue : 0;
+            for (int col = 0; col < numCurves; col++)
+            {
+                curves[col] = m_plotDataObject.AxisData[syncData[col].ZedAxisID].scm[syncData[col].ZedCurveID];
+                m_strDataHeaders[col] = curves[col].Label;
+                m_strDataUnits[col] = curves[col].Unit;
+                numRows = Math.Min(numRows, curves[col].CurveData.Count);
+            }
+            if (numRows == 0)
+            {
+                m_strErrorCode = "SaveCapturedData: No captured data to save";
+                return false;
+            }
+            m_iNumberOfColumns = numCurves;
+
+            if (!InitializeDataFileForWriting(false))
+                return false;
+            string[] values = new string[numCurves];
+            for (int row = 0; row < numRows; row++)
+            {
+                for (int col = 0; col < numCurves; col++)
+                    values[col] = curves[col].CurveData[row].Y.ToString();
+                if (!CopyRowsToDataFile(string.Join(";", values), 1))
+                {
+                    CloseDataFile();
+                    return false;
+                }
+            }
+            return CloseDataFile();
+        }
+
          #region PUBLIC PROPERTIES
         public string DataTimeStamp { get { return m_strDateTimeString; } }
        

@@ -516,4 +516,134 @@ namespace SelveTec
         BAD_REC_CHECKSUM    /* BAD Hex record checksum! */
 
     }
+
+    /// <summary>
+    /// Plot-variable codes: each PGN chart entry's PGNHash holds one of these, and the plot
+    /// sampling in CANDatatimer maps it to the variable that the receive code fills.
+    /// </summary>
+    public enum PGNPlottingOffset
+    {
+        SPEED_PGN_BASE = 1,
+        CHARGER_CURRENT_BASE = 2,
+        CONTROLLER_THROTTLE_BASE = 3,
+        MOTOR_CURRENT_BASE = 4,
+        MOTOR_VOLTAGE_BASE = 5,
+        BATTERY_LEVEL_BASE = 6,
+        BATTERY_TEMP_BASE = 7,
+        MOTOR_SPEED_BASE = 8,
+        MC_TEMP_BASE = 9,
+        MC_TEMP_CAP1_BASE = 10,
+        MC_TEMP_CAP2_BASE = 11,
+        MC_TEMP_CAP3_BASE = 12,
+        MC_BUS_VOLTAGE_BASE = 13,
+        MC_BUS_CURRENT_BASE = 14,
+        FRONT_CALIBRATION_TEMP_BASE = 15,
+        FRONT_AMBIENT_TEMP_BASE = 16,
+        FRONT_MOD1_TEMP_BASE = 17,
+        FRONT_MOD2_TEMP_BASE = 18,
+        FRONT_MOD3_TEMP_BASE = 19,
+        FRONT_MOD4_TEMP_BASE = 20,
+        FRONT_MOD5_TEMP_BASE = 21,
+        FRONT_MOD6_TEMP_BASE = 22,
+        REAR_CALIBRATION_TEMP_BASE = 23,
+        REAR_AMBIENT_TEMP_BASE = 24,
+        REAR_MOD1_TEMP_BASE = 25,
+        REAR_MOD2_TEMP_BASE = 26,
+        REAR_MOD3_TEMP_BASE = 27,
+        REAR_MOD4_TEMP_BASE = 28,
+        REAR_MOD5_TEMP_BASE = 29,
+        REAR_MOD6_TEMP_BASE = 30,
+        CELL_1_BOARD_1_VOLTAGE_BASE = 31,
+        CELL_2_BOARD_1_VOLTAGE_BASE = 32,
+        CELL_3_BOARD_1_VOLTAGE_BASE = 33,
+        CELL_4_BOARD_1_VOLTAGE_BASE = 34,
+        CELL_5_BOARD_1_VOLTAGE_BASE = 35,
+        CELL_6_BOARD_1_VOLTAGE_BASE = 36,
+        CELL_7_BOARD_1_VOLTAGE_BASE = 37,
+        CELL_8_BOARD_1_VOLTAGE_BASE = 38,
+        CELL_9_BOARD_1_VOLTAGE_BASE = 39,
+        CELL_10_BOARD_1_VOLTAGE_BASE = 40,
+        CELL_1_BOARD_2_VOLTAGE_BASE = 41,
+        CELL_2_BOARD_2_VOLTAGE_BASE = 42,
+        CELL_3_BOARD_2_VOLTAGE_BASE = 43,
+        CELL_4_BOARD_2_VOLTAGE_BASE = 44,
+        CELL_5_BOARD_2_VOLTAGE_BASE = 45,
+        CELL_6_BOARD_2_VOLTAGE_BASE = 46,
+        CELL_7_BOARD_2_VOLTAGE_BASE = 47,
+        CELL_8_BOARD_2_VOLTAGE_BASE = 48,
+        CELL_9_BOARD_2_VOLTAGE_BASE = 49,
+        CELL_10_BOARD_2_VOLTAGE_BASE = 50,
+        CELL_1_BOARD_3_VOLTAGE_BASE = 51,
+        CELL_2_BOARD_3_VOLTAGE_BASE = 52,
+        CELL_3_BOARD_3_VOLTAGE_BASE = 53,
+        CELL_4_BOARD_3_VOLTAGE_BASE = 54,
+        CELL_5_BOARD_3_VOLTAGE_BASE = 55,
+        CELL_6_BOARD_3_VOLTAGE_BASE = 56,
+        CELL_7_BOARD_3_VOLTAGE_BASE = 57,
+        CELL_8_BOARD_3_VOLTAGE_BASE = 58,
+        CELL_9_BOARD_3_VOLTAGE_BASE = 59,
+        CELL_10_BOARD_3_VOLTAGE_BASE = 60,
+        CELL_1_BOARD_4_VOLTAGE_BASE = 61,
+        CELL_2_BOARD_4_VOLTAGE_BASE = 62,
+        CELL_3_BOARD_4_VOLTAGE_BASE = 63,
+        CELL_4_BOARD_4_VOLTAGE_BASE = 64,
+        CELL_5_BOARD_4_VOLTAGE_BASE = 65,
+        CELL_6_BOARD_4_VOLTAGE_BASE = 66,
+        CELL_7_BOARD_4_VOLTAGE_BASE = 67,
+        CELL_8_BOARD_4_VOLTAGE_BASE = 68,
+        CELL_9_BOARD_4_VOLTAGE_BASE = 69,
+        CELL_10_BOARD_4_VOLTAGE_BASE = 70,
+        BMS_1_HI_BOARD_TEMP_BASE = 71,
+        BMS_1_LO_BOARD_TEMP_BASE = 72,
+        BMS_2_HI_BOARD_TEMP_BASE = 73,
+        BMS_2_LO_BOARD_TEMP_BASE = 74,
+        BMS_3_HI_BOARD_TEMP_BASE = 75,
+        BMS_3_LO_BOARD_TEMP_BASE = 76,
+        BMS_4_HI_BOARD_TEMP_BASE = 77,
+        BMS_4_LO_BOARD_TEMP_BASE = 78,
+        BMS_1_AMBIENT_TEMP_BASE = 79,
+        BMS_2_AMBIENT_TEMP_BASE = 80,
+        BMS_3_AMBIENT_TEMP_BASE = 81,
+        BMS_4_AMBIENT_TEMP_BASE = 82,
+        BMS_1_HI_VOLTAGE_BASE = 83,
+        BMS_1_LO_VOLTAGE_BASE = 84,
+        BMS_2_HI_VOLTAGE_BASE = 85,
+        BMS_2_LO_VOLTAGE_BASE = 86,
+        BMS_3_HI_VOLTAGE_BASE = 87,
+        BMS_3_LO_VOLTAGE_BASE = 88,
+        BMS_4_HI_VOLTAGE_BASE = 89,
+        BMS_4_LO_VOLTAGE_BASE = 90,
+        TILTLOCK_CURRENT_BASE = 91,
+        TILTLOCK_VERTSENSOR_BASE = 92,
+        TILTLOCK_HORIZSENSOR_BASE = 93,
+        TILTLOCK_STATUS_BASE = 94,
+        TILTLOCK_SWITCHSTATUS_BASE = 95,
+        TILTLOCK_CHECKSEQOK_BASE = 96,
+        TILTLOCK_CAMSWITCH_BASE = 97,
+        TILTLOCK_FAULTSTATE_BASE = 98,
+        BT_CANIO_LOCK_BASE = 99,
+        BT_CANIO_UNLOCK_BASE = 100,
+    }
+
+    /// <summary>
+    /// Maximum lengths, in hex characters, of the fields of the read and command edit forms.
+    /// </summary>
+    public enum ProcessReadConfigDataConstants
+    {
+        TWO_CHARS = 2,
+        THREE_CHARS = 3,
+        FOUR_CHARS = 4,
+        EIGHT_CHARS = 8
+    }
+
+    /// <summary>
+    /// CANopen data-type codes of a .dcf entry's DataType byte.
+    /// </summary>
+    public static class enDataTypes
+    {
+        public const byte INT16 = 0x03;
+        public const byte INT32 = 0x04;
+        public const byte UINT16 = 0x06;
+        public const byte UINT32 = 0x07;
+    }
 }

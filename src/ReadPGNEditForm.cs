@@ -148,7 +148,7 @@ namespace SelveTec
         /// Empty text is left alone, which ends the TextChanged loop when nothing parses, since
         /// TryParse fails on an empty string.
         /// </summary>
-        private void TruncateCtrlText(TextBox tb, string str)
+        private static void TruncateCtrlText(TextBox tb, string str)
         {
             if (str != string.Empty)
             {
@@ -168,7 +168,7 @@ namespace SelveTec
         /// shorter text. One bad keystroke is therefore undone: "1A3G" fails to parse, becomes
         /// "1A3", which parses and stops.
         /// </summary>
-        private void ProcessTextBox(TextBox tb, int ilen)
+        internal static void ProcessTextBox(TextBox tb, int ilen)
         {
             bool bResult = false;
             byte bOut = 0;

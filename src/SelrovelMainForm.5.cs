@@ -360,7 +360,7 @@ namespace SelveTec
                 // Each image is loaded in its own try block, so a missing or unreadable file
                 // leaves only that field untouched and loading continues with the rest.
                 // Image.FromFile holds the file open for as long as the Image lives.
-                this.imgAntennaIndicator = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\antenna.gif");
+                this.imgAntennaIndicator = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "antenna.gif"));
             }
             catch (Exception fileException)
             {
@@ -368,7 +368,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgAntennaIndicatorOff = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\antennaOff.gif");
+                this.imgAntennaIndicatorOff = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "antennaOff.gif"));
             }
             catch (Exception fileException)
             {
@@ -376,7 +376,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgBatteryChargingIndicator = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\batterycharging.bmp");
+                this.imgBatteryChargingIndicator = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "batterycharging.bmp"));
             }
             catch (Exception fileException)
             {
@@ -384,7 +384,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgBatteryChargingIndicatorOff = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\batterychargingOff.bmp");
+                this.imgBatteryChargingIndicatorOff = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "batterychargingOff.bmp"));
             }
             catch (Exception fileException)
             {
@@ -392,7 +392,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgBlueToothIndicator = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\Bluetooth.jpg");
+                this.imgBlueToothIndicator = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "Bluetooth.jpg"));
             }
             catch (Exception fileExceptin)
             {
@@ -400,7 +400,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgBlueToothIndicatorOff = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\BluetoothOff.jpg");
+                this.imgBlueToothIndicatorOff = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "BluetoothOff.jpg"));
             }
             catch (Exception fileException)
             {
@@ -408,7 +408,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgChargingAlertIndicator = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\ChargingSymbol.bmp");
+                this.imgChargingAlertIndicator = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "ChargingSymbol.bmp"));
             }
             catch (Exception fileException)
             {
@@ -416,7 +416,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgChargingAlertIndicatorOff = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\ChargingSymbolOff.bmp");
+                this.imgChargingAlertIndicatorOff = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "ChargingSymbolOff.bmp"));
             }
             catch (Exception fileException)
             {
@@ -424,7 +424,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgElectricPlugIndicator = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\electricPlug.jpg");
+                this.imgElectricPlugIndicator = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "electricPlug.jpg"));
             }
             catch (Exception fileException)
             {
@@ -432,7 +432,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgElectricPlugIndicatorOff = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\electricPlugOff.jpg");
+                this.imgElectricPlugIndicatorOff = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "electricPlugOff.jpg"));
             }
             catch (Exception fileException)
             {
@@ -440,7 +440,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgEngineHotIndicator = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\EngineHotSymbol.jpg");
+                this.imgEngineHotIndicator = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "EngineHotSymbol.jpg"));
             }
             catch (Exception fileException)
             {
@@ -448,7 +448,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgEngineHotIndicatorOff = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\EngineHotSymbolOff.jpg");
+                this.imgEngineHotIndicatorOff = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "EngineHotSymbolOff.jpg"));
             }
             catch (Exception fileException)
             {
@@ -456,7 +456,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgGoIndicator = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\GoIndicator.bmp");
+                this.imgGoIndicator = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "GoIndicator.bmp"));
             }
             catch (Exception fileException)
             {
@@ -464,7 +464,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgGoIndicatorOff = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\GoIndicatorOff.bmp");
+                this.imgGoIndicatorOff = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "GoIndicatorOff.bmp"));
             }
             catch (Exception fileException)
             {
@@ -472,7 +472,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgHiBeamIndicator = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\HiBeam.jpg");
+                this.imgHiBeamIndicator = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "HiBeam.jpg"));
             }
             catch (Exception fileException)
             {
@@ -480,7 +480,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgHiBeamIndicatorOff = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\HiBeamOff.jpg");
+                this.imgHiBeamIndicatorOff = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "HiBeamOff.jpg"));
             }
             catch (Exception fileException)
             {
@@ -488,7 +488,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgKickStandIndicator = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\KickStandSymbol.bmp");
+                this.imgKickStandIndicator = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "KickStandSymbol.bmp"));
             }
             catch (Exception fileException)
             {
@@ -496,7 +496,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgKickStandindicatorOff = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\KickStandSymbolOff.bmp");
+                this.imgKickStandindicatorOff = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "KickStandSymbolOff.bmp"));
             }
             catch (Exception fileException)
             {
@@ -504,7 +504,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgLeftBlinkerIndicator = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\LeftBlinker.bmp");
+                this.imgLeftBlinkerIndicator = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "LeftBlinker.bmp"));
             }
             catch (Exception fileException)
             {
@@ -512,7 +512,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgLeftBlinkerIndicatorOff = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\LeftBlinkerOff.bmp");
+                this.imgLeftBlinkerIndicatorOff = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "LeftBlinkerOff.bmp"));
             }
             catch (Exception fileException)
             {
@@ -520,7 +520,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgLoBeamIndicator = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\LoBeam.jpg");
+                this.imgLoBeamIndicator = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "LoBeam.jpg"));
             }
             catch (Exception fileException)
             {
@@ -528,7 +528,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgLoBeamIndicatorOff = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\LoBeamOff.jpg");
+                this.imgLoBeamIndicatorOff = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "LoBeamOff.jpg"));
             }
             catch (Exception fileException)
             {
@@ -536,7 +536,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgMaintenanceIndicator = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\MaintenanceSymbol.jpg");
+                this.imgMaintenanceIndicator = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "MaintenanceSymbol.jpg"));
             }
             catch (Exception fileException)
             {
@@ -544,7 +544,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgMaintenanceIndicatorOff = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\MaintenanceSymbolOff.jpg");
+                this.imgMaintenanceIndicatorOff = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "MaintenanceSymbolOff.jpg"));
             }
             catch (Exception fileException)
             {
@@ -552,7 +552,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgParkingLampsIndicator = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\ParkingLamps.bmp");
+                this.imgParkingLampsIndicator = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "ParkingLamps.bmp"));
             }
             catch (Exception fileException)
             {
@@ -560,7 +560,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgParkingLampsIndicatorOff = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\ParkingLampsOff.bmp");
+                this.imgParkingLampsIndicatorOff = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "ParkingLampsOff.bmp"));
             }
             catch (Exception fileException)
             {
@@ -568,7 +568,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgReadyIndicator = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\ReadyIndicator.bmp");
+                this.imgReadyIndicator = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "ReadyIndicator.bmp"));
             }
             catch (Exception fileException)
             {
@@ -576,7 +576,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgReadyIndicatorOff = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\ReadyIndicatorOff.bmp");
+                this.imgReadyIndicatorOff = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "ReadyIndicatorOff.bmp"));
             }
             catch (Exception fileException)
             {
@@ -584,7 +584,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgReverseIndicator = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\ReverseSymbol.jpg");
+                this.imgReverseIndicator = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "ReverseSymbol.jpg"));
             }
             catch (Exception fileException)
             {
@@ -592,7 +592,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgReverseIndicatorOff = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\ReverseSymbolOff.jpg");
+                this.imgReverseIndicatorOff = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "ReverseSymbolOff.jpg"));
             }
             catch (Exception fileException)
             {
@@ -600,7 +600,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgRightBlinkerIndicator = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\RightBlinker.bmp");
+                this.imgRightBlinkerIndicator = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "RightBlinker.bmp"));
             }
             catch (Exception fileException)
             {
@@ -608,7 +608,7 @@ namespace SelveTec
             }
             try
             {
-                this.imgRightBlinkerIndicatorOff = Image.FromFile("" + this.m_strWorkingDirectory + "\\Images\\RightBlinkerOff.bmp");
+                this.imgRightBlinkerIndicatorOff = Image.FromFile(Path.Combine(this.m_strWorkingDirectory, "Images", "RightBlinkerOff.bmp"));
             }
             catch (Exception fileException)
             {

@@ -164,7 +164,7 @@ namespace SelveTec
                 m_vMainFrm.BeginInvoke(m_vMainFrm.m_selrovelGUIUpdateDelegate, new object[] { info, ipercentage });
 
                 // The size of the byte array we transfer is 128
-                can_msg = can_msgs.GetLiTiltMemoryAccessRequestCmd(address>>1, 128, 2); //>> 1 == /2  
+                can_msg = can_msgs.GetLiTiltMemoryAccessRequestCmd(address>>1, 128, 2, 128, 0); //>> 1 == /2  
 
                 can_status = can_msgs.SendCANMessage(can_msg, m_pcanDevHandle);
                 if (can_status != TPCANStatus.PCAN_ERROR_OK)
@@ -373,7 +373,7 @@ namespace SelveTec
             TPCANStatus can_status = TPCANStatus.PCAN_ERROR_UNKNOWN;
             // The reboot is a memory access request with command code 6, address 0 and length 0.
             // Success means only that the frame was posted, because no reply is awaited.
-            can_msg = can_msgs.GetLiTiltMemoryAccessRequestCmd(0x00, 0, 6);
+            can_msg = can_msgs.GetLiTiltMemoryAccessRequestCmd(0x00, 0, 6, 128, 0);
             can_status = can_msgs.SendCANMessage(can_msg, m_pcanDevHandle);
             if (can_status != TPCANStatus.PCAN_ERROR_OK)
             {
