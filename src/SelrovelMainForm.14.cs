@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.IO;                        // need for StreamWriter etc.
 
 
-using ChartFX.WinForms;  //--> must add [v. 6] dynamic link library to the References to be able to use directly.
-using ChartFX.WinForms.Gauge;
  
 using Peak.Can.Basic;
 using ZedGraph;

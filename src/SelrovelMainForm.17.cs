@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using ChartFX.WinForms.Gauge;
 using Peak.Can.Basic;
 
 

@@ -3,7 +3,6 @@ using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using ZedGraph;
-using ChartFX.WinForms.Gauge;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 

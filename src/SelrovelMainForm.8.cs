@@ -69,7 +69,7 @@ namespace SelveTec
                     dblDashSpeed = ( ( msg.DATA[ 0 ] + 1.0 ) / 256.0 ) * 100.0;
                     // The raw byte is saved separately from the scaled percent so other code can
                     // use the unscaled reading.
-                    iSavedFuelGauge = (int)msg.DATA[0];
+                    iSavedFuelGauge = (ushort)msg.DATA[0];
                     verticalGaugeScooterFuel.MainValue = dblDashSpeed;
                     verticalGaugeScooterFuel.Update();
                     tbNumericFuelGauge.Text = dblDashSpeed.ToString("");

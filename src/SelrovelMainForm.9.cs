@@ -10,7 +10,6 @@ using ZedGraph;
 
 using Peak.Can.Basic;
 using TPCANHandle = System.UInt16;
-using ChartFX.WinForms.Gauge;
 
 namespace SelveTec
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using ZedGraph;
 using System.Collections.Generic;
-using ChartFX.WinForms.Gauge;
 
 #endregion
 

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Text;
 using System;
-using ChartFX.WinForms;
 using System.Windows.Forms;
 using System.ComponentModel;
-using ChartFX.WinForms.Gauge;
 using ZedGraph;
 using System.Drawing;
 

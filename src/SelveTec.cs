@@ -4,9 +4,7 @@ namespace SelveTec
     using System.Windows.Forms;
 
     using System.ComponentModel;
-    using ChartFX.WinForms;
     using ChartFX.WinForms.Gauge;
-    using ChartFX.WinForms.Gauge.Primitives;
 
     /// <summary>
     /// Form whose only child is a ChartFX digital gauge panel; all setup happens in the designer

@@ -436,13 +436,13 @@ namespace SelveTec
 
             // The last segment index is the segment count itself. The first segment, index 0,
             // supplies the start address.
-            segmentCount = fd.GetNumberofSegments();
-            endSegment = fd.GetsegmentAddress(segmentCount);
-            endOffset = fd.GethighestSegAddress(segmentCount);
+            segmentCount = (uint)fd.GetNumberofSegments();
+            endSegment = (uint)fd.GetsegmentAddress(segmentCount);
+            endOffset = (uint)fd.GethighestSegAddress(segmentCount);
 
             endAddress = endSegment + endOffset;
-            startSegment = fd.GetsegmentAddress(0);
-            startOffset = fd.GetLowestSegAddress(0);
+            startSegment = (uint)fd.GetsegmentAddress(0);
+            startOffset = (uint)fd.GetLowestSegAddress(0);
             startAddress = startSegment + startOffset;
             // The end address is inclusive, so the span is end - start + 1 bytes, split into full
             // 0x300 blocks plus a remainder block. Example: start 0x1000 and end 0x1700 give 2
@@ -554,7 +554,7 @@ namespace SelveTec
                             if(offsetAddress > 65535)
                             {
                                 pageCounter ++;
-                                offsetAddress = fd.GetLowestSegAddress(pageCounter);
+                                offsetAddress = (uint)fd.GetLowestSegAddress(pageCounter);
                             }
                             BlockChecksum += pgmData[mcb];
                             codeChecksum += pgmData[mcb];
@@ -589,7 +589,7 @@ namespace SelveTec
                             if(offsetAddress > 65535)
                             {
                                 pageCounter ++;
-                                offsetAddress = fd.GetLowestSegAddress(pageCounter);
+                                offsetAddress = (uint)fd.GetLowestSegAddress(pageCounter);
                             }
                             BlockChecksum += pgmData[mcb];
                             codeChecksum += pgmData[mcb];
