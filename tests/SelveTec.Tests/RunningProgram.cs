@@ -1,0 +1,172 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SelveTec.Tests
+{
+    /// <summary>
+    /// The program as a user runs it: SelrovelMainForm built and run on its own UI thread, in the
+    /// build output folder, with the CAN stand-in's RX and TX files set once the form is up. The
+    /// tests play the bike by appending frames to RX and reading what the program wrote to TX.
+    /// </summary>
+    public sealed class RunningProgram : IDisposable
+    {
+        public readonly string RxFile = Path.Combine(Path.GetTempPath(), "selvetec-test-rx-" + Guid.NewGuid().ToString("N") + ".txt");
+        public readonly string TxFile = Path.Combine(Path.GetTempPath(), "selvetec-test-tx-" + Guid.NewGuid().ToString("N") + ".txt");
+        public SelrovelMainForm Form;
+        public Exception StartError;
+        readonly Thread uiThread;
+
+        public RunningProgram()
+        {
+            Environment.SetEnvironmentVariable("PCAN_STANDIN_RX", null);
+            Environment.SetEnvironmentVariable("PCAN_STANDIN_TX", null);
+            var started = new ManualResetEventSlim();
+            uiThread = new Thread(() =>
+            {
+                try
+                {
+                    Form = new SelrovelMainForm();
+                    Form.Shown += (s, e) => started.Set();
+                    Application.Run(Form);
+                }
+                catch (Exception ex)
+                {
+                    StartError = ex;
+                    started.Set();
+                }
+            });
+            uiThread.SetApartmentState(ApartmentState.STA);
+            uiThread.IsBackground = true;
+            uiThread.Start();
+            started.Wait(TimeSpan.FromSeconds(60));
+            File.WriteAllText(RxFile, "");
+            File.WriteAllText(TxFile, "");
+            Environment.SetEnvironmentVariable("PCAN_STANDIN_RX", RxFile);
+            Environment.SetEnvironmentVariable("PCAN_STANDIN_TX", TxFile);
+        }
+
+        public string Folder { get { return Path.GetDirectoryName(typeof(SelrovelMainForm).Assembly.Location); } }
+
+        /// <summary>A private field of the form (a control, a flag, a path).</summary>
+        public T Get<T>(string name)
+        {
+            FieldInfo f = typeof(SelrovelMainForm).GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            return (T)f.GetValue(Form);
+        }
+
+        public void Set(string name, object value)
+        {
+            typeof(SelrovelMainForm).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(Form, value);
+        }
+
+        public void OnUi(Action action) { Form.Invoke(action); }
+
+        public T OnUi<T>(Func<T> func) { return (T)Form.Invoke(func); }
+
+        /// <summary>A control's text, read on the UI thread.</summary>
+        public string Text(string control) { return OnUi(() => Get<Control>(control).Text); }
+
+        /// <summary>Raises Click on the control as a user's click does, through what is subscribed.</summary>
+        public void Click(string control)
+        {
+            OnUi(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Get<Control>(control), new object[] { EventArgs.Empty }));
+        }
+
+        /// <summary>Starts a click on the UI thread and returns at once, for clicks that open a modal box.</summary>
+        public void BeginClick(string control)
+        {
+            Form.BeginInvoke(new Action(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Get<Control>(control), new object[] { EventArgs.Empty })));
+        }
+
+        public void Check(string radioOrCheckBox, bool value = true)
+        {
+            OnUi(() =>
+            {
+                Control c = Get<Control>(radioOrCheckBox);
+                if (c is RadioButton) ((RadioButton)c).Checked = value; else ((CheckBox)c).Checked = value;
+            });
+        }
+
+        public void Type(string textBox, string text) { OnUi(() => Get<Control>(textBox).Text = text); }
+
+        /// <summary>Presses a key in a control, through its KeyDown and KeyPress handlers.</summary>
+        public void PressKey(string control, Keys key)
+        {
+            OnUi(() =>
+            {
+                Control c = Get<Control>(control);
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new KeyEventArgs(key) });
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new KeyPressEventArgs((char)key) });
+            });
+        }
+
+        /// <summary>Appends frames ("ID DLC B0 ...") to the stand-in's RX file, as the bike sends them.</summary>
+        public void Receive(params string[] frames) { File.AppendAllLines(RxFile, frames); }
+
+        /// <summary>The frames the program has written to the stand-in's TX file.</summary>
+        public string[] Sent() { return File.ReadAllLines(TxFile); }
+
+        public void ClearSent() { File.WriteAllText(TxFile, ""); }
+
+        /// <summary>Waits until the condition, read on the UI thread, holds.</summary>
+        public bool WaitFor(Func<bool> condition, int milliseconds = 10000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                if (OnUi(condition))
+                    return true;
+                Thread.Sleep(50);
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Waits for a message box (or any other modal form) to open, closes it and returns its
+        /// text and the texts of its labels, or null when none opens.
+        /// </summary>
+        public string CloseMessageBox(int milliseconds = 10000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                string text = OnUi(() =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Modal);
+                    if (box == null)
+                        return null;
+                    string all = box.Text + "|" + string.Join("|", AllText(box));
+                    box.Close();
+                    return all;
+                });
+                if (text != null)
+                    return text;
+                Thread.Sleep(50);
+            }
+            return null;
+        }
+
+        static string[] AllText(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x.Text }.Concat(AllText(x))).Where(t => !string.IsNullOrEmpty(t)).ToArray();
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("PCAN_STANDIN_RX", null);
+            Environment.SetEnvironmentVariable("PCAN_STANDIN_TX", null);
+            File.Delete(RxFile);
+            File.Delete(TxFile);
+        }
+    }
+
+    [CollectionDefinition("program")]
+    public class ProgramCollection : ICollectionFixture<RunningProgram> { }
+}
