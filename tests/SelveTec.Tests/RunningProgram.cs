@@ -142,7 +142,9 @@ namespace SelveTec.Tests
                     Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Modal);
                     if (box == null)
                         return null;
-                    string all = box.Text + "|" + string.Join("|", AllText(box));
+                    // Mono's message box draws its text itself and keeps it in a field of its own.
+                    FieldInfo message = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    string all = box.Text + "|" + (message == null ? "" : message.GetValue(box) + "|") + string.Join("|", AllText(box));
                     box.Close();
                     return all;
                 });
