@@ -194,6 +194,10 @@ namespace SelveTec
 
         private void ResizeableGraphingSurface_Resize(object sender, EventArgs e)
         {
+            // Under Mono the form is scaled to its font inside InitializeComponent, which raises
+            // Resize before Load has captured the baselines; that resize is left as laid out.
+            if (windowSize.IsEmpty)
+                return;
             ResizeAndLocateControls();
             zedGraphResizeCtrl.Invalidate();
             zedGraphResizeCtrl.Show();
