@@ -605,11 +605,12 @@ namespace SelveTec
                     break;
                 
                 case FirmwareDownloadTarget.FW_DNLD_VX1NIMOTORCONTROLLER:
+                case FirmwareDownloadTarget.FW_DNLD_VX3LI_MOTORCONTROLLER:
                     // After the download attempt, StopBoot is sent whether it passed or failed, so
                     // the controller is told to leave its boot mode either way.
                     mctgt = new MotorController(this, MotorControllerInterfaceReason.FIRMWARE_DOWNLOAD);
                     mctgt.PCANDeviceHandle = m_pcanDevHandle;
-                    mctgt.ApplicationFile = m_strMotorControllerFirmwareFileName;
+                    mctgt.ApplicationFile = (fwdnldTarget == FirmwareDownloadTarget.FW_DNLD_VX3LI_MOTORCONTROLLER) ? m_strVX3LiMCFirmwareFileName : m_strMotorControllerFirmwareFileName;
                     if (mctgt.SelrovelVX1NiMCFirmwareDownload() == false)
                     {
                         this.BeginInvoke(m_selrovelGUIUpdateDelegate,

@@ -727,7 +727,7 @@ namespace SelveTec
 
         /// <summary>
         /// This picks the motor controller firmware file. The path is stored in
-        /// m_strMotorControllerFirmwareFileName, which is read by btnVX3LiFWDownloadMCProg_Click.
+        /// m_strVX3LiMCFirmwareFileName, which is read by btnVX3LiFWDownloadMCProg_Click.
         /// </summary>
         private void btnVX3LiFWDownloadMCBrowse_Click(object sender, EventArgs e)
         {
@@ -741,7 +741,7 @@ namespace SelveTec
                 //
                 //	Return the file name back to a string argument
                 //
-                m_strMotorControllerFirmwareFileName = this.opnFileDlgFirmware.FileName;
+                m_strVX3LiMCFirmwareFileName = this.opnFileDlgFirmware.FileName;
                 //
                 //	Enable the Program button...
                 //
@@ -749,7 +749,7 @@ namespace SelveTec
                 //
                 //	Post the filename to the status...
                 //
-                this.tbVX3LiFWDownloadMCHexFile.Text = m_strMotorControllerFirmwareFileName;
+                this.tbVX3LiFWDownloadMCHexFile.Text = m_strVX3LiMCFirmwareFileName;
                 // The path is saved so that the next session can restore it.
                 SaveDataFile();
             }
@@ -764,13 +764,13 @@ namespace SelveTec
             CANMessages messages;
             TPCANStatus status = TPCANStatus.PCAN_ERROR_UNKNOWN;
             this.rtbGlobalStatusDisplay.Clear();
-            if (this.m_strMotorControllerFirmwareFileName == null)
+            if (this.m_strVX3LiMCFirmwareFileName == null)
             {
                 this.rtbGlobalStatusDisplay.AppendText("ERROR - Invalid Hex File Name...Programming Aborted\n");
             }
             else
             {
-                FileInfo info = new FileInfo(this.m_strMotorControllerFirmwareFileName);
+                FileInfo info = new FileInfo(this.m_strVX3LiMCFirmwareFileName);
                 if (info == null)
                 {
                     this.rtbGlobalStatusDisplay.AppendText(
@@ -779,7 +779,7 @@ namespace SelveTec
                 else if (!info.Exists)
                 {
                     this.rtbGlobalStatusDisplay.AppendText("ERROR -VX3 Motor Controller Firmware File: [" +
-                                                           this.m_strMotorControllerFirmwareFileName +
+                                                           this.m_strVX3LiMCFirmwareFileName +
                                                            "] doesn't exist...Programming Aborted\n");
                 }
                 else
@@ -787,7 +787,7 @@ namespace SelveTec
 
                     // The reader opens the file as soon as it has passed the existence check,
                     // before any bus activity happens.
-                    StreamReader frmwrFile = new StreamReader(this.m_strMotorControllerFirmwareFileName);
+                    StreamReader frmwrFile = new StreamReader(this.m_strVX3LiMCFirmwareFileName);
 
                     //  Create an instance of the firmware download image...
                     FirmwareDownloadImage fwImage = new FirmwareDownloadImage(this);
@@ -826,8 +826,8 @@ namespace SelveTec
                         try
                         {
                             // This VX3Li motor controller button passes the
-                            // FW_DNLD_VX1NIMOTORCONTROLLER target to the shared thread routine.
-                            this.fwdnldTarget = FirmwareDownloadTarget.FW_DNLD_VX1NIMOTORCONTROLLER;
+                            // FW_DNLD_VX3LI_MOTORCONTROLLER target to the shared thread routine.
+                            this.fwdnldTarget = FirmwareDownloadTarget.FW_DNLD_VX3LI_MOTORCONTROLLER;
                             this.m_threadFirmwareDownload.Start();
                             this.SetEnableBikeModelSelectionRadios(false);
                         }
