@@ -177,10 +177,7 @@ namespace SelveTec
 
                                         else if (name == "VX2MCDCFFirmwareFileName")
                                         {
-                                            // This name fills the same field as
-                                            // VX2MCFirmwareFileName, so whichever of the two comes
-                                            // later in the file wins.
-                                            this.m_strVX2MCFirmwareFileName = firmWareFileNames.Value;
+                                            this.m_strVX2MCDCFFirmwareFilename = firmWareFileNames.Value;
                                         }
 
                                         else if (name == "VX3LiChargerFirmwareFileName")
