@@ -279,9 +279,18 @@ namespace SelveTec
             VPEIndicator(false);
         }
 
+        /// <summary>
+        /// Shows one status message on the single status line. The download and receive classes
+        /// call it from their threads, so it hands itself over to the UI thread.
+        /// </summary>
         public void PostStatusOnSingleLine(String msg)
         {
-
+            if (InvokeRequired)
+            {
+                BeginInvoke(new UpdateStatusDisplayDelegate(PostStatusOnSingleLine), msg);
+                return;
+            }
+            tbStatusLine.Text = msg.TrimEnd('\n');
         }
 
         /// <summary>
