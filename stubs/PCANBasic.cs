@@ -123,8 +123,10 @@ namespace Peak.Can.Basic
             line.Append(' ').Append(message.LEN);
             for (int i = 0; i < message.LEN && message.DATA != null && i < message.DATA.Length; i++)
                 line.Append(' ').Append(message.DATA[i].ToString("X2"));
+            byte[] bytes = Encoding.ASCII.GetBytes(line.ToString() + "\n");
             lock (sync)
-                File.AppendAllText(tx, line.ToString() + "\n");
+                using (var stream = new FileStream(tx, FileMode.Append, FileAccess.Write, FileShare.ReadWrite | FileShare.Delete))
+                    stream.Write(bytes, 0, bytes.Length);
             return TPCANStatus.PCAN_ERROR_OK;
         }
 

@@ -108,12 +108,26 @@ namespace SelveTec.Tests
         }
 
         /// <summary>Appends frames ("ID DLC B0 ...") to the stand-in's RX file, as the bike sends them.</summary>
-        public void Receive(params string[] frames) { File.AppendAllLines(RxFile, frames); }
+        public void Receive(params string[] frames)
+        {
+            byte[] bytes = System.Text.Encoding.ASCII.GetBytes(string.Concat(frames.Select(f => f + "\n")));
+            using (var stream = new FileStream(RxFile, FileMode.Append, FileAccess.Write, FileShare.ReadWrite | FileShare.Delete))
+                stream.Write(bytes, 0, bytes.Length);
+        }
 
         /// <summary>The frames the program has written to the stand-in's TX file.</summary>
-        public string[] Sent() { return File.ReadAllLines(TxFile); }
+        public string[] Sent()
+        {
+            // Shared for writing, so the program's writes go on while the test reads.
+            using (var stream = new FileStream(TxFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+            using (var reader = new StreamReader(stream))
+                return reader.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+        }
 
-        public void ClearSent() { File.WriteAllText(TxFile, ""); }
+        public void ClearSent()
+        {
+            using (new FileStream(TxFile, FileMode.Truncate, FileAccess.Write, FileShare.ReadWrite | FileShare.Delete)) { }
+        }
 
         /// <summary>Waits until the condition, read on the UI thread, holds.</summary>
         public bool WaitFor(Func<bool> condition, int milliseconds = 10000)
