@@ -431,7 +431,7 @@ namespace SelveTec
             {
                 case BikeTypeEnums.VX1Li:
                     this.m_selrovelRidingHistoryDelegate = new ProcessRidingHistoryDelegate(ProcessRidingHistoryDataLi);
-                    rideHistManager = new RidingHistoryDataManager(176, 2048, 18);
+                    rideHistManager = new RidingHistoryDataManager(176, 2048, 24);
                     break;
 
                 case BikeTypeEnums.VX1Ni:
@@ -444,7 +444,7 @@ namespace SelveTec
 
                 case BikeTypeEnums.VX3Li:
                     this.m_selrovelRidingHistoryDelegate = new ProcessRidingHistoryDelegate(ProcessRidingHistoryDataLi);
-                    rideHistManager = new RidingHistoryDataManager(176, 2048, 18);
+                    rideHistManager = new RidingHistoryDataManager(176, 2048, 24);
                     break;
             }
         }
