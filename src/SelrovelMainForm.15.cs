@@ -509,6 +509,8 @@ namespace SelveTec
                 // Get the Riding Time of the block
                 int ridingTimeInSec = 0;
                 processedBlock.m_iRidingTimeInSecs = ridingTimeInSec;
+                processedBlock.m_strRidingTimeString = String.Empty;
+                processedBlock.m_strTimeStamp = String.Empty;
 
                 // Build a string to output "On Time" seconds as 12:12:12-string formatted
                 int hr = (int)(time_sec / 3600);
