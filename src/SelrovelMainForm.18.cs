@@ -93,11 +93,9 @@ namespace SelveTec
             {
                 MessageBox.Show("PGN message receive error");
             }
-            // DATA[2] is read even when the receive above fails, so the box then shows byte 2 of a
-            // default message.
-            byte ch2 = canMessageFromCharger.DATA[2];
-            // Only byte 2 reaches the box, so a value above 255 cannot round-trip from the 16-bit
-            // write in btnSetMaxCurrent_Click.
+            // DATA[2..3] are read even when the receive above fails, so the box then shows the word
+            // of a default message.
+            ushort ch2 = (ushort)(canMessageFromCharger.DATA[2] | (canMessageFromCharger.DATA[3] << 8));
             tbMaxCurrent.Text = ch2.ToString();
         }
 
