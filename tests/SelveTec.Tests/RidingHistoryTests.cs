@@ -17,16 +17,9 @@ namespace SelveTec.Tests
 
         public RidingHistoryTests(RunningProgram program) { this.program = program; }
 
-        /// <summary>
-        /// The CAN stand-in's own lock: Mono reports a sharing violation to a writer when another
-        /// thread of the process opens the file at the same moment, so the tests read TX and append
-        /// to RX only while the stand-in is not at its files.
-        /// </summary>
-        static readonly object StandIn = typeof(Peak.Can.Basic.PCANBasic).GetField("sync", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        string[] Sent() { return program.Sent(); }
 
-        string[] Sent() { lock (StandIn) return program.Sent(); }
-
-        void ClearSent() { lock (StandIn) program.ClearSent(); }
+        void ClearSent() { program.ClearSent(); }
 
         /// <summary>
         /// Plays the motor controller from a memory image of byte-addressed words: answers each EEPROM
@@ -64,7 +57,6 @@ namespace SelveTec.Tests
                     Thread.Sleep(1);
                     if (new FileInfo(program.TxFile).Length == position)
                         continue;
-                    lock (StandIn)
                     {
                         string text;
                         using (var s = new FileStream(program.TxFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))

@@ -44,6 +44,8 @@ namespace SelveTec.Tests
             uiThread.IsBackground = true;
             uiThread.Start();
             started.Wait(TimeSpan.FromSeconds(60));
+            if (Form == null || StartError != null)
+                throw new InvalidOperationException("The program did not start", StartError);
             File.WriteAllText(RxFile, "");
             File.WriteAllText(TxFile, "");
             Environment.SetEnvironmentVariable("PCAN_STANDIN_RX", RxFile);
