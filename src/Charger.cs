@@ -171,8 +171,8 @@ namespace SelveTec
 
             //stream now to transfer out the firmware
             string strMessage = null;
-            //get the highest address to program
-            long highAddress = fdImage.GetHighestAddress();
+            //get the end of the image to program, one past its highest address
+            long highAddress = fdImage.GetHighestAddress() + 1;
             //set the starting address
             long currAddress = 0x2000L;
 

@@ -1231,9 +1231,11 @@ namespace SelveTec
                                                                     if (segAddress + loadOffset < 65536)
                                                                     {
                                                                         string temp_line = line.Substring(index, 2);
-                                                                        if (line_address > highestAddress)
+                                                                        // The highest address is that of the last byte
+                                                                        // stored, not the start of its record.
+                                                                        if (line_address + i > highestAddress)
                                                                         {
-                                                                            highestAddress = line_address;
+                                                                            highestAddress = line_address + i;
                                                                         }
                                                                         if (line_address < lowestAddress)
                                                                         {

@@ -134,11 +134,11 @@ namespace SelveTec
             TPCANStatus can_status = TPCANStatus.PCAN_ERROR_UNKNOWN;
             TPCANMsg can_msg;
             
-            //last_valid_address is the highest address where firmware code can be found
+            //last_valid_address is one past the highest address where firmware code can be found
 
             string info = null;
-            // The image's highest address sets the end of the write range.
-            long last_valid_address = fdImage.GetHighestAddress();
+            // One past the image's highest address sets the end of the write range.
+            long last_valid_address = fdImage.GetHighestAddress() + 1;
 
             // Writing starts at 0x2000 (8192). The percentage formula below uses the same base, so
             // progress runs from 0 at this address.
