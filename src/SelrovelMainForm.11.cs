@@ -645,9 +645,10 @@ namespace SelveTec
                     break;
 
                 case FirmwareDownloadTarget.FW_DNLD_VX1LIBMS:
+                case FirmwareDownloadTarget.FW_DNLD_VX3LI_BMS:
                     vx1libmstgt = new BMS(this);
                     vx1libmstgt.PCANDeviceHandle = m_pcanDevHandle;
-                    vx1libmstgt.ApplicationFile = m_strVX1LiBMSFirmwareFileName;
+                    vx1libmstgt.ApplicationFile = fwdnldTarget == FirmwareDownloadTarget.FW_DNLD_VX3LI_BMS ? m_strVX3LiBMSFirmwareFileName : m_strVX1LiBMSFirmwareFileName;
                     if (vx1libmstgt.SelrovelVX1NiBMSFirmwareDownload() == false)
                     {
                         this.BeginInvoke(m_selrovelGUIUpdateDelegate,

@@ -216,7 +216,7 @@ namespace SelveTec
             {
                 // The worker thread reads this field to select its target, so it has to be
                 // assigned before Start.
-                fwdnldTarget = FirmwareDownloadTarget.FW_DNLD_VX1LIBMS;
+                fwdnldTarget = FirmwareDownloadTarget.FW_DNLD_VX3LI_BMS;
                 m_threadFirmwareDownload.Start();
 
                 // disable the selection of a bike model in order to prevent a wrong firmware image being
