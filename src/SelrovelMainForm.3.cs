@@ -19,7 +19,7 @@ namespace SelveTec
             this.tbICMHexFile.Text = this.m_strICMFirmwareFileName;
             this.tbLiBatteryChargerHexFile.Text = this.m_strVX1LiChargerFirmwareFileName;
             this.tbVX1LiMCFirmWareFile.Text = this.m_strVX1LiMCFirmwareFileName;
-            this.tbVX1LiTiltControllerFWFile.Text = this.m_strLiTiltFirmwareFileName;
+            this.tbVX1LiTiltControllerFWFile.Text = this.m_strICMFirmwareFileName;
             this.tbVX1LiBMSFirmwareFile.Text = this.m_strVX1LiBMSFirmwareFileName;
             this.tbVX2FWDownloadICMHexFile.Text = this.m_strVX2ICMFirmwareFileName;
             // The VX2 motor controller hex and DCF names are only displayed. No block below sets a
@@ -98,9 +98,9 @@ namespace SelveTec
                     this.btnVX1LiMCFirmwareFileProg.Enabled = false;
                 }
             }
-            if (this.m_strLiTiltFirmwareFileName != null && this.m_strLiTiltFirmwareFileName.Length > 0)
+            if (this.m_strICMFirmwareFileName != null && this.m_strICMFirmwareFileName.Length > 0)
             {
-                FileInfo fileInfoLiTilt = new FileInfo(this.m_strLiTiltFirmwareFileName);
+                FileInfo fileInfoLiTilt = new FileInfo(this.m_strICMFirmwareFileName);
                 if (fileInfoLiTilt.Exists)
                 {
                     this.btnVX1LiTiltFWProgram.Enabled = true;
