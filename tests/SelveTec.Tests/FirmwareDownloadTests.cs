@@ -190,12 +190,12 @@ namespace SelveTec.Tests
         [InlineData("rbVX3LiBikeChoice", "m_strVX3LiTiltFirmwareFileName", "btnVX3LiFWDownloadTiltControllerProg", "27", "Transfer Complete to VX3 Vehicle Tilt Controller")]
         public void ChargerAndTiltControllerGetTheWholeImageIn128ByteBlocksFrom0x2000(string radio, string field, string button, string controller, string success)
         {
-            // Nine records, the last one starting on a block boundary: blocks 0x2000 and 0x2080.
-            program.Set(field, WriteHex("charger", 0x2000, 0x90, 5));
+            // The last byte, alone in its record, is the first of a block: blocks 0x2000 and 0x2080.
+            program.Set(field, WriteHex("charger", 0x2000, 0x81, 5));
             RunDownload(radio, button, false, 20);
 
             Assert.Equal(success, program.Text("tbStatusLine"));
-            AssertFlashed(Flashed(program.Sent())[controller], 0x2000, 0x2100, a => a < 0x2090 ? ImageByte(a, 5) : (byte)0xFF);
+            AssertFlashed(Flashed(program.Sent())[controller], 0x2000, 0x2100, a => a < 0x2081 ? ImageByte(a, 5) : (byte)0xFF);
             // The boot loader is told to start the application: command 6 at address 0.
             Assert.Contains("18D9" + controller + "F9 8 00 1C 00 00 00 80 00 00", program.Sent());
         }
