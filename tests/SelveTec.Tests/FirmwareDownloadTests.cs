@@ -20,30 +20,15 @@ namespace SelveTec.Tests
     {
         readonly RunningProgram program;
         readonly string folder = Path.Combine(Path.GetTempPath(), "selvetec-fw-" + Guid.NewGuid().ToString("N"));
-        readonly FileStream tx, rx;
 
-        /// <summary>
-        /// Mono keeps the share mode of a file's first open handle for as long as any handle on it
-        /// stays open, so a read of TX overlapping two appends of the CAN stand-in can make it
-        /// refuse the second (and the stand-in's reads of RX the test's next append). Opened
-        /// first, under the stand-in's own lock, and held for the test, these sharing handles make
-        /// every later open compatible.
-        /// </summary>
         public FirmwareDownloadTests(RunningProgram program)
         {
             this.program = program;
             Directory.CreateDirectory(folder);
-            lock (typeof(Peak.Can.Basic.PCANBasic).GetField("sync", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
-            {
-                tx = new FileStream(program.TxFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete);
-                rx = new FileStream(program.RxFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete);
-            }
         }
 
         public void Dispose()
         {
-            tx.Dispose();
-            rx.Dispose();
             Directory.Delete(folder, true);
         }
 
