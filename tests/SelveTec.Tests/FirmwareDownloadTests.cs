@@ -160,6 +160,7 @@ namespace SelveTec.Tests
         {
             program.Check(radio);
             program.ClearSent();
+            using (var tx = new FileStream(program.TxFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
             using (new Controller(program, tx, pointerBootLoader))
             {
                 program.Click(button);
