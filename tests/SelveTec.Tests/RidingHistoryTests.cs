@@ -321,8 +321,8 @@ namespace SelveTec.Tests
             program.Click("btnUploadRidingHistory");
             string box = program.CloseMessageBox(45000);
             Assert.StartsWith("PGN message receive error|Unable to receive a PGN response for access to address: 0x0|", box);
-            Assert.True(program.Get<Thread>("m_threadFirmwareDownload").Join(10000));
             Assert.Contains("NHA address: 0x0000 read from memory doesn't match any starting addresses on record", program.CloseMessageBox());
+            Assert.True(program.Get<Thread>("m_threadFirmwareDownload").Join(10000));
             Assert.Single(Sent(), l => l.StartsWith("18EF05F9"));
             Assert.True(program.OnUi(() => program.Get<Button>("btnUploadRidingHistory").Enabled && !program.Get<Button>("btnRidingHistorySave").Enabled));
         }
