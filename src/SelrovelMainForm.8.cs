@@ -89,10 +89,8 @@ namespace SelveTec
                             // filter out the non-noise issues
                             if (m_readTargetCounter > 20)
                             {
-                                // The text box is set before the increment, so it shows the count
-                                // from before the current error.
-                                tbReadbackErrors.Text = m_errorCount.ToString();
                                 m_errorCount++;
+                                tbReadbackErrors.Text = m_errorCount.ToString();
                                 m_readTargetCounter = 0;
                             }
                         }
