@@ -287,11 +287,11 @@ namespace SelveTec
                         m_prevfuelGaugeLevel = m_fuelGaugeLevel;
 
                         // The level steps by 5 and goes back to 0 after passing 255. The sequence
-                        // is 0, 5, ..., 250, 255. The next step, 260, is above 255, so the level
+                        // is 0, 5, ..., 250, 255. The next step, 260, wraps to 4, so the level
                         // is reset and 0 is sent next. That gives 52 commands per cycle, and every
                         // level sent stays within 0 to 255.
                         m_fuelGaugeLevel += 5;
-                        if (m_fuelGaugeLevel > 255)
+                        if (m_fuelGaugeLevel < 5)
                         {
                             m_fuelGaugeLevel = 0;
                         }
