@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -329,18 +328,9 @@ namespace SelveTec.Tests
         void Browse(string button, string path)
         {
             program.BeginClick(button);
-            FileDialog dialog = program.Get<FileDialog>("opnFileDlgFirmware");
-            Func<string, Control> part = name => (Control)typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-            Assert.True(program.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f != program.Form && f.Modal && f.Visible)));
-            // Let the dialog settle: an Open pressed just as it showed was seen to be lost.
-            Thread.Sleep(500);
-            program.OnUi(() =>
-            {
-                part("fileNameComboBox").Text = path;
-                ((Button)part("openSaveButton")).PerformClick();
-            });
+            program.AnswerFileDialog(path);
             Assert.True(program.WaitFor(() => !Application.OpenForms.Cast<Form>().Any(f => f != program.Form && f.Modal)));
-            Assert.Equal(path, program.OnUi(() => dialog.FileName));
+            Assert.Equal(path, program.OnUi(() => program.Get<FileDialog>("opnFileDlgFirmware").FileName));
         }
 
         /// <summary>The path is read back from the settings XML as at a start of the program.</summary>

@@ -118,7 +118,7 @@ namespace SelveTec.Tests
             Assert.Equal(new[] { "Motor Current: 0/7 0.1/7 0.2/7 0.3/7 0.4/7", "Motor Voltage: 0/50 0.1/50 0.2/50 0.3/50 0.4/50" }, live);
 
             program.Form.BeginInvoke(new Action(() => Raise((Control)Field(LiveWindow(), "btnPlotDataSave"), "OnClick", EventArgs.Empty)));
-            CloseFileDialog(path);
+            program.AnswerFileDialog(path);
             Assert.Equal("File Save Successful|Successfully Saved Data|OK", program.CloseMessageBox());
             string[] lines = File.ReadAllLines(path);
             Assert.Contains("BikeModelID:VX1Ni", lines);
@@ -137,7 +137,7 @@ namespace SelveTec.Tests
 
             int windows = program.OnUi(() => GraphWindows().Length);
             program.BeginClick("btnDataFileToPlotBrowse");
-            CloseFileDialog(path);
+            program.AnswerFileDialog(path);
             Assert.Null(program.CloseMessageBox(500));
             Assert.Equal(path, program.Text("tbDataFileToPlot"));
             Assert.Equal(windows + 1, program.OnUi(() => GraphWindows().Length));
@@ -155,7 +155,7 @@ namespace SelveTec.Tests
             program.Type("tbDataPlotSamplePeriod", "250");
             program.Check("cbLiveDisplay", true);
             program.BeginClick("btnSavePlotTestTemplate");
-            CloseFileDialog(path);
+            program.AnswerFileDialog(path);
             Assert.Null(program.CloseMessageBox(500));
             Assert.True(File.Exists(path));
 
@@ -167,7 +167,7 @@ namespace SelveTec.Tests
             program.Check("cbLiveDisplay", false);
 
             program.BeginClick("btnPlotTestTemplateBrowse");
-            CloseFileDialog(path);
+            program.AnswerFileDialog(path);
             Assert.Null(program.CloseMessageBox(500));
             Assert.Equal(new[] { "Battery Level", "Motor Controller Temp" }, CheckedItems());
             Assert.Equal("40", program.Text("tbTotalPlotSamples"));
@@ -253,12 +253,12 @@ namespace SelveTec.Tests
             File.WriteAllText(tem, Template("VX2", "Speed"));
 
             program.BeginClick("btnDataFileToPlotBrowse");
-            CloseFileDialog(dat);
+            program.AnswerFileDialog(dat);
             Assert.Equal("File Parsing Error|File Version of PGN chart: 000001 does not match that found in the data file: 000009|OK", program.CloseMessageBox());
 
             SelectItems("Throttle");
             program.BeginClick("btnPlotTestTemplateBrowse");
-            CloseFileDialog(tem);
+            program.AnswerFileDialog(tem);
             Assert.Equal("File incompatibility Error|Bike ID from test template: VX2 does not match one in currently selected PGN Chart: VX1Ni|OK", program.CloseMessageBox());
             Assert.True(program.WaitFor(() => program.Get<CheckedListBox>("chklbSelrovelDataPlot").CheckedItems.Count == 0));
         }
@@ -351,42 +351,16 @@ namespace SelveTec.Tests
             });
         }
 
-        Form WaitForDialog()
-        {
-            Form dialog = null;
-            Assert.True(program.WaitFor(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != program.Form && f.Modal)) != null));
-            return dialog;
-        }
-
-        /// <summary>Types the path into the open or save dialog's file name box and presses Open or Save.</summary>
-        void CloseFileDialog(string path)
-        {
-            Form dialog = WaitForDialog();
-            program.OnUi(() =>
-            {
-                dialog.Controls.OfType<ComboBox>().First(c => !c.Text.Contains("(*.")).Text = path;
-                dialog.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-            });
-            WaitForClosed(dialog);
-        }
-
-        /// <summary>Waits until the dialog has closed and the click that opened it has gone on past ShowDialog.</summary>
-        void WaitForClosed(Form dialog)
-        {
-            Assert.True(program.WaitFor(() => !dialog.Visible));
-            program.OnUi(() => { });
-        }
-
         /// <summary>Picks the folder in the folder browser (Mono's dialog form keeps its dialog as "owner") and presses OK.</summary>
         void CloseFolderDialog(string path)
         {
-            Form dialog = WaitForDialog();
+            Form dialog = program.WaitForDialog();
             program.OnUi(() =>
             {
                 ((FolderBrowserDialog)Field(dialog, "owner")).SelectedPath = path;
                 dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
             });
-            WaitForClosed(dialog);
+            program.WaitForClosed(dialog);
         }
 
         /// <summary>Plays the motor controller of a VX1 Ni: PGN FEE6 from 05 (motor current, voltage) every 50 ms.</summary>

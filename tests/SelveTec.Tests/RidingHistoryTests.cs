@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -215,14 +214,7 @@ namespace SelveTec.Tests
         {
             string path = Path.Combine(Path.GetTempPath(), "selvetec-history-" + Guid.NewGuid().ToString("N") + ".txt");
             program.BeginClick("btnRidingHistorySave");
-            Assert.True(program.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f != program.Form && f.Modal)));
-            program.OnUi(() =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().First(f => f != program.Form && f.Modal);
-                object dialog = box.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
-                ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = path;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
-            });
+            program.AnswerFileDialog(path);
             // The handler writes the file once the dialog has closed and ends by restarting the read thread.
             Assert.True(program.WaitFor(() => program.Get<Thread>("m_threadRead") != null));
             string[] lines = File.ReadAllLines(path);

@@ -171,6 +171,41 @@ namespace SelveTec.Tests
             return null;
         }
 
+        /// <summary>Waits for a modal dialog (a file or folder dialog a click opened) to show and returns its form.</summary>
+        public Form WaitForDialog()
+        {
+            Form dialog = null;
+            Assert.True(WaitFor(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Modal && f.Visible)) != null));
+            return dialog;
+        }
+
+        /// <summary>Waits until the dialog has closed and the click that opened it has gone on past ShowDialog.</summary>
+        public void WaitForClosed(Form dialog)
+        {
+            Assert.True(WaitFor(() => !dialog.Visible));
+            OnUi(() => { });
+        }
+
+        /// <summary>
+        /// Answers the open or save dialog a click opened as a user does: types the path into its
+        /// file name box and presses Open or Save. Mono's dialog form keeps its FileDialog as "owner".
+        /// </summary>
+        public void AnswerFileDialog(string path)
+        {
+            Form box = WaitForDialog();
+            // Let the dialog settle: an Open pressed just as it showed was seen to be lost.
+            Thread.Sleep(500);
+            OnUi(() =>
+            {
+                object dialog = box.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                Func<string, Control> part = name => (Control)typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                part("fileNameComboBox").Text = path;
+                ((Button)part("openSaveButton")).PerformClick();
+            });
+            // Only this dialog: what the click does next may open a message box of its own.
+            WaitForClosed(box);
+        }
+
         static string[] AllText(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x.Text }.Concat(AllText(x))).Where(t => !string.IsNullOrEmpty(t)).ToArray();

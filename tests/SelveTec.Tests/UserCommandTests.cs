@@ -131,15 +131,7 @@ namespace SelveTec.Tests
         void FileDialog(string button, string path)
         {
             IAsyncResult click = BeginClick(program.Get<Control>(button));
-            Assert.True(program.WaitFor(() => Open("DialogForm") != null));
-            program.OnUi(() =>
-            {
-                Form form = Open("DialogForm");
-                object dialog = form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                Func<string, Control> field = n => (Control)typeof(FileDialog).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-                field("fileNameComboBox").Text = path;
-                RaiseClick(field("openSaveButton"));
-            });
+            program.AnswerFileDialog(path);
             Assert.True(click.AsyncWaitHandle.WaitOne(10000));
         }
 
