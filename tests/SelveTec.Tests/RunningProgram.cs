@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -144,6 +145,8 @@ namespace SelveTec.Tests
             return false;
         }
 
+        readonly HashSet<Form> closedBoxes = new HashSet<Form>();
+
         /// <summary>
         /// Waits for a message box (or any other modal form) to open, closes it and returns its
         /// text and the texts of its labels, or null when none opens.
@@ -155,9 +158,14 @@ namespace SelveTec.Tests
             {
                 string text = OnUi(() =>
                 {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Modal);
+                    // A job thread shows its boxes on its own thread: a box closed a moment ago may
+                    // still be listed, and the list may change while it is read.
+                    Form box;
+                    try { box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Modal && !closedBoxes.Contains(f)); }
+                    catch (InvalidOperationException) { return null; }
                     if (box == null)
                         return null;
+                    closedBoxes.Add(box);
                     // Mono's message box draws its text itself and keeps it in a field of its own.
                     FieldInfo message = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     string all = box.Text + "|" + (message == null ? "" : message.GetValue(box) + "|") + string.Join("|", AllText(box));
