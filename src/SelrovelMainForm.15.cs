@@ -629,7 +629,7 @@ namespace SelveTec
 
             // For a Li bike whose first block has an empty time stamp, the list is left cleared
             // and nothing is shown.
-            if ((rideHistManager.GetRidingHistoryBlock(0).m_strTimeStamp == String.Empty) && (rbVX1LiBikeChoice.Checked == true))
+            if ((rideHistManager.GetRidingHistoryBlock(0).m_strTimeStamp == String.Empty) && (rbVX1LiBikeChoice.Checked == true || rbVX3LiBikeChoice.Checked == true))
             {
                 // Do not show empty history file as something of interest
             }
@@ -820,7 +820,7 @@ namespace SelveTec
             if (rbRidingHistoryDistanceMiUnit.Checked)
             {
                 m_enRHDUnits = RIDING_HISTORY_DISTANCE_UNITS.MI;
-                if (rbVX1LiBikeChoice.Checked == true)
+                if (rbVX1LiBikeChoice.Checked == true || rbVX3LiBikeChoice.Checked == true)
                     RefreshRidingHistoryDisplayLi();
                 else
                     RefreshRidingHistoryDisplayNi();
@@ -848,7 +848,7 @@ namespace SelveTec
             if (rbRidingHistoryDistanceKmUnit.Checked)
             {
                 m_enRHDUnits = RIDING_HISTORY_DISTANCE_UNITS.KM;
-                if (rbVX1LiBikeChoice.Checked == true)
+                if (rbVX1LiBikeChoice.Checked == true || rbVX3LiBikeChoice.Checked == true)
                     RefreshRidingHistoryDisplayLi();
                 else
                     RefreshRidingHistoryDisplayNi();
@@ -874,7 +874,7 @@ namespace SelveTec
             if (rbRidingHistoryPackCharge42Amps.Checked)
             {
                 m_enPackAmpHrs = CHARGER_PACK_AMPHRS.FORTY_TWO;
-                if (rbVX1LiBikeChoice.Checked == true)
+                if (rbVX1LiBikeChoice.Checked == true || rbVX3LiBikeChoice.Checked == true)
                     RefreshRidingHistoryDisplayLi();
                 else
                     RefreshRidingHistoryDisplayNi();
@@ -899,7 +899,7 @@ namespace SelveTec
             if (rbRidingHistoryPackCharge30Amps.Checked)
             {
                 m_enPackAmpHrs = CHARGER_PACK_AMPHRS.THIRTY;
-                if (rbVX1LiBikeChoice.Checked == true)
+                if (rbVX1LiBikeChoice.Checked == true || rbVX3LiBikeChoice.Checked == true)
                     RefreshRidingHistoryDisplayLi();
                 else
                     RefreshRidingHistoryDisplayNi();

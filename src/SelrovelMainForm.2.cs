@@ -521,9 +521,9 @@ namespace SelveTec
             this.m_selrovelGUIUpdateDelegate = new UpdateGUIDelegate(UpdateSelrovelFirmwareDownloadGUI);
             // The bike choice was forced to VX1 Ni near the top of the constructor, but
             // ReadDataFile may have changed it since. This picks the riding history parser and
-            // record layout to match whatever is checked now. If neither Ni nor Li is checked, the
-            // first rideHistManager built above is kept and m_selrovelRidingHistoryDelegate stays
-            // unset.
+            // record layout to match whatever is checked now: VX1 Li and VX3 Li share the Li layout.
+            // On a VX2 the first rideHistManager built above is kept and
+            // m_selrovelRidingHistoryDelegate stays unset.
             if (this.rbVX1NIBikeChoice.Checked == true)
             {
                 this.m_selrovelRidingHistoryDelegate = new ProcessRidingHistoryDelegate(ProcessRidingHistoryDataNi);
@@ -533,7 +533,7 @@ namespace SelveTec
                 rideHistManager = new RidingHistoryDataManager(178, 2048, 10);
             }
 
-            if (this.rbVX1LiBikeChoice.Checked == true)
+            if (this.rbVX1LiBikeChoice.Checked == true || this.rbVX3LiBikeChoice.Checked == true)
             {
                 this.m_selrovelRidingHistoryDelegate = new ProcessRidingHistoryDelegate(ProcessRidingHistoryDataLi);
                 rideHistManager = new RidingHistoryDataManager(176, 2048, 24);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -247,6 +248,42 @@ namespace SelveTec.Tests
             Assert.Equal("06/15/21|01:02:05|100.00|01.00|7|51|102|06.00|30|3.60|3.36|00:30:00", Rows()[1]);
             Assert.Contains("<DistanceUnits>KM</DistanceUnits>", File.ReadAllText(settings));
             Assert.Contains("<PackChargeAmpHrs>THIRTY</PackChargeAmpHrs>", File.ReadAllText(settings));
+        }
+
+        [Fact]
+        public void AVX3LiBikeStartedFromTheSettingsFileUploadsAndRedrawsLiRows()
+        {
+            program.Check("rbVX3LiBikeChoice");
+            program.Check("rbRidingHistoryDistanceKmUnit");
+            program.Check("rbRidingHistoryPackCharge30Amps");
+            Assert.True(program.WaitFor(() => program.Get<Thread>("m_threadFirmwareDownload") == null || !program.Get<Thread>("m_threadFirmwareDownload").IsAlive));
+            // A restart: the running window lets go of the channel, and a second start reads VX3 Li
+            // back from the settings file the radio wrote.
+            BindingFlags hidden = BindingFlags.Instance | BindingFlags.NonPublic;
+            SelrovelMainForm first = program.Form;
+            program.OnUi(() => typeof(Form).GetMethod("OnFormClosing", hidden).Invoke(first, new object[] { new FormClosingEventArgs(CloseReason.UserClosing, false) }));
+            using (new FileStream(program.RxFile, FileMode.Truncate, FileAccess.Write, FileShare.ReadWrite | FileShare.Delete)) { }
+            SelrovelMainForm restarted = program.Start();
+            program.Form = restarted;
+            try
+            {
+                Assert.True(program.OnUi(() => program.Get<RadioButton>("rbVX3LiBikeChoice").Checked));
+                using (LiImage())
+                    Assert.Null(RunJob("btnUploadRidingHistory"));
+                Assert.Equal(78, Rows().Length);
+                Assert.Equal("01/02/22|00:01:00|02.00|00.00|0|100|90|0|25|3.48|3.48|00:00:45", Rows()[0]);
+                program.Check("rbRidingHistoryDistanceMiUnit");
+                program.Check("rbRidingHistoryPackCharge42Amps");
+                Assert.Equal("06/15/21|01:02:05|62.50|01.00|7|51|102|08.40|30|3.60|3.36|00:30:00", Rows()[1]);
+                program.Check("rbRidingHistoryDistanceKmUnit");
+                program.Check("rbRidingHistoryPackCharge30Amps");
+            }
+            finally
+            {
+                program.OnUi(() => restarted.Close());
+                program.Form = first;
+                program.OnUi(() => typeof(SelrovelMainForm).GetMethod("StartBackgroundProcesses", hidden).Invoke(first, null));
+            }
         }
 
         [Fact]

@@ -20,20 +20,30 @@ namespace SelveTec.Tests
         public readonly string TxFile = Path.Combine(Path.GetTempPath(), "selvetec-test-tx-" + Guid.NewGuid().ToString("N") + ".txt");
         public SelrovelMainForm Form;
         public Exception StartError;
-        readonly Thread uiThread;
 
         public RunningProgram()
         {
             Environment.SetEnvironmentVariable("PCAN_STANDIN_RX", null);
             Environment.SetEnvironmentVariable("PCAN_STANDIN_TX", null);
+            Form = Start();
+            File.WriteAllText(RxFile, "");
+            File.WriteAllText(TxFile, "");
+            Environment.SetEnvironmentVariable("PCAN_STANDIN_RX", RxFile);
+            Environment.SetEnvironmentVariable("PCAN_STANDIN_TX", TxFile);
+        }
+
+        /// <summary>Builds SelrovelMainForm and runs it on a UI thread of its own, as Program.Main does; returns it once shown.</summary>
+        public SelrovelMainForm Start()
+        {
+            SelrovelMainForm form = null;
             var started = new ManualResetEventSlim();
-            uiThread = new Thread(() =>
+            var uiThread = new Thread(() =>
             {
                 try
                 {
-                    Form = new SelrovelMainForm();
-                    Form.Shown += (s, e) => started.Set();
-                    Application.Run(Form);
+                    form = new SelrovelMainForm();
+                    form.Shown += (s, e) => started.Set();
+                    Application.Run(form);
                 }
                 catch (Exception ex)
                 {
@@ -45,12 +55,9 @@ namespace SelveTec.Tests
             uiThread.IsBackground = true;
             uiThread.Start();
             started.Wait(TimeSpan.FromSeconds(60));
-            if (Form == null || StartError != null)
+            if (form == null || StartError != null)
                 throw new InvalidOperationException("The program did not start", StartError);
-            File.WriteAllText(RxFile, "");
-            File.WriteAllText(TxFile, "");
-            Environment.SetEnvironmentVariable("PCAN_STANDIN_RX", RxFile);
-            Environment.SetEnvironmentVariable("PCAN_STANDIN_TX", TxFile);
+            return form;
         }
 
         public string Folder { get { return Path.GetDirectoryName(typeof(SelrovelMainForm).Assembly.Location); } }
