@@ -691,9 +691,8 @@ namespace SelveTec
 				dblArray[66] = m_sBMSData.m_sBoards[3].m_iLowBoardTemp;
 				dblArray[67] = m_sBMSData.m_sBoards[3].m_iAmbientTemp;
 
-				// Index 68 is the charge current. double.Parse throws if the text box is empty or
-				// not numeric, and then no record is added for that tick.
-				dblArray[68] = double.Parse(tbChargeCurrent.Text);
+				// Index 68 is the charge current from the last charger frame (0 A before one arrives).
+				dblArray[68] = m_dblChargerCurrent;
 
 				// One record is written per tick, and only while m_bBatDataCollect is set.
 				batDataFile.AddDataRecord(dblArray);

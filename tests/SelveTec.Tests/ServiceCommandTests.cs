@@ -162,12 +162,9 @@ namespace SelveTec.Tests
 
         // ---- service tab ----
 
-        [Fact]
-        public void CellDataRecordingWritesOneRowOf69ValuesPerInterval()
+        /// <summary>Records cell data for about 2.5 s at 1 s (61 s is refused) through the Service tab's button; returns the rows written, split into values.</summary>
+        string[][] RecordCellData()
         {
-            Model("rbVX3LiBikeChoice");
-            program.Receive("18FEF74C 8 00 00 00 00 2D 00 00 00", "18FEF340 8 14 1E 19 60 39 D0 77 00");
-            Assert.True(program.WaitFor(() => program.Get<TextBox>("tbChargeCurrent").Text == "4.50" && program.Get<TextBox>("tbLiBD0HiTemp").Text == "30"));
             string file = Path.Combine(Path.GetTempPath(), "selvetec-cells-" + Guid.NewGuid().ToString("N") + ".cel");
             program.Set("m_strLiBatteryCellDataFile", file);     // as the save dialog sets it
             program.Type("tbBatCellDataSamplingInterval", "61");
@@ -185,18 +182,47 @@ namespace SelveTec.Tests
                 Assert.Equal(new[] { "TimeStamp", "Cell1" }, lines[0].Take(2));
                 Assert.Equal("Charge Current", lines[0].Last());
                 Assert.InRange(lines.Length - 1, 2, 3);
-                foreach (string[] row in lines.Skip(1))
-                {
-                    Assert.Equal(70, row.Length);
-                    Assert.Equal(new[] { "3.600", "3.000", "3.000", "7.000" }, row.Skip(41).Take(4));
-                    Assert.Equal(new[] { "30.000", "20.000", "25.000" }, row.Skip(57).Take(3));
-                    Assert.Equal("4.500", row[69]);
-                }
+                Assert.All(lines.Skip(1), row => Assert.Equal(70, row.Length));
+                return lines.Skip(1).ToArray();
             }
             finally
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void CellDataRecordingWritesOneRowOf69ValuesPerInterval()
+        {
+            Model("rbVX3LiBikeChoice");
+            program.Receive("18FEF74C 8 00 00 00 00 2D 00 00 00", "18FEF340 8 14 1E 19 60 39 D0 77 00");
+            Assert.True(program.WaitFor(() => program.Get<TextBox>("tbChargeCurrent").Text == "4.50" && program.Get<TextBox>("tbLiBD0HiTemp").Text == "30"));
+            foreach (string[] row in RecordCellData())
+            {
+                Assert.Equal(new[] { "3.600", "3.000", "3.000", "7.000" }, row.Skip(41).Take(4));
+                Assert.Equal(new[] { "30.000", "20.000", "25.000" }, row.Skip(57).Take(3));
+                Assert.Equal("4.500", row[69]);
+            }
+        }
+
+        [Fact]
+        public void CellDataRecordingWithNoChargerReportingRecordsNoChargeCurrent()
+        {
+            Model("rbVX1LiBikeChoice");
+            // As at a start with no charger frame received yet: the bike is not on charge.
+            program.Set("m_dblChargerCurrent", 0.0);
+            program.Type("tbChargeCurrent", "");
+            // Board 0 cells 1-5 at 1800, 1802, 2000, 2400, 2046 counts of 1.5 mV, and its summary.
+            program.Receive("18FDF041 8 70 70 7D 96 7F A8 00 0E", "18FEF340 8 14 1E 19 60 39 D0 77 00");
+            Assert.True(program.WaitFor(() => program.Get<TextBox>("tbLiCell4").Text == "3.600" && program.Get<TextBox>("tbLiBD0HiTemp").Text == "30"));
+            foreach (string[] row in RecordCellData())
+            {
+                Assert.Equal(new[] { "2.700", "2.703", "3.000", "3.600", "3.069" }, row.Skip(1).Take(5));
+                Assert.Equal(new[] { "30.000", "20.000", "25.000" }, row.Skip(57).Take(3));
+                Assert.Equal("0.000", row[69]);
+            }
+            Assert.True(program.OnUi(() => program.Form.Visible && !program.Form.IsDisposed));
+            Assert.Equal("", program.Text("tbChargeCurrent"));
         }
 
         [Fact]
