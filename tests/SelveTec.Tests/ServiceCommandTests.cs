@@ -232,6 +232,7 @@ namespace SelveTec.Tests
             Limits("3.000", "3.500");
             Assert.Equal("3.000", Setting("MinimumBatteryCellVoltage"));
             Assert.Equal("3.500", Setting("MaximumBatteryCellVoltage"));
+            program.Type("tbLiBD0HiVolts", "");     // an earlier test may have left 3.600 there
             program.Receive("18FEF340 8 14 1E 19 60 39 6C 77 00");     // hi 3.600 V, lo 2.850 V
             Assert.True(program.WaitFor(() => program.Get<TextBox>("tbLiBD0HiVolts").Text == "3.600"));
             Assert.Equal(System.Drawing.Color.Red, program.OnUi(() => program.Get<TextBox>("tbLiBD0HiVolts").BackColor));
