@@ -221,7 +221,7 @@ namespace SelveTec
             for (int h = 0; h < Headerlen; h++)
             {
                 // Values are written with three decimals, for example 3.14159 becomes "3.142".
-                string strValue = string.Format("{0:0.000}", doubleArray[h]);
+                string strValue = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.000}", doubleArray[h]);
                 wtrFile.Write(strValue.PadLeft(12,' '));
                 if (h < Headerlen - 1)
                 {
