@@ -777,6 +777,12 @@ namespace SelveTec
                 // Each data line is trimmed and split on semicolons. Double.Parse uses the current
                 // culture, so the decimal separator must match the machine that wrote the file. A
                 // blank line makes the parse after the inner loop throw, and the read fails.
+                if (strline == null)
+                {
+                    m_strErrorCode = "ReadBufferFullOfData: No Data Lines found";
+                    rdrFile.Close();
+                    return false;
+                }
                 strTemp = strline.Trim(); // what if there is only whitespace on a line or data is missing?
 
                 bRecording = false;
