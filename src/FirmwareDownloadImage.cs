@@ -147,6 +147,10 @@ namespace SelveTec
             {
                 int llength = 0;
 
+                // Each load starts from the full limit, not the size left by an earlier image.
+                m_uiWords = 8192;
+                m_uiBytes = m_uiWords * 2;
+
                 //Open the file  and read the header
                 while (true)
                 {
@@ -232,10 +236,8 @@ namespace SelveTec
                                         // Read data in bytes
                                         if (count_License <= 0xff)
                                         {
-                                            // The write limit is m_uiBytes. It starts at 16384
-                                            // (8192 words), but a completed load shrinks it to
-                                            // that image's size, so a later load on the same
-                                            // instance has a smaller limit.
+                                            // The write limit is m_uiBytes. It is set to 16384
+                                            // (8192 words) at the start of every load.
                                             if ((byte_cnt2 + count) < m_uiBytes)
                                             {
                                                 fileBuffer[count + byte_cnt2] = (byte)count_License;
@@ -251,6 +253,10 @@ namespace SelveTec
                                         {
                                             return enFirmwareLoadErrorCodes.NOT_SUPPORTED;
                                         }
+                                    }
+                                    else
+                                    {
+                                        byte_cnt++;
                                     }
 
                                 }
@@ -548,6 +554,7 @@ namespace SelveTec
                 // Exceptions from this first open are swallowed. The stream is opened again inside
                 // the try below, where the same failures reach the specific handlers.
                 fstreamRdr = new System.IO.StreamReader(fileName);
+                fstreamRdr.Close();
             }
             catch (Exception file_not_exists_ex)
             {
@@ -676,6 +683,10 @@ namespace SelveTec
                                                 if (cyml.Length > 1)
                                                 {
                                                     dataType = cyml[1];
+                                                    if (dataType.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
+                                                    {
+                                                        dataType = dataType.Substring(2);
+                                                    }
                                                 }
                                             }
 
@@ -783,6 +794,10 @@ namespace SelveTec
                 retVal = enFirmwareLoadErrorCodes.IO_EXC;
             }
 
+            if (fstreamRdr != null)
+            {
+                fstreamRdr.Close();
+            }
             return retVal;
         }
         
@@ -794,6 +809,7 @@ namespace SelveTec
             try
             {
                 fstreamRdr = new System.IO.StreamReader(fileName);
+                fstreamRdr.Close();
             }
             catch (Exception file_not_exists_ex)
             {
@@ -830,6 +846,7 @@ namespace SelveTec
                             byte recordType = 0;
                             
                             UInt32 loadOffset = 0;
+                            numberOfSegments = -1;
 
                              byte hiAddr;
                             do
@@ -840,6 +857,10 @@ namespace SelveTec
                                     int index = 0;
                                 
                                     line = fstreamRdr.ReadLine();
+                                    if (line.Length == 0)
+                                    {
+                                        continue;
+                                    }
                                     if (VerifyHexFileChecksum(line) == enFirmwareLoadErrorCodes.BAD_REC_CHECKSUM)
                                     {
                                         break_out_of_while_loop = true;
@@ -926,11 +947,13 @@ namespace SelveTec
                                                                         DeviceBuffers.ProgramMemory[numberOfSegments, loadOffset + i] = hiAddr;
                                                                         index += 2;
                                                                 
-                                                                        // This runs after the comparison above and
-                                                                        // overwrites it. The segment's high address
-                                                                        // therefore ends as the address of the last byte
-                                                                        // written, not the largest one seen.
-                                                                        DeviceBuffers.highAddress[numberOfSegments] = loadOffset + (UInt32)i;
+                                                                        // The segment's high address is raised to this
+                                                                        // byte's address when that is larger, so it ends
+                                                                        // as the largest address seen.
+                                                                        if (loadOffset + (UInt32)i > DeviceBuffers.highAddress[numberOfSegments])
+                                                                        {
+                                                                            DeviceBuffers.highAddress[numberOfSegments] = loadOffset + (UInt32)i;
+                                                                        }
                                                                     }
                                                                     else
                                                                     {
@@ -953,6 +976,8 @@ namespace SelveTec
                                                              // records appear in the file, not by their address
                                                              // value.
                                                              numberOfSegments++;
+                                                             DeviceBuffers.lowAddress[numberOfSegments] = 65536;
+                                                             DeviceBuffers.highAddress[numberOfSegments] = 0;
 
                                                              segAddress = Int64.Parse(line.Substring(index, 4), System.Globalization.NumberStyles.HexNumber);
                                                              // The two data bytes are the upper 16 bits of the
@@ -1100,6 +1125,10 @@ namespace SelveTec
                 retVal = enFirmwareLoadErrorCodes.IO_EXC;
             }
 
+            if (fstreamRdr != null)
+            {
+                fstreamRdr.Close();
+            }
             return retVal;
         }
         
@@ -1111,6 +1140,7 @@ namespace SelveTec
             try
             {
                 fstreamRdr = new System.IO.StreamReader(fileName);
+                fstreamRdr.Close();
             }
             catch (Exception file_not_exists_ex)
             {
@@ -1156,6 +1186,10 @@ namespace SelveTec
                                     byte recordLength = 0;
                                     int index = 0;
                                     line = fstreamRdr.ReadLine();
+                                    if (line.Length == 0)
+                                    {
+                                        continue;
+                                    }
                                     // The checksum is checked before the ':' test, so a wrong
                                     // checksum is reported first even on a line that also lacks
                                     // ':'.
@@ -1405,6 +1439,10 @@ namespace SelveTec
                 retVal = enFirmwareLoadErrorCodes.IO_EXC;
             }
 
+            if (fstreamRdr != null)
+            {
+                fstreamRdr.Close();
+            }
             return retVal;
         }
 

@@ -179,6 +179,7 @@ namespace SelveTec.Tests
                 "[2001]", "ParameterName=Read only", "DataType=0006", "AccessType=ro", "ParameterValue=0x1111",
                 "[2002]", "ParameterName=Left out", "ObjFlags=0x1", "DataType=0006", "AccessType=rw", "ParameterValue=0x2222",
                 "[2003]", "ParameterName=Current", "DataType=0006", "AccessType=rw", "ParameterValue=0xBEEF",
+                "[2004]", "ParameterName=Hex type", "DataType=0x0006", "AccessType=rw", "ParameterValue=0x0BAD",
                 "[1600]", "SubNumber=2",
                 "[1600sub0]", "DataType=0005", "AccessType=rw", "ParameterValue=0x1",
                 "[1600sub1]", "DataType=0007", "AccessType=rw", "ParameterValue=0x60400010");
@@ -199,8 +200,8 @@ namespace SelveTec.Tests
             int preop = Array.IndexOf(sdo, "2F 00 28 00 01 CD EF FA"), store = Array.IndexOf(sdo, "23 10 10 01 73 61 76 65");
             Assert.True(preop > 0 && store > preop, string.Join("\n", sdo));
             // PDO mapping counts go out as 0 first and with their value after the other entries.
-            Assert.Equal(new[] { "23 00 20 00 78 56 34 12", "2B 03 20 00 EF BE EF FA", "2F 00 16 00 00 CD EF FA",
-                "23 00 16 01 10 00 40 60", "2F 00 16 00 01 CD EF FA" }, sdo.Skip(preop + 1).Take(store - preop - 1).ToArray());
+            Assert.Equal(new[] { "23 00 20 00 78 56 34 12", "2B 03 20 00 EF BE EF FA", "2B 04 20 00 AD 0B EF FA",
+                "2F 00 16 00 00 CD EF FA", "23 00 16 01 10 00 40 60", "2F 00 16 00 01 CD EF FA" }, sdo.Skip(preop + 1).Take(store - preop - 1).ToArray());
             Assert.Equal("2F 00 28 00 00 CD EF FA", sdo.Last());
 
             program.Set("m_strVX2MCFirmwareFileName", "none");
