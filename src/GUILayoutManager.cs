@@ -520,8 +520,8 @@ namespace SelveTec
 			int     iRetryCnt   = 0;
 			bool    sSaveFlag   = false;
 
-			// Up to 10 save attempts 100 ms apart, about 1 second in all. The method returns true
-			// even if every attempt fails.
+			// Up to 10 save attempts 100 ms apart, about 1 second in all. The method returns false
+			// if every attempt fails.
 			do 
 			{
 				try
@@ -535,7 +535,11 @@ namespace SelveTec
 					Thread.Sleep( 100 );
 				}
 			} while( !sSaveFlag && ( iRetryCnt < 10 ) );
-			return true;
+			if ( !sSaveFlag )
+			{
+				m_strErrorMessage = "Unable to save file: [" + strTmp + "]";
+			}
+			return sSaveFlag;
 		}
 		
 		public bool ExportReadCtrlSetToXMLFile( string strFileName )
@@ -643,7 +647,11 @@ namespace SelveTec
 					Thread.Sleep( 100 );
 				}
 			} while( !sSaveFlag && ( iRetryCnt < 10 ) );
-			return true;
+			if ( !sSaveFlag )
+			{
+				m_strErrorMessage = "Unable to save file: [" + strTmp + "]";
+			}
+			return sSaveFlag;
 		}
 		
 		
