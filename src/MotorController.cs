@@ -128,10 +128,10 @@ namespace SelveTec
                     if ((m_iBufferIndex % 100 == 0) || (m_iBufferIndex == m_uiLengthOfHistoryUpload))
                         m_vMainForm.BeginInvoke(m_vMainForm.m_selrovelMCHistoryUploadDelegate, new object[] { "Transfer in progress...", iPercent, m_uploadReason });
                 }
-                // Success is recognised only when the counter stopped exactly on start + length. A
+                // Success is recognised only when the counter reached or passed start + length. A
                 // break, or a loop that never ran (length zero), leaves it elsewhere, so no
                 // completion is reported.
-                if (ui16Address == m_uiStartingAddress + m_uiLengthOfHistoryUpload)
+                if (ui16Address >= m_uiStartingAddress + m_uiLengthOfHistoryUpload)
                 {
                     if (m_uploadReason == MotorControllerInterfaceReason.FILEOUTPUT)
                         MessageBox.Show("Transfer Complete", "Upload Successful", MessageBoxButtons.OK, MessageBoxIcon.Information);
