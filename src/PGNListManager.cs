@@ -180,19 +180,19 @@ namespace SelveTec
                 }
                 else
                 {
+                    m_iNumFiles = 0;
                     for (int i = 0; i < len; i++)
                     {
-                        // The slot index follows the file index, not the count of files that
-                        // loaded. If a file fails, m_iNumFiles falls behind and the lookup loop,
-                        // which reads slots 0 to m_iNumFiles-1, reaches the failed slot while a
-                        // later good slot is left out.
+                        // Each chart that loads is moved down to slot m_iNumFiles, so the lookup
+                        // loop, which reads slots 0 to m_iNumFiles-1, sees only loaded charts.
                         s_pgnfiles[i] = new SingleBikePGNChart();
                         s_pgnfiles[i].PGNXmlFile = fileList[i].FullName;
                         bool loaded = s_pgnfiles[i].ParseXMLFile();
                         if (loaded)
                         {
-                            // m_iNumFiles is never reset in this method, so a second call adds to
-                            // the count left by the first.
+                            // m_iNumFiles is reset before the loop, so a second call starts the
+                            // count again.
+                            s_pgnfiles[m_iNumFiles] = s_pgnfiles[i];
                             m_iNumFiles++;
 
                             // Only these four IDs set a flag; a chart with any other ID still
@@ -288,15 +288,17 @@ namespace SelveTec
                 }
                 else
                 {
+                    m_iNumFiles = 0;
                     for (int i = 0; i < len; i++)
                     {
                         s_pgnfiles[i] = new SingleBikePGNChart();
                         s_pgnfiles[i].PGNXmlFile = fileList[i].FullName;
-                        // The same slot-versus-count rule applies as in ParseAllPGNFiles: a failed
-                        // parse here shifts later charts out of the searched range.
+                        // The same slot-versus-count rule applies as in ParseAllPGNFiles: each
+                        // loaded chart is moved down to slot m_iNumFiles.
                         bool loaded = s_pgnfiles[i].ParseNewXMLFile();//check if right config file
                         if (loaded)
                         {
+                            s_pgnfiles[m_iNumFiles] = s_pgnfiles[i];
                             m_iNumFiles++;
                             s_pgnfiles[i].PGNChartDirectory = m_strDirectory;
 
