@@ -451,7 +451,19 @@ namespace SelveTec
                                         else if (strReader == "LiveDisplayEnable") // Set the live sampling
                                         {
                                             // Zero means off; any other integer means on.
-                                            if (int.Parse(subTree.Value) == 0)
+                                            int liveDisplay;
+                                            try
+                                            {
+                                                liveDisplay = int.Parse(subTree.Value);
+                                            }
+                                            catch (SystemException ex)
+                                            {
+                                                m_strErrorCode = "Parsing Live Display Enable Error: " + ex.Message;
+                                                subTree.Close();
+                                                xmlReader.Close();
+                                                return false;
+                                            }
+                                            if (liveDisplay == 0)
                                                 m_bLiveDisplay = false;
                                             else
                                                 m_bLiveDisplay = true;
@@ -611,7 +623,19 @@ namespace SelveTec
                                         else if (strReader == "LiveDisplayEnable") // Set the live sampling
                                         {
                                             // Zero means off; any other integer means on.
-                                            if (int.Parse(subTree.Value) == 0)
+                                            int liveDisplay;
+                                            try
+                                            {
+                                                liveDisplay = int.Parse(subTree.Value);
+                                            }
+                                            catch (SystemException ex)
+                                            {
+                                                m_strErrorCode = "Parsing Live Display Enable Error: " + ex.Message;
+                                                subTree.Close();
+                                                xmlReader.Close();
+                                                return false;
+                                            }
+                                            if (liveDisplay == 0)
                                                 m_bLiveDisplay = false;
                                             else
                                                 m_bLiveDisplay = true;
