@@ -326,6 +326,9 @@ namespace SelveTec
 
                     if (fdTMP.LoadSelrovelTIimageFile(swFirmwareFile) != enFirmwareLoadErrorCodes.NO_ERRORS)
                     {
+                        rtbGlobalStatusDisplay.AppendText("ERROR - Motor Controller Firmware File: [" + m_strMotorControllerFirmwareFileName +
+                                                          "] failed to load...Programming Aborted\n");
+                        return;
                     }
 
                     // The motor controller and ICM handlers share the charger's progress bar.
