@@ -828,6 +828,12 @@ namespace SelveTec
                         }
                         else
                         {
+                            if (this.tbDataPlotSamplePeriod.Text.Length == 0)
+                            {
+                                MessageBox.Show("Sampling period not set", "Numeric Entry Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return;
+                            }
+
                             // Capture time in whole seconds, truncated: period in ms times number
                             // of samples over 1000, e.g. 250 ms by 1000 samples gives 250 s, and
                             // 25 ms by 30 samples gives 0.75 which shows as 0.
@@ -904,9 +910,14 @@ namespace SelveTec
                         }
                         else
                         {
+                            if (this.tbTotalPlotSamples.Text.Length == 0)
+                            {
+                                MessageBox.Show("Number of samples not set", "Numeric Entry Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return;
+                            }
+
                             // Same truncated seconds computation as on the sample count box; both
-                            // boxes are parsed, so the other box must already hold a number or
-                            // double.Parse throws.
+                            // boxes are parsed.
                             long computedTime = (long)((double.Parse(this.tbDataPlotSamplePeriod.Text) * double.Parse(this.tbTotalPlotSamples.Text)) / 1000.0);
                             this.tbTotalSamplePlotTime.Text = computedTime.ToString();
                             if (this.CANDatatimer.Enabled == true)
