@@ -1081,6 +1081,13 @@ namespace SelveTec
 
 
           //----------------- Then set the data bytes------------------------
+          byte bChk;
+          if (!byte.TryParse(tbSetHour.Text, out bChk) || !byte.TryParse(tbSetMinute.Text, out bChk) || !byte.TryParse(tbSetYear.Text, out bChk) ||
+              !byte.TryParse(tbSetMonth.Text, out bChk) || !byte.TryParse(tbSetDay.Text, out bChk))
+          {
+              MessageBox.Show("Please enter the hour, minute, year, month and day", "Set Date/Time", MessageBoxButtons.OK, MessageBoxIcon.Error);
+              return;
+          }
           CANMsg.DATA[0] = (byte)(byte.Parse(tbSetHour.Text));
           CANMsg.DATA[1] = (byte)(byte.Parse(tbSetMinute.Text));
           CANMsg.DATA[2] = (byte)(0);

@@ -354,6 +354,12 @@ namespace SelveTec.Tests
             program.ClearSent();
             program.Click("btnSetDateTime");
             Assert.Equal(new[] { "00FEEBF9 8 0D 2D 00 1A 07 04 00 AA" }, program.Sent().Where(l => l.StartsWith("00FEEBF9")));
+            // An emptied box is refused in a message box and nothing is sent.
+            program.Type("tbSetHour", "");
+            program.ClearSent();
+            program.BeginClick("btnSetDateTime");
+            Assert.Contains("hour", program.CloseMessageBox());
+            Assert.Empty(program.Sent().Where(l => l.StartsWith("00FEEBF9")));
         }
 
         [Fact]
