@@ -132,6 +132,8 @@ namespace SelveTec
             if (canStatus != TPCANStatus.PCAN_ERROR_OK)
             {
                 MessageBox.Show("Unable to Reset Xmit and Receive Queues of CAN bus driver", "PCAN Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                btnUploadRidingHistory.Enabled = true;
+                StartBackgroundProcesses();
             }
             else
             {
@@ -797,11 +799,12 @@ namespace SelveTec
                         sw.WriteLine(header);
                     }
 
-                    // If a write throws, Close is skipped and the exception is swallowed.
+                    // If a write throws, Close is skipped and the error is reported.
                     sw.Close();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show("File Access Exception: " + ex.Message, "File Access Error");
                 }
             }
 
@@ -947,10 +950,14 @@ namespace SelveTec
                     // Update our internal data model
                     guiReadMan.RefreshControls();
 
-                    guiReadMan.ExportReadCtrlSetToXMLFile(tempFileName);
+                    if (!guiReadMan.ExportReadCtrlSetToXMLFile(tempFileName))
+                    {
+                        MessageBox.Show(guiReadMan.ErrorMessage, "File Access Error");
+                    }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show("File Access Exception: " + ex.Message, "File Access Error");
                 }
             }
             StartBackgroundProcesses();
@@ -1027,10 +1034,14 @@ namespace SelveTec
                     // update our internal data model
                     guiMan.RefreshControls();
 
-                    guiMan.ExportCmdCtrlSetToXMLFile(tempFileName);
+                    if (!guiMan.ExportCmdCtrlSetToXMLFile(tempFileName))
+                    {
+                        MessageBox.Show(guiMan.ErrorMessage, "File Access Error");
+                    }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show("File Access Exception: " + ex.Message, "File Access Error");
                 }
             }
             StartBackgroundProcesses();
