@@ -791,7 +791,13 @@ namespace SelveTec
 
                     //  Create an instance of the firmware download image...
                     FirmwareDownloadImage fwImage = new FirmwareDownloadImage(this);
-                    fwImage.LoadSelrovelTIimageFile(frmwrFile);
+                    if (fwImage.LoadSelrovelTIimageFile(frmwrFile) != enFirmwareLoadErrorCodes.NO_ERRORS)
+                    {
+                        this.rtbGlobalStatusDisplay.AppendText("ERROR - VX3 Motor Controller Firmware File: [" +
+                                                               this.m_strVX3LiMCFirmwareFileName +
+                                                               "] failed to load...Programming Aborted\n");
+                        return;
+                    }
 
                     //
                     //	Stop any background processes, such as system status, and so forth.
