@@ -841,6 +841,7 @@ namespace SelveTec
             if (welvavelCANMsgs.Receive_PGN_Message(out welvavelRxCANMsg, m_pcanDevHandle, 61433, 5) == false)
             {
                 MessageBox.Show("PGN message receive error");
+                return;
             }
 
             // The encoder value is little-endian in data bytes 2 and 3, so bytes 0x34 and 0x12
@@ -859,9 +860,14 @@ namespace SelveTec
             TPCANStatus welvavelCANCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
 
 
-            // Parse throws on text that is not a number or lies outside 0..65535.
+            // Text that is not a number or lies outside 0..65535 is rejected.
             // NumberStyles.Number also accepts group separators, using the current culture.
-            ushort temp = ushort.Parse(tbManualEncoder.Text, System.Globalization.NumberStyles.Number);
+            ushort temp;
+            if (!ushort.TryParse(tbManualEncoder.Text, System.Globalization.NumberStyles.Number, CultureInfo.CurrentCulture, out temp))
+            {
+                MessageBox.Show("Invalid encoder value");
+                return;
+            }
 
 
             welvavelCANMsg = welvavelCANMsgs.SetMCEEPROMMemoryCommand(102, temp);
