@@ -413,9 +413,9 @@ namespace SelveTec
             DateTime CompileDate = Utility.GetBuildDateTime(System.Reflection.Assembly.GetExecutingAssembly());
             this.rtbAbout.AppendText("Selrovel Scooter Diagnostics Application\n");
 
-            // Index 1 of the long date and long time format lists is used. This relies on the
-            // current culture offering at least two formats for each pattern, or the index is out
-            // of range.
+            // Index 1 of the long date and long time format lists is used when the current
+            // culture offers at least two formats for a pattern; otherwise the first format is
+            // used.
             String[] sDate = CompileDate.GetDateTimeFormats('D');
             String[] sTime = CompileDate.GetDateTimeFormats('T');
 
@@ -423,8 +423,8 @@ namespace SelveTec
             // The revision shown is a fixed text and does not come from the assembly version read
             // just above.
             this.rtbAbout.AppendText("Revision: 1.0.2.1\n");
-            this.rtbAbout.AppendText("Compiled on: " + sDate[1] + "  at ");
-            this.rtbAbout.AppendText(sTime[1] + "\n");
+            this.rtbAbout.AppendText("Compiled on: " + sDate[Math.Min(1, sDate.Length - 1)] + "  at ");
+            this.rtbAbout.AppendText(sTime[Math.Min(1, sTime.Length - 1)] + "\n");
 
             #region Plotting Resource Initialization
 
