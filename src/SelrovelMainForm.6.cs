@@ -78,7 +78,7 @@ namespace SelveTec
             XmlText XMLVX3LiTiltfwfName = null;
             XmlText XMLVX3LiBMSfwfName = null;
 
-            if ((m_strChargerFirmwareFileName != null) || (m_strChargerFirmwareFileName.Length > 0))
+            if ((m_strChargerFirmwareFileName != null) && (m_strChargerFirmwareFileName.Length > 0))
             {
                 XMLVX1NiChargerfwfName = xmlDataFile.CreateTextNode(m_strChargerFirmwareFileName);
             }
@@ -87,7 +87,7 @@ namespace SelveTec
                 MessageBox.Show("No charger file name", "File Name error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            if ((m_strMotorControllerFirmwareFileName != null) || (m_strMotorControllerFirmwareFileName.Length > 0))
+            if ((m_strMotorControllerFirmwareFileName != null) && (m_strMotorControllerFirmwareFileName.Length > 0))
             {
                 XMLVX1NiMCfwfName = xmlDataFile.CreateTextNode(m_strMotorControllerFirmwareFileName);
             }
@@ -96,7 +96,7 @@ namespace SelveTec
                 MessageBox.Show("No motor controller firmware file name", "File Name error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            if ((m_strICFirmwareFileName != null) || (m_strICFirmwareFileName.Length > 0))
+            if ((m_strICFirmwareFileName != null) && (m_strICFirmwareFileName.Length > 0))
             {
                 XMLVX1NiICfwfName = xmlDataFile.CreateTextNode(m_strICFirmwareFileName);
             }
@@ -105,7 +105,7 @@ namespace SelveTec
                 MessageBox.Show("No IC controller firmware file name", "File Name Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            if ((m_strICMFirmwareFileName != null) || (m_strICMFirmwareFileName.Length > 0))
+            if ((m_strICMFirmwareFileName != null) && (m_strICMFirmwareFileName.Length > 0))
             {
                 XMLVX1NiICMfwfName = xmlDataFile.CreateTextNode(m_strICMFirmwareFileName);
             }
@@ -114,7 +114,7 @@ namespace SelveTec
                 MessageBox.Show("No ICM controller firmware file name", "File Name Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            if ((m_strVX1LiChargerFirmwareFileName != null) || (m_strVX1LiChargerFirmwareFileName.Length > 0))
+            if ((m_strVX1LiChargerFirmwareFileName != null) && (m_strVX1LiChargerFirmwareFileName.Length > 0))
             {
                 XMLVX1LiChargerfwfName = xmlDataFile.CreateTextNode(m_strVX1LiChargerFirmwareFileName);
             }
@@ -123,7 +123,7 @@ namespace SelveTec
                 MessageBox.Show("No Li Battery Charger firmware file name", "File Name Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            if ((m_strVX1LiMCFirmwareFileName != null) || (m_strVX1LiMCFirmwareFileName.Length > 0))
+            if ((m_strVX1LiMCFirmwareFileName != null) && (m_strVX1LiMCFirmwareFileName.Length > 0))
             {
                 XMLVX1LiMCfwfName = xmlDataFile.CreateTextNode(m_strVX1LiMCFirmwareFileName);
             }
@@ -132,7 +132,7 @@ namespace SelveTec
                 MessageBox.Show("No Li Motor Controller firmware file name", "File Name Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            if ((m_strLiTiltFirmwareFileName != null) || (m_strLiTiltFirmwareFileName.Length > 0))
+            if ((m_strLiTiltFirmwareFileName != null) && (m_strLiTiltFirmwareFileName.Length > 0))
             {
                 XMLVX1LiTiltfwfName = xmlDataFile.CreateTextNode(m_strLiTiltFirmwareFileName);
             }
@@ -141,7 +141,7 @@ namespace SelveTec
                 MessageBox.Show("No Tilt controller firmware file name", "File Name Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            if ((m_strVX1LiICFirmwareFileName != null) || (m_strVX1LiICFirmwareFileName.Length > 0))
+            if ((m_strVX1LiICFirmwareFileName != null) && (m_strVX1LiICFirmwareFileName.Length > 0))
             {
                 XMLVX1LiICfwfName = xmlDataFile.CreateTextNode(m_strVX1LiICFirmwareFileName);
             }
@@ -150,7 +150,7 @@ namespace SelveTec
                 MessageBox.Show("No Li IC firmware file name", "File Name Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            if ((m_strVX1LiBMSFirmwareFileName != null) || (m_strVX1LiBMSFirmwareFileName.Length > 0))
+            if ((m_strVX1LiBMSFirmwareFileName != null) && (m_strVX1LiBMSFirmwareFileName.Length > 0))
             {
                 XMLVX1LiBMSfwfName = xmlDataFile.CreateTextNode(m_strVX1LiBMSFirmwareFileName);
             }
@@ -160,7 +160,7 @@ namespace SelveTec
             }
 
             ///////////VX2/////////
-            if ((m_strVX2ICMFirmwareFileName != null) || (m_strVX2ICMFirmwareFileName.Length > 0))
+            if ((m_strVX2ICMFirmwareFileName != null) && (m_strVX2ICMFirmwareFileName.Length > 0))
             {
                 XMLVX2ICMName = xmlDataFile.CreateTextNode(m_strVX2ICMFirmwareFileName);
             }
@@ -169,14 +169,14 @@ namespace SelveTec
                 MessageBox.Show("No VX2 ICM file name", "File Name error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            if ((m_strVX2MCFirmwareFileName != null) || (m_strVX2MCFirmwareFileName.Length > 0))
+            if ((m_strVX2MCFirmwareFileName != null) && (m_strVX2MCFirmwareFileName.Length > 0))
             {
                 // Unlike its neighbours, this file name has no else branch, so nothing is shown to
                 // the user for it.
                 XMLVX2MCName = xmlDataFile.CreateTextNode(m_strVX2MCFirmwareFileName);
             }
 
-            if ((m_strVX2MCDCFFirmwareFilename != null) || (m_strVX2MCDCFFirmwareFilename.Length > 0))
+            if ((m_strVX2MCDCFFirmwareFilename != null) && (m_strVX2MCDCFFirmwareFilename.Length > 0))
             {
                 XMLVX2MCDCFName = xmlDataFile.CreateTextNode(m_strVX2MCDCFFirmwareFilename);
             }
@@ -186,7 +186,7 @@ namespace SelveTec
             }
 
             ///////////////////////////////////////
-            if ((m_strVX3LiChargerFirmwareFileName != null) || (m_strVX3LiChargerFirmwareFileName.Length > 0))
+            if ((m_strVX3LiChargerFirmwareFileName != null) && (m_strVX3LiChargerFirmwareFileName.Length > 0))
             {
                 XMLVX3LiChargerfwfName = xmlDataFile.CreateTextNode(m_strVX3LiChargerFirmwareFileName);
             }
@@ -195,7 +195,7 @@ namespace SelveTec
                 MessageBox.Show("No VX3Li Charger file name", "File Name error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            if ((m_strVX3LiMCFirmwareFileName != null) || (m_strVX3LiMCFirmwareFileName.Length > 0))
+            if ((m_strVX3LiMCFirmwareFileName != null) && (m_strVX3LiMCFirmwareFileName.Length > 0))
             {
                 XMLVX3LiMCfwfName = xmlDataFile.CreateTextNode(m_strVX3LiMCFirmwareFileName);
             }
