@@ -470,9 +470,8 @@ namespace SelveTec
 
         /// <summary>
         /// Drains the PCAN receive queue in one pass. A single event signal can stand for several
-        /// queued frames, so reading stops only when the returned status carries the
-        /// PCAN_ERROR_QRCVEMPTY bit. The status is a flag set, so it is tested bitwise rather than
-        /// with ==.
+        /// queued frames, so reading goes on while each read returns PCAN_ERROR_OK. An empty queue
+        /// or any other error ends the pass.
         /// </summary>
         private void ReadCANBusMessages()
         {
@@ -503,7 +502,7 @@ namespace SelveTec
                     //
                     ProcessRcvMessage(message, timestamp);
                 }
-            } while (!Convert.ToBoolean(canStatus & TPCANStatus.PCAN_ERROR_QRCVEMPTY));
+            } while (canStatus == TPCANStatus.PCAN_ERROR_OK);
         }
     }
 }
