@@ -1584,6 +1584,10 @@ namespace SelveTec
                         cbLiConstantCurrentChargeMode.BackColor = Color.White;
                         cbLiConstantVoltageChargeMode.BackColor = Color.White;
                         cbLiEqualizationChargeMode.BackColor = Color.White;
+                        cbLiEndOfChargeMode.CheckState = CheckState.Unchecked;
+                        cbLiConstantCurrentChargeMode.CheckState = CheckState.Unchecked;
+                        cbLiConstantVoltageChargeMode.CheckState = CheckState.Unchecked;
+                        cbLiEqualizationChargeMode.CheckState = CheckState.Unchecked;
 
                         // Any mode other than constant power is treated as charging; constant
                         // power returns the bike to normal unless a calibration is running.

@@ -219,6 +219,7 @@ namespace SelveTec.Tests
             Assert.True(Checked("cbLiConstantCurrentChargeMode"));
             Feed(() => T("tbChargerMode") == "EQ", "18FEE24C 8 00 00 00 00 00 00 00 05");
             Assert.True(Checked("cbLiEqualizationChargeMode"));
+            Assert.False(Checked("cbLiConstantCurrentChargeMode"));
             // Constant power is no charge: the boxes clear and the bike is back to normal.
             Feed(() => !Checked("cbLiEqualizationChargeMode"), "18FEE24C 8 00 00 00 00 00 00 00 00");
             Feed(() => T("tbChargerMode") == "Off Line", "18FEE24C 8 00 00 00 00 00 00 00 00");
