@@ -74,6 +74,7 @@ namespace SelveTec
 			this.ClientSize = new System.Drawing.Size(902, 434);
 			this.Name = "VX1NiInstrumentPanel";
 			this.Text = "VX1NiInstrumentPanel";
+			this.Controls.Add(this.innerDigitalPanel1.DigitalPanel);
 			((System.ComponentModel.ISupportInitialize)(this.innerDigitalPanel1.DigitalPanel)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.innerDigitalPanel1)).EndInit();
 			this.ResumeLayout(false);
