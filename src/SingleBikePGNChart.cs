@@ -192,9 +192,12 @@ namespace SelveTec
                     pgns[i] = null;
                     bFound = true;
 
-                    // The following entry is copied into the slot that matched. The loop keeps
-                    // running, so any later entry with the same label goes through the same step.
-                    pgns[i] = pgns[i + 1];        // copy up
+                    // The later entries are moved up one slot and the count drops by one. The loop
+                    // keeps running, so any later entry with the same label goes through the same step.
+                    for (int j = i; j < m_numPGNCodes - 1; j++)
+                        pgns[j] = pgns[j + 1];        // copy up
+                    pgns[--m_numPGNCodes] = new PGNList();
+                    i--;
                 }
             }
 
@@ -202,9 +205,10 @@ namespace SelveTec
             if (bFound && bSaveFlag)
             {
                 // The chart is only written to disk when something was removed and the caller
-                // asked for a save. An unsuccessful save here doesn't change the return value or
-                // the error text.
-                SaveNewXMLFile();  // attempt to save this PGN chart
+                // asked for a save. An unsuccessful save here returns false and keeps the error
+                // text from the save.
+                if (!SaveNewXMLFile())  // attempt to save this PGN chart
+                    return false;
             }
 
             if (!bFound)
@@ -843,7 +847,7 @@ namespace SelveTec
                                                 // The count is set once for each group element that
                                                 // is read, so the value left is the one from the
                                                 // last group in the file.
-                                                m_numPGNCodes = (UInt16)(numPGN + 1);                                                
+                                                m_numPGNCodes = (UInt16)numPGN;
                                             }
 
                                             break;
@@ -880,6 +884,7 @@ namespace SelveTec
                         } // end if strName == PGNChart
                     }
                 } // end while
+                reader.Close();
             }
             else
             {
@@ -999,7 +1004,7 @@ namespace SelveTec
                                                     }
 
                                                     numPGN++;
-                                                    m_numPGNCodes = (UInt16)(numPGN + 1);
+                                                    m_numPGNCodes = (UInt16)numPGN;
 
                                                     // Entries are numbered by their position in the
                                                     // file, so after parsing, each entry's new hash code
@@ -1038,6 +1043,7 @@ namespace SelveTec
                         } // end if strName == PGNChart
                     }
                 } // end while
+                reader.Close();
             }
             else
             {
