@@ -42,6 +42,7 @@ namespace SelveTec
                 if (!VX1LiStartBoot(m_pcanDevHandle, can_msgs))
                 {
                     m_vMainFrm.BeginInvoke(m_vMainFrm.m_selrovelGUIUpdateDelegate, new object[] { "Tilt Controller Boot Loader Startup failed..aborting charger programming\n", 0 });
+                    VX1LiStopBoot(m_pcanDevHandle, can_msgs);
                     return false;
                 }
 
