@@ -739,8 +739,9 @@ namespace SelveTec
 
             try
             {
-                // Partial entries that do not parse yet, such as "-" or "1e", fail here and lose
-                // their last character. double.TryParse uses the current culture's number format.
+                // Partial entries that do not parse yet, such as "1e", fail here and lose their
+                // last character; a lone minus sign is kept so a negative value can be typed.
+                // double.TryParse uses the current culture's number format.
                 bool isValidValue = double.TryParse(valueString, out buffer);
 
                 if ( !isValidValue )
@@ -748,7 +749,7 @@ namespace SelveTec
                     // Empty text is left alone because TruncateCtrlText cannot shorten an empty
                     // string. The last parsed scale factor stays in use until a valid number is
                     // entered.
-                    if ( valueString != string.Empty )
+                    if ( valueString != string.Empty && valueString != System.Globalization.NumberFormatInfo.CurrentInfo.NegativeSign )
                     {
                         TruncateCtrlText(tbUserCmdModifyScaleFactor, valueString);
                     }             
@@ -782,9 +783,9 @@ namespace SelveTec
 
                 if ( !isDouble )
                 {
-                    // Same rule as the scale factor: empty text keeps the previous offset, and
-                    // anything else that fails to parse loses its last character.
-                    if ( valueString != string.Empty )
+                    // Same rule as the scale factor: empty text or a lone minus sign keeps the
+                    // previous offset, and anything else that fails to parse loses its last character.
+                    if ( valueString != string.Empty && valueString != System.Globalization.NumberFormatInfo.CurrentInfo.NegativeSign )
                     {
                         TruncateCtrlText(tbUserCmdModifyOffset, valueString);
                     }                 
@@ -824,7 +825,7 @@ namespace SelveTec
 
                     if (!isDouble)
                     {
-                        if (valueString != string.Empty)
+                        if (valueString != string.Empty && valueString != System.Globalization.NumberFormatInfo.CurrentInfo.NegativeSign)
                         {
                             TruncateCtrlText(tbUserCmdModifyDecimalValue, valueString);
                         }                 
@@ -840,10 +841,14 @@ namespace SelveTec
                         // fraction is cut off toward zero. Example: scale 0.5, offset 10, decimal
                         // 15.3 gives 10.6, stored as 0x0A. Writing the hex box below re-raises its
                         // TextChanged, which recomputes the decimal text from the truncated value.
-                        m_uiHexValue = (ulong)((m_dblDecimalValue - m_dblOffset) / m_dblScaleFactor);
-                        // Written without zero padding, unlike InitSetSize. The hex handler then
-                        // trims the text to the width allowed by the checked size.
-                        tbUserCmdModifyHexValue.Text = m_uiHexValue.ToString("X");
+                        double dblRaw = (m_dblDecimalValue - m_dblOffset) / m_dblScaleFactor;
+                        if (dblRaw >= 0.0 && dblRaw < (double)ulong.MaxValue)
+                        {
+                            m_uiHexValue = (ulong)dblRaw;
+                            // Written without zero padding, unlike InitSetSize. The hex handler then
+                            // trims the text to the width allowed by the checked size.
+                            tbUserCmdModifyHexValue.Text = m_uiHexValue.ToString("X");
+                        }
                     }
                 }
                 catch (Exception)
