@@ -188,11 +188,11 @@ namespace SelveTec
         public static bool CheckIfHexByte(string strValue)
         {
 
-            // Any value up to FFFF passes, so four hex digits are accepted, not only one byte. On
+            // Only values up to FF pass, so the entry must fit in one byte. On
             // failure the exception text is shown to the user before returning false.
             try
             {
-                UInt16 result = UInt16.Parse(strValue, System.Globalization.NumberStyles.HexNumber);
+                UInt16 result = Byte.Parse(strValue, System.Globalization.NumberStyles.HexNumber);
             }
             catch (Exception exp)
             {
