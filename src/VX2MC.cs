@@ -300,10 +300,9 @@ namespace SelveTec
                 }
 
                 cmd_msg = can_msgs.GetVX2MotorControllerDatamsg(cmd_buffer);
-                // A packet is resent until it is answered with 0x60, and up to five rejections are
-                // allowed. A receive that returns nothing does not count down, so a silent
-                // controller keeps the packet being resent. After five rejections the loop moves
-                // on to the next entry without failing.
+                // A packet is resent until it is answered with 0x60, and up to five failed attempts
+                // are allowed. A rejection or a receive that returns nothing counts down. After
+                // five failed attempts the loop moves on to the next entry without failing.
                 int retry = 0x05;
                 do
                 {
@@ -318,6 +317,10 @@ namespace SelveTec
                         {
                             retry = 0;
                         }
+                    }
+                    else
+                    {
+                        retry --;
                     }
                 } while (retry >0);
             }
@@ -374,6 +377,10 @@ namespace SelveTec
                         {
                             retry = 0;
                         }
+                    }
+                    else
+                    {
+                        retry--;
                     }
 
                 } while (retry > 0);
@@ -448,6 +455,7 @@ namespace SelveTec
             // 0x300 blocks plus a remainder block. Example: start 0x1000 and end 0x1700 give 2
             // full blocks and 0x101 bytes at the end, sent over bc = 0..2. A span that is an exact
             // multiple of 0x300 leaves a final 1-byte block.
+            BLOCK_SIZE = 0x300;
             numberOfBlocks = (endAddress - startAddress) / BLOCK_SIZE;
             numberOfbytesOnTheEnd = ((endAddress - startAddress) % BLOCK_SIZE) + 1;
 
@@ -807,9 +815,9 @@ namespace SelveTec
                 return false;
             }
             
-            // Runs until boot mode is reached or an error occurs. A reply with an unexpected code
-            // keeps the same state without counting a retry. Only a missing reply counts, and 16
-            // missing replies in one state end in BOOTERROR.
+            // Runs until boot mode is reached or an error occurs. A missing reply, or a reply with
+            // an unexpected code, keeps the same state and counts a retry. 16 counted retries in
+            // one state end in BOOTERROR.
             while ((enCurState != BOOTPROGRESSSTATE.BOOTERROR) && 
                     (enCurState != BOOTPROGRESSSTATE.IN_BOOTLOAD)    )
             {
@@ -826,6 +834,8 @@ namespace SelveTec
                                 enCurState = BOOTPROGRESSSTATE.SET_PASSWORD;
                                 RetryCnt = 0;
                             }
+                            else if (++RetryCnt == 0x10)
+                                enCurState = BOOTPROGRESSSTATE.BOOTERROR;
 
                         }
                         else
@@ -848,6 +858,8 @@ namespace SelveTec
                                 enCurState = BOOTPROGRESSSTATE.SET_MC_MODE_PREOP;
                                 RetryCnt = 0;
                             }
+                            else if (++RetryCnt == 0x10)
+                                enCurState = BOOTPROGRESSSTATE.BOOTERROR;
 
 
                         }
@@ -875,6 +887,8 @@ namespace SelveTec
                                 m_vMainForm.BeginInvoke(m_vMainForm.m_selrovelGUIUpdateDelegate, m_strErrorCode,0);
                             
                             }
+                            else if (++RetryCnt == 0x10)
+                                enCurState = BOOTPROGRESSSTATE.BOOTERROR;
                             
 
                         }
