@@ -54,6 +54,7 @@ namespace SelveTec
                         vMainFrm.BeginInvoke(
                             vMainFrm.m_selrovelGUIUpdateDelegate,
                             new object[] { "Charger Boot Loader Startup failed..aborting charger programming", 0 });
+                        StopBoot( m_pcanDevHandle, can_msgs );
                         return false;
                     }
 
