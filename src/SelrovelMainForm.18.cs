@@ -56,9 +56,14 @@ namespace SelveTec
             TPCANMsg CANMsg_Output;
             TPCANStatus CANMsg_Stat = TPCANStatus.PCAN_ERROR_UNKNOWN;
 
-            // UInt16.Parse throws on empty, non-numeric, negative or above-65535 text before any
-            // message is built.
-            UInt16 iValue = UInt16.Parse(tbMaxCurrent.Text, System.Globalization.NumberStyles.Number);
+            // Empty, non-numeric, negative or above-65535 text is rejected before any message is
+            // built.
+            UInt16 iValue;
+            if (!UInt16.TryParse(tbMaxCurrent.Text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out iValue))
+            {
+                MessageBox.Show("Invalid max current value");
+                return;
+            }
             // Uses the same 0x62 address that btnReadCurrent_Click reads back.
             CANMsg_Output = canMessage.SetMCEEPROMMemoryCommand(0x62, iValue);
             CANMsg_Stat = canMessage.SendCANMessage(CANMsg_Output, m_pcanDevHandle);
@@ -92,9 +97,8 @@ namespace SelveTec
             if (!canMessage.Receive_PGN_Message(out canMessageFromCharger, m_pcanDevHandle, 0xeff9, 5))
             {
                 MessageBox.Show("PGN message receive error");
+                return;
             }
-            // DATA[2..3] are read even when the receive above fails, so the box then shows the word
-            // of a default message.
             ushort ch2 = (ushort)(canMessageFromCharger.DATA[2] | (canMessageFromCharger.DATA[3] << 8));
             tbMaxCurrent.Text = ch2.ToString();
         }
