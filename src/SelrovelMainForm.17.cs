@@ -27,7 +27,7 @@ namespace SelveTec
             // The whole download sequence depends on this order: check the file, stop background
             // traffic, reset the progress bar, reset the CAN queues, set the target and only then
             // start the worker thread.
-            TPCANStatus welvavelCANCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
+            TPCANStatus canCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
 
             rtbGlobalStatusDisplay.Clear();
             fdImage = new FirmwareDownloadImage(this);
@@ -66,14 +66,14 @@ namespace SelveTec
                 BatteryChargerProgramPB.Value = 0;
 
                 // reset the CAN bus drivers for transmission
-                welvavelCANCmdStatus = PCANBasic.Reset(m_pcanDevHandle);
+                canCmdStatus = PCANBasic.Reset(m_pcanDevHandle);
 
                 // A failed reset ends the method before the worker thread is created. Background
                 // processes stay stopped and the bike model radios stay enabled.
-                if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+                if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
                 {
-                    CANMessages welvavelCANMsgs = new CANMessages(this);
-                    welvavelCANMsgs.PostStatusErrorMessage(welvavelCANCmdStatus, "Error Resetting CAN Bus");
+                    CANMessages canMsgs = new CANMessages(this);
+                    canMsgs.PostStatusErrorMessage(canCmdStatus, "Error Resetting CAN Bus");
                     return;
                 }
 
@@ -121,9 +121,9 @@ namespace SelveTec
             // chosen. It also saves the path with SaveDataFile, so the choice is remembered next
             // time.
             opnFileDlgFirmware.InitialDirectory = m_strWorkingDirectory;
-            DialogResult welvavelFileOpen = opnFileDlgFirmware.ShowDialog();
+            DialogResult fileOpen = opnFileDlgFirmware.ShowDialog();
 
-            if (welvavelFileOpen == DialogResult.OK)
+            if (fileOpen == DialogResult.OK)
             {
                 m_strVX3LiICFirmwareFileName = opnFileDlgFirmware.FileName;
                 btnVX3LiFWDownloadICProg.Enabled = true;
@@ -149,9 +149,9 @@ namespace SelveTec
         private void btnVX3LiFWDownloadBMSBrowse_Click(object sender, EventArgs e)
         {
             opnFileDlgFirmware.InitialDirectory = m_strWorkingDirectory;
-            DialogResult welvavelFileOpen = opnFileDlgFirmware.ShowDialog();
+            DialogResult fileOpen = opnFileDlgFirmware.ShowDialog();
 
-            if (welvavelFileOpen == DialogResult.OK)
+            if (fileOpen == DialogResult.OK)
             {
                 m_strVX3LiBMSFirmwareFileName = opnFileDlgFirmware.FileName;
                 btnVX3LiFWDownloadBMSProg.Enabled = true;
@@ -172,7 +172,7 @@ namespace SelveTec
         {
             // Unlike the tilt and VX2 handlers, this one creates no FirmwareDownloadImage and
             // loads no image here. Any loading is left to the worker thread.
-            TPCANStatus welvavelCANCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
+            TPCANStatus canCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
 
             rtbGlobalStatusDisplay.Clear();
 
@@ -201,12 +201,12 @@ namespace SelveTec
             BatteryChargerProgramPB.Value = 0;
 
             // reset the CAN bus drivers for transmission
-            welvavelCANCmdStatus = PCANBasic.Reset(m_pcanDevHandle);
+            canCmdStatus = PCANBasic.Reset(m_pcanDevHandle);
 
-            if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+            if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
             {
-                CANMessages welvavelCANMsgs = new CANMessages(this);
-                welvavelCANMsgs.PostStatusErrorMessage(welvavelCANCmdStatus, "Error Resetting CAN Bus");
+                CANMessages canMsgs = new CANMessages(this);
+                canMsgs.PostStatusErrorMessage(canCmdStatus, "Error Resetting CAN Bus");
                 return;
             }
 
@@ -247,9 +247,9 @@ namespace SelveTec
         private void btnVX2FWDownloadMCBrowse_Click(object sender, EventArgs e)
         {
             opnFileDlgFirmware.InitialDirectory = m_strWorkingDirectory;
-            DialogResult welvavelFileOpen = opnFileDlgFirmware.ShowDialog();
+            DialogResult fileOpen = opnFileDlgFirmware.ShowDialog();
 
-            if (welvavelFileOpen == DialogResult.OK)
+            if (fileOpen == DialogResult.OK)
             {
                 m_strVX2MCFirmwareFileName = opnFileDlgFirmware.FileName;
                 btnVX2FWDownloadMCProg.Enabled = true;
@@ -263,7 +263,7 @@ namespace SelveTec
 
         private void btnVX2FWDownloadMCProg_Click(object sender, EventArgs e)
         {
-            TPCANStatus welvavelCANCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
+            TPCANStatus canCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
             // create a new FirmwareDownloadImage object
             fdImage = new FirmwareDownloadImage(this);
             rtbGlobalStatusDisplay.Clear();
@@ -295,12 +295,12 @@ namespace SelveTec
             BatteryChargerProgramPB.Value = 0;
 
             // reset the CAN bus drivers for transmission
-            welvavelCANCmdStatus = PCANBasic.Reset(m_pcanDevHandle);
+            canCmdStatus = PCANBasic.Reset(m_pcanDevHandle);
 
-            if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+            if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
             {
-                CANMessages welvavelCANMsgs = new CANMessages(this);
-                welvavelCANMsgs.PostStatusErrorMessage(welvavelCANCmdStatus, "Error Resetting CAN Bus");
+                CANMessages canMsgs = new CANMessages(this);
+                canMsgs.PostStatusErrorMessage(canCmdStatus, "Error Resetting CAN Bus");
                 return;
             }
 
@@ -339,9 +339,9 @@ namespace SelveTec
         private void btnVX2DCFDownloadMCBrowse_click(object sender, EventArgs e)
         {
             opnFileDlgFirmware.InitialDirectory = m_strWorkingDirectory;
-            DialogResult welvavelFileOpen = opnFileDlgFirmware.ShowDialog();
+            DialogResult fileOpen = opnFileDlgFirmware.ShowDialog();
 
-            if (welvavelFileOpen == DialogResult.OK)
+            if (fileOpen == DialogResult.OK)
             {
                 m_strVX2MCDCFFirmwareFilename = opnFileDlgFirmware.FileName;
                 btnVX2FWDownloadMCdcfProg.Enabled = true;
@@ -360,7 +360,7 @@ namespace SelveTec
         /// <param name="e"></param>
         private void btnVX2FWDownloadMCdcfProg_click(object sender, EventArgs e)
         {
-            TPCANStatus welvavelCANCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
+            TPCANStatus canCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
             fdImage = new FirmwareDownloadImage(this);
             rtbGlobalStatusDisplay.Clear();
 
@@ -389,12 +389,12 @@ namespace SelveTec
             BatteryChargerProgramPB.Value = 0;
 
             // reset the CAN bus drivers for transmission
-            welvavelCANCmdStatus = PCANBasic.Reset(m_pcanDevHandle);
+            canCmdStatus = PCANBasic.Reset(m_pcanDevHandle);
 
-            if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+            if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
             {
-                CANMessages welvavelCANMsgs = new CANMessages(this);
-                welvavelCANMsgs.PostStatusErrorMessage(welvavelCANCmdStatus, "Error Resetting CAN Bus");
+                CANMessages canMsgs = new CANMessages(this);
+                canMsgs.PostStatusErrorMessage(canCmdStatus, "Error Resetting CAN Bus");
                 return;
             }
 
@@ -439,16 +439,16 @@ namespace SelveTec
         /// <param name="e"></param>
         private void rbControlMode_CheckedChanged(object sender, EventArgs e)
         {
-            CANMessages welvavelCANMsgs = new CANMessages(this);
-            TPCANStatus welvavelCANCmdStatus;
+            CANMessages canMsgs = new CANMessages(this);
+            TPCANStatus canCmdStatus;
 
             // The operator is warned first. Then the dash throttle control command is sent with
             // false, and only after that does the timer start sending simulated throttle frames.
             if (rbControlMode.Checked)
             {
                 MessageBox.Show("Caution the Rear wheel must be elevated. Throttle control use slider below ");
-                m_pcanGeneralMsg = welvavelCANMsgs.GetICMThrottleControl(false);
-                welvavelCANCmdStatus = welvavelCANMsgs.SendCANMessage(m_pcanGeneralMsg, m_pcanDevHandle);
+                m_pcanGeneralMsg = canMsgs.GetICMThrottleControl(false);
+                canCmdStatus = canMsgs.SendCANMessage(m_pcanGeneralMsg, m_pcanDevHandle);
                 // The simulated throttle always starts at 625 each time this mode is entered,
                 // whatever the slider position is.
                 DashThrottle = 625;
@@ -461,8 +461,8 @@ namespace SelveTec
                 // When the mode is left, the true command is sent before the timer stops, so one
                 // more simulated frame can still go out after control is handed back.
                 MessageBox.Show("Normal Throttle control is enabled");
-                m_pcanGeneralMsg = welvavelCANMsgs.GetICMThrottleControl(true);
-                welvavelCANCmdStatus = welvavelCANMsgs.SendCANMessage(m_pcanGeneralMsg, m_pcanDevHandle);
+                m_pcanGeneralMsg = canMsgs.GetICMThrottleControl(true);
+                canCmdStatus = canMsgs.SendCANMessage(m_pcanGeneralMsg, m_pcanDevHandle);
                 DashTimer.Enabled = false;
                 DashTimer.Stop();
             }
@@ -529,8 +529,8 @@ namespace SelveTec
         /// </summary>
         private void DashTimer_Tick(object sender, EventArgs e)
         {
-            CANMessages welvavelCANMsgs = new CANMessages(this);
-            TPCANStatus welvavelCANCmdStatus;
+            CANMessages canMsgs = new CANMessages(this);
+            TPCANStatus canCmdStatus;
             byte[] thro = new byte[8];
 
             thro[3] = 0;
@@ -566,8 +566,8 @@ namespace SelveTec
             thro[5] = (byte)((thro[3] + thro[7]) & 0xff);
 
 
-            m_pcanGeneralMsg = welvavelCANMsgs.VX1LIGetSimulatedThrottleControl(thro);
-            welvavelCANCmdStatus = welvavelCANMsgs.SendCANMessage(m_pcanGeneralMsg, m_pcanDevHandle);
+            m_pcanGeneralMsg = canMsgs.VX1LIGetSimulatedThrottleControl(thro);
+            canCmdStatus = canMsgs.SendCANMessage(m_pcanGeneralMsg, m_pcanDevHandle);
         }
 
         private void trackBarThrottle_ValueChanged(object sender, EventArgs e)
@@ -579,25 +579,25 @@ namespace SelveTec
 
         private void ReadVX2FWRev_Click(object sender, EventArgs e)
         {
-            char[] welvavelMCFwRev = new char[10];
+            char[] mcFwRev = new char[10];
             ushort davemcdcf;
 
-            VX2MC welvavelMC = new VX2MC(this);
-            welvavelMC.PCANDeviceHandle = m_pcanDevHandle;
+            VX2MC vx2mc = new VX2MC(this);
+            vx2mc.PCANDeviceHandle = m_pcanDevHandle;
 
             // A null firmware revision is shown as not available. The revision characters are used
             // as returned.
-            welvavelMCFwRev = welvavelMC.SelrovelVX2MCFirmwareRevision();
-            if (welvavelMCFwRev != null)
+            mcFwRev = vx2mc.SelrovelVX2MCFirmwareRevision();
+            if (mcFwRev != null)
             {
-                string sMcFwRev = new string(welvavelMCFwRev);
+                string sMcFwRev = new string(mcFwRev);
                 FirmwareVersionIndicator(SourceAddresses.MC_SA, true, sMcFwRev);
             }
             else
             {
                 FirmwareVersionIndicator(SourceAddresses.MC_SA, false, "N/A");
             }
-            davemcdcf = welvavelMC.SelrovelVX2MCDCFRevision();
+            davemcdcf = vx2mc.SelrovelVX2MCDCFRevision();
             // A DCF revision of zero is treated as not read. Any other value is shown as four
             // lowercase hex digits, for example 0x1A2B becomes "1a2b".
             if (davemcdcf != 0)
@@ -624,11 +624,11 @@ namespace SelveTec
         {
             
 
-            TPCANMsg welvavelCANMsg;
-            welvavelCANMsg = new TPCANMsg();
-            welvavelCANMsg.DATA = new byte[8];
-            TPCANStatus welvavelCANCmdStatus;
-            CANMessages welvavelCANMsgs = new CANMessages(this);
+            TPCANMsg canMsg;
+            canMsg = new TPCANMsg();
+            canMsg.DATA = new byte[8];
+            TPCANStatus canCmdStatus;
+            CANMessages canMsgs = new CANMessages(this);
             double temp;
 
             // The control's value is cast straight to a byte, so the percent is expected to be in
@@ -640,10 +640,10 @@ namespace SelveTec
             temp = req * 255d / 100d;
 
             req = (byte)temp;
-            welvavelCANMsg = welvavelCANMsgs.GetFuelGaugePresetCmd(req);
-            welvavelCANCmdStatus = PCANBasic.Write(m_pcanDevHandle, ref welvavelCANMsg);
+            canMsg = canMsgs.GetFuelGaugePresetCmd(req);
+            canCmdStatus = PCANBasic.Write(m_pcanDevHandle, ref canMsg);
 
-            if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+            if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
             {
 
             }
@@ -681,24 +681,24 @@ namespace SelveTec
             // matching the download sequence.
             StopBackgroundProcesses();
 
-            TPCANStatus welvavelCANCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
+            TPCANStatus canCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
 
             // reset the CAN bus drivers for transmission
-            welvavelCANCmdStatus = PCANBasic.Reset(m_pcanDevHandle);
+            canCmdStatus = PCANBasic.Reset(m_pcanDevHandle);
 
-            if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+            if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
             {
                 MessageBox.Show("Unable to Reset Xmit and Receive Queues of CAN bus driver", "PCAN Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
-            MotorController welvavelMc = new MotorController(this, MotorControllerInterfaceReason.RIDING_HISTORY);
-            m_threadFWDldDelegate = new ThreadStart(welvavelMc.ClearMCEEMemorythreadFunc);
+            MotorController mc = new MotorController(this, MotorControllerInterfaceReason.RIDING_HISTORY);
+            m_threadFWDldDelegate = new ThreadStart(mc.ClearMCEEMemorythreadFunc);
             m_threadFirmwareDownload = new Thread(m_threadFWDldDelegate);
             // These properties are set before Start, so the thread sees them on its first run.
-            welvavelMc.HistoryStartingAddress = 148;
-            welvavelMc.HistoryLengthOfCapture = 2048;
-            welvavelMc.PCANDeviceHandle = m_pcanDevHandle;
+            mc.HistoryStartingAddress = 148;
+            mc.HistoryLengthOfCapture = 2048;
+            mc.PCANDeviceHandle = m_pcanDevHandle;
             try
             {
                 m_threadFirmwareDownload.Start();
@@ -713,11 +713,11 @@ namespace SelveTec
 
         private void btnSetVin_Click(object sender, EventArgs e)
         {
-            CANMessages welvavelCANMsgs = new CANMessages(this);
-            Peak.Can.Basic.TPCANMsg welvavelCANMsg;
-            TPCANStatus welvavelCANCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
-            ushort welvavelIdx = 0;
-            ushort welvavelMECAddress = 128;
+            CANMessages canMsgs = new CANMessages(this);
+            Peak.Can.Basic.TPCANMsg canMsg;
+            TPCANStatus canCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
+            ushort idx = 0;
+            ushort mecAddress = 128;
             ushort wVinBytes;
 
             // Each pass packs two VIN characters into one word: the first character goes in the
@@ -725,120 +725,120 @@ namespace SelveTec
             // kept.
             for (ushort i = 0; i < 8; i++)
             {
-                // The index used is i + welvavelIdx, which covers characters 2i and 2i+1. Together
+                // The index used is i + idx, which covers characters 2i and 2i+1. Together
                 // with the increment below, pass 0 reads characters 0 and 1 and pass 7 reads
                 // characters 14 and 15.
-                wVinBytes = (ushort)(tbVin.Text[i + welvavelIdx] & 0x00ff);
-                welvavelIdx++;
-                wVinBytes |= (ushort)((tbVin.Text[i + welvavelIdx] << 8) & 0xff00);
-                welvavelCANMsg = welvavelCANMsgs.SetMCEEPROMMemoryCommand(welvavelMECAddress, wVinBytes);
-                welvavelCANCmdStatus = welvavelCANMsgs.SendCANMessage(welvavelCANMsg, m_pcanDevHandle);
+                wVinBytes = (ushort)(tbVin.Text[i + idx] & 0x00ff);
+                idx++;
+                wVinBytes |= (ushort)((tbVin.Text[i + idx] << 8) & 0xff00);
+                canMsg = canMsgs.SetMCEEPROMMemoryCommand(mecAddress, wVinBytes);
+                canCmdStatus = canMsgs.SendCANMessage(canMsg, m_pcanDevHandle);
                 // A failed send is reported, but the loop carries on, so later words are still
                 // written.
-                if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+                if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
                 {
-                    System.Windows.Forms.MessageBox.Show(welvavelCANMsgs.RetrieveStatusErrorMessage(welvavelCANCmdStatus, "MC EEPROM VIN"), "PCAN Message Send Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    System.Windows.Forms.MessageBox.Show(canMsgs.RetrieveStatusErrorMessage(canCmdStatus, "MC EEPROM VIN"), "PCAN Message Send Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
                 // Words go to addresses 128, 130 and so on up to 142, and the address is 144 after
                 // the loop.
-                welvavelMECAddress += 2;
+                mecAddress += 2;
             }
             // only do one pattern byte
-            wVinBytes = (ushort)((tbVin.Text[8 + welvavelIdx] << 8) & 0xff00);
-            welvavelCANMsg = welvavelCANMsgs.SetMCEEPROMMemoryCommand(welvavelMECAddress, wVinBytes);
-            welvavelCANCmdStatus = welvavelCANMsgs.SendCANMessage(welvavelCANMsg, m_pcanDevHandle);
-            if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+            wVinBytes = (ushort)((tbVin.Text[8 + idx] << 8) & 0xff00);
+            canMsg = canMsgs.SetMCEEPROMMemoryCommand(mecAddress, wVinBytes);
+            canCmdStatus = canMsgs.SendCANMessage(canMsg, m_pcanDevHandle);
+            if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
             {
-                System.Windows.Forms.MessageBox.Show(welvavelCANMsgs.RetrieveStatusErrorMessage(welvavelCANCmdStatus, "MC EEPROM VIN"), "PCAN Message Send Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                System.Windows.Forms.MessageBox.Show(canMsgs.RetrieveStatusErrorMessage(canCmdStatus, "MC EEPROM VIN"), "PCAN Message Send Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
 
         }
 
         private void btnTiltCalibrate_Click(object sender, EventArgs e)
         {
-            CANMessages welvavelCANMsgs = new CANMessages(this);
-            Peak.Can.Basic.TPCANMsg welvavelCANMsg;
+            CANMessages canMsgs = new CANMessages(this);
+            Peak.Can.Basic.TPCANMsg canMsg;
 
-            welvavelCANMsg = new Peak.Can.Basic.TPCANMsg();
-            welvavelCANMsg = welvavelCANMsgs.GetLiTiltCalibrationRollCmd();
-            TPCANStatus welvavelCANCmdStatus = PCANBasic.Write(m_pcanDevHandle, ref welvavelCANMsg);
+            canMsg = new Peak.Can.Basic.TPCANMsg();
+            canMsg = canMsgs.GetLiTiltCalibrationRollCmd();
+            TPCANStatus canCmdStatus = PCANBasic.Write(m_pcanDevHandle, ref canMsg);
 
-            if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+            if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
             {
-                string szMsgStatus = welvavelCANMsgs.RetrieveStatusErrorMessage(welvavelCANCmdStatus, "Tilt Calibrate Command");
+                string szMsgStatus = canMsgs.RetrieveStatusErrorMessage(canCmdStatus, "Tilt Calibrate Command");
                 MessageBox.Show(szMsgStatus, "CAN Msg Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
         }
 
         private void btnCalibratePitch_Click(object sender, EventArgs e)
         {
-            CANMessages welvavelCANMsgs = new CANMessages(this);
-            Peak.Can.Basic.TPCANMsg welvavelCANMsg;
+            CANMessages canMsgs = new CANMessages(this);
+            Peak.Can.Basic.TPCANMsg canMsg;
 
-            welvavelCANMsg = new Peak.Can.Basic.TPCANMsg();
-            welvavelCANMsg = welvavelCANMsgs.GetLiTiltCalibrationPitchCmd();
-            TPCANStatus welvavelCANCmdStatus = PCANBasic.Write(m_pcanDevHandle, ref welvavelCANMsg);
+            canMsg = new Peak.Can.Basic.TPCANMsg();
+            canMsg = canMsgs.GetLiTiltCalibrationPitchCmd();
+            TPCANStatus canCmdStatus = PCANBasic.Write(m_pcanDevHandle, ref canMsg);
 
-            if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+            if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
             {
-                string szMsgStatus = welvavelCANMsgs.RetrieveStatusErrorMessage(welvavelCANCmdStatus, "Pitch calibration command");
+                string szMsgStatus = canMsgs.RetrieveStatusErrorMessage(canCmdStatus, "Pitch calibration command");
                 MessageBox.Show(szMsgStatus, "CAN Msg Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
         }
 
         private void btntesttiltlock_Click(object sender, EventArgs e)
         {
-            CANMessages welvavelCANMsgs = new CANMessages(this);
-            Peak.Can.Basic.TPCANMsg welvavelCANMsg;
+            CANMessages canMsgs = new CANMessages(this);
+            Peak.Can.Basic.TPCANMsg canMsg;
 
-            welvavelCANMsg = new Peak.Can.Basic.TPCANMsg();
-            welvavelCANMsg = welvavelCANMsgs.GetTiltCheckCmd();
-            TPCANStatus welvavelCANCmdStatus = PCANBasic.Write(m_pcanDevHandle, ref welvavelCANMsg);
+            canMsg = new Peak.Can.Basic.TPCANMsg();
+            canMsg = canMsgs.GetTiltCheckCmd();
+            TPCANStatus canCmdStatus = PCANBasic.Write(m_pcanDevHandle, ref canMsg);
 
-            if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+            if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
             {
-                string szMsgStatus = welvavelCANMsgs.RetrieveStatusErrorMessage(welvavelCANCmdStatus, "Testing Tilt Lock");
+                string szMsgStatus = canMsgs.RetrieveStatusErrorMessage(canCmdStatus, "Testing Tilt Lock");
                 MessageBox.Show(szMsgStatus, "CAN Msg Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
         }
 
         private void btnTestBrake_Click(object sender, EventArgs e)
         {
-            CANMessages welvavelCANMsgs = new CANMessages(this);
-            Peak.Can.Basic.TPCANMsg welvavelCANMsg;
+            CANMessages canMsgs = new CANMessages(this);
+            Peak.Can.Basic.TPCANMsg canMsg;
 
-            welvavelCANMsg = new Peak.Can.Basic.TPCANMsg();
-            welvavelCANMsg = welvavelCANMsgs.GetParkingBreakCheckCmd();
-            TPCANStatus welvavelCANCmdStatus = PCANBasic.Write(m_pcanDevHandle, ref welvavelCANMsg);
+            canMsg = new Peak.Can.Basic.TPCANMsg();
+            canMsg = canMsgs.GetParkingBreakCheckCmd();
+            TPCANStatus canCmdStatus = PCANBasic.Write(m_pcanDevHandle, ref canMsg);
 
-            if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+            if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
             {
-                string szMsgStatus = welvavelCANMsgs.RetrieveStatusErrorMessage(welvavelCANCmdStatus, "Testing Tilt Lock");
+                string szMsgStatus = canMsgs.RetrieveStatusErrorMessage(canCmdStatus, "Testing Tilt Lock");
                 MessageBox.Show(szMsgStatus, "CAN Msg Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
         }
 
         private void btnReadEncoder_Click(object sender, EventArgs e)
         {
-            CANMessages welvavelCANMsgs = new CANMessages(this);
-            Peak.Can.Basic.TPCANMsg welvavelCANMsg;
+            CANMessages canMsgs = new CANMessages(this);
+            Peak.Can.Basic.TPCANMsg canMsg;
 
-            TPCANStatus welvavelCANCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
+            TPCANStatus canCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
 
             // This requests a dump of motor controller EEPROM word 102, the same address the
             // encoder write uses.
-            welvavelCANMsg = welvavelCANMsgs.GetMCEEPROMMemoryDumpCommand(102);
-            welvavelCANCmdStatus = welvavelCANMsgs.SendCANMessage(welvavelCANMsg, m_pcanDevHandle);
+            canMsg = canMsgs.GetMCEEPROMMemoryDumpCommand(102);
+            canCmdStatus = canMsgs.SendCANMessage(canMsg, m_pcanDevHandle);
 
-            if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+            if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
             {
-                MessageBox.Show(welvavelCANMsgs.RetrieveStatusErrorMessage(welvavelCANCmdStatus, "MC EEPROM Read Encoder"), "PCAN Message Send Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                MessageBox.Show(canMsgs.RetrieveStatusErrorMessage(canCmdStatus, "MC EEPROM Read Encoder"), "PCAN Message Send Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
 
-            Peak.Can.Basic.TPCANMsg welvavelRxCANMsg = new Peak.Can.Basic.TPCANMsg();
+            Peak.Can.Basic.TPCANMsg rxCanMsg = new Peak.Can.Basic.TPCANMsg();
 
             // The reply is awaited as PGN 61433, and 5 is passed as the last argument.
-            if (welvavelCANMsgs.Receive_PGN_Message(out welvavelRxCANMsg, m_pcanDevHandle, 61433, 5) == false)
+            if (canMsgs.Receive_PGN_Message(out rxCanMsg, m_pcanDevHandle, 61433, 5) == false)
             {
                 MessageBox.Show("PGN message receive error");
                 return;
@@ -846,18 +846,18 @@ namespace SelveTec
 
             // The encoder value is little-endian in data bytes 2 and 3, so bytes 0x34 and 0x12
             // give 4660.
-            ushort welvavel_wMCEEResultAddress = welvavelRxCANMsg.DATA[2];
-            welvavel_wMCEEResultAddress |= (ushort)((welvavelRxCANMsg.DATA[3] & 0xff) << 8);
-            tbManualEncoder.Text = welvavel_wMCEEResultAddress.ToString();
+            ushort wMCEEResultAddress = rxCanMsg.DATA[2];
+            wMCEEResultAddress |= (ushort)((rxCanMsg.DATA[3] & 0xff) << 8);
+            tbManualEncoder.Text = wMCEEResultAddress.ToString();
         }
 
         private void btnWriteEncoder_Click(object sender, EventArgs e)
         {
             
-            CANMessages welvavelCANMsgs = new CANMessages(this);
-            Peak.Can.Basic.TPCANMsg welvavelCANMsg;
+            CANMessages canMsgs = new CANMessages(this);
+            Peak.Can.Basic.TPCANMsg canMsg;
 
-            TPCANStatus welvavelCANCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
+            TPCANStatus canCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
 
 
             // Text that is not a number or lies outside 0..65535 is rejected.
@@ -870,32 +870,32 @@ namespace SelveTec
             }
 
 
-            welvavelCANMsg = welvavelCANMsgs.SetMCEEPROMMemoryCommand(102, temp);
+            canMsg = canMsgs.SetMCEEPROMMemoryCommand(102, temp);
 
 
 
-            welvavelCANCmdStatus = welvavelCANMsgs.SendCANMessage(welvavelCANMsg, m_pcanDevHandle);
+            canCmdStatus = canMsgs.SendCANMessage(canMsg, m_pcanDevHandle);
 
-            if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+            if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
             {
-                MessageBox.Show(welvavelCANMsgs.RetrieveStatusErrorMessage(welvavelCANCmdStatus, "MC EEPROM Write Encoder"), "PCAN Message Send Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                MessageBox.Show(canMsgs.RetrieveStatusErrorMessage(canCmdStatus, "MC EEPROM Write Encoder"), "PCAN Message Send Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 
             }
 
         }
         private void sendChargerCmd(ChargerCommands cv)
         {
-            CANMessages welvavelCANMsgs = new CANMessages(this);
-            Peak.Can.Basic.TPCANMsg welvavelCANMsg;
-            TPCANStatus welvavelCANCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
+            CANMessages canMsgs = new CANMessages(this);
+            Peak.Can.Basic.TPCANMsg canMsg;
+            TPCANStatus canCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
 
             // The enum value is cast straight to ushort and sent as the charger aH configuration.
-            welvavelCANMsg = welvavelCANMsgs.SetChargerAHConfiguration((ushort)cv);
-            welvavelCANCmdStatus = welvavelCANMsgs.SendCANMessage(welvavelCANMsg, m_pcanDevHandle);
+            canMsg = canMsgs.SetChargerAHConfiguration((ushort)cv);
+            canCmdStatus = canMsgs.SendCANMessage(canMsg, m_pcanDevHandle);
 
-            if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+            if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
             {
-                System.Windows.Forms.MessageBox.Show(welvavelCANMsgs.RetrieveStatusErrorMessage(welvavelCANCmdStatus, "Charger aH setting fail"), "PCAN Message Send Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                System.Windows.Forms.MessageBox.Show(canMsgs.RetrieveStatusErrorMessage(canCmdStatus, "Charger aH setting fail"), "PCAN Message Send Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
         }
 
@@ -908,18 +908,18 @@ namespace SelveTec
             if (rbCharger800w.Checked)
             {
                 
-                CANMessages welvavelCANMsgs = new CANMessages(this);
-                Peak.Can.Basic.TPCANMsg welvavelCANMsg;
-                TPCANStatus welvavelCANCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
+                CANMessages canMsgs = new CANMessages(this);
+                Peak.Can.Basic.TPCANMsg canMsg;
+                TPCANStatus canCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
 
                 // The raw power configuration value is passed through unchanged. The 1000 W
                 // handler differs only in this constant.
-                welvavelCANMsg = welvavelCANMsgs.SetChargerPowerConfiguration(8195);
-                welvavelCANCmdStatus = welvavelCANMsgs.SendCANMessage(welvavelCANMsg, m_pcanDevHandle);
+                canMsg = canMsgs.SetChargerPowerConfiguration(8195);
+                canCmdStatus = canMsgs.SendCANMessage(canMsg, m_pcanDevHandle);
 
-                if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+                if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
                 {
-                    System.Windows.Forms.MessageBox.Show(welvavelCANMsgs.RetrieveStatusErrorMessage(welvavelCANCmdStatus, "Charger Power setting fail"), "PCAN Message Send Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    System.Windows.Forms.MessageBox.Show(canMsgs.RetrieveStatusErrorMessage(canCmdStatus, "Charger Power setting fail"), "PCAN Message Send Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 
                 }
             }
@@ -929,16 +929,16 @@ namespace SelveTec
         {
             if (rbCharger1000w.Checked)
             {
-                CANMessages welvavelCANMsgs = new CANMessages(this);
-                Peak.Can.Basic.TPCANMsg welvavelCANMsg;
-                TPCANStatus welvavelCANCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
+                CANMessages canMsgs = new CANMessages(this);
+                Peak.Can.Basic.TPCANMsg canMsg;
+                TPCANStatus canCmdStatus = TPCANStatus.PCAN_ERROR_UNKNOWN;
 
-                welvavelCANMsg = welvavelCANMsgs.SetChargerPowerConfiguration(59395);
-                welvavelCANCmdStatus = welvavelCANMsgs.SendCANMessage(welvavelCANMsg, m_pcanDevHandle);
+                canMsg = canMsgs.SetChargerPowerConfiguration(59395);
+                canCmdStatus = canMsgs.SendCANMessage(canMsg, m_pcanDevHandle);
 
-                if (welvavelCANCmdStatus != TPCANStatus.PCAN_ERROR_OK)
+                if (canCmdStatus != TPCANStatus.PCAN_ERROR_OK)
                 {
-                    System.Windows.Forms.MessageBox.Show(welvavelCANMsgs.RetrieveStatusErrorMessage(welvavelCANCmdStatus, "Charger Power setting fail"), "PCAN Message Send Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    System.Windows.Forms.MessageBox.Show(canMsgs.RetrieveStatusErrorMessage(canCmdStatus, "Charger Power setting fail"), "PCAN Message Send Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 
                 }
             }
