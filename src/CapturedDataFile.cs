@@ -802,7 +802,7 @@ namespace SelveTec
 
                             try
                             {
-                                m_dblpackedBuffer[numprocessed] = (double)Double.Parse(pstrbld.ToString());
+                                m_dblpackedBuffer[numprocessed] = Double.Parse(pstrbld.ToString());
                                 ++numprocessed;
                             }
                             catch (System.SystemException eParseErr)
@@ -843,7 +843,7 @@ namespace SelveTec
                 {
                     // The last field of a line has no trailing semicolon, so it is parsed here. A
                     // line ending in ";" reaches this point with an empty builder and fails.
-                    m_dblpackedBuffer[numprocessed] = (double)Double.Parse(pstrbld.ToString());
+                    m_dblpackedBuffer[numprocessed] = Double.Parse(pstrbld.ToString());
                     ++numprocessed;
                 }
                 catch (System.SystemException eParseErr2)

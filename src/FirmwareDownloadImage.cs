@@ -292,7 +292,7 @@ namespace SelveTec
                         string templine = String.Empty;
                         templine += (fileBuffer[index_i].ToString("X").PadLeft(2, '0'));
                         templine += (fileBuffer[index_i + 1].ToString("X").PadLeft(2, '0'));
-                        UInt16 iLine = (UInt16)UInt16.Parse(templine, NumberStyles.HexNumber);
+                        UInt16 iLine = UInt16.Parse(templine, NumberStyles.HexNumber);
                         word_x = SwapUShort(iLine);
 
                         fileBuffer[index_i] = (byte)((word_x&0xff00)>>8);
@@ -366,7 +366,7 @@ namespace SelveTec
                 
                     temp_LstStr += (fileBuffer[(i * 2)].ToString("X").PadLeft(2, '0'));
 
-                    UInt16 iLine = (UInt16)UInt16.Parse(temp_LstStr, NumberStyles.HexNumber);
+                    UInt16 iLine = UInt16.Parse(temp_LstStr, NumberStyles.HexNumber);
                     switch (iLine)
                     {
                         // For these two opcodes the following word is their target address. i is
@@ -377,7 +377,7 @@ namespace SelveTec
                             temp_LstStr = String.Empty;
                             temp_LstStr += (fileBuffer[(((i) * 2) + 1)].ToString("x").PadLeft(2, '0'));
                             temp_LstStr += (fileBuffer[(i) * 2].ToString("x").PadLeft(2, '0'));
-                            iLine = (UInt16)UInt16.Parse(temp_LstStr, NumberStyles.HexNumber);
+                            iLine = UInt16.Parse(temp_LstStr, NumberStyles.HexNumber);
 							lstFile.Write("  B " + iLine.ToString("x").PadLeft(4, '0').ToLower());
 						break;
 
@@ -386,7 +386,7 @@ namespace SelveTec
                             temp_LstStr = String.Empty;
                             temp_LstStr += (fileBuffer[(((i) * 2) + 1)].ToString("X").PadLeft(2, '0'));
                             temp_LstStr += (fileBuffer[(i * 2)].ToString("X").PadLeft(2, '0'));
-                            iLine = (UInt16)UInt16.Parse(temp_LstStr, NumberStyles.HexNumber);
+                            iLine = UInt16.Parse(temp_LstStr, NumberStyles.HexNumber);
                             lstFile.Write("  CALL " + iLine.ToString("x").PadLeft(4, '0').ToLower ());
                             break;
 

@@ -1088,12 +1088,12 @@ namespace SelveTec
               MessageBox.Show("Please enter the hour, minute, year, month and day", "Set Date/Time", MessageBoxButtons.OK, MessageBoxIcon.Error);
               return;
           }
-          CANMsg.DATA[0] = (byte)(byte.Parse(tbSetHour.Text));
-          CANMsg.DATA[1] = (byte)(byte.Parse(tbSetMinute.Text));
+          CANMsg.DATA[0] = byte.Parse(tbSetHour.Text);
+          CANMsg.DATA[1] = byte.Parse(tbSetMinute.Text);
           CANMsg.DATA[2] = (byte)(0);
-          CANMsg.DATA[3] = (byte)(byte.Parse(tbSetYear.Text));
-          CANMsg.DATA[4] = (byte)(byte.Parse(tbSetMonth.Text));
-          CANMsg.DATA[5] = (byte)(byte.Parse(tbSetDay.Text));
+          CANMsg.DATA[3] = byte.Parse(tbSetYear.Text);
+          CANMsg.DATA[4] = byte.Parse(tbSetMonth.Text);
+          CANMsg.DATA[5] = byte.Parse(tbSetDay.Text);
           CANMsg.DATA[6] = (byte)(0);
           CANMsg.DATA[7] = (byte)(0xAA);
 
