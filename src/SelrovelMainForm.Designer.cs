@@ -1,1495 +1,990 @@
-#region Using directives
-
-using System;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-
-using ZedGraph;
-using System.Collections.Generic;
-
-#endregion
-
-
 namespace SelveTec
 {
-	public partial class SelrovelMainForm
-	{
-        private void InitializeComponentPart2()
+    partial class SelrovelMainForm
+    {
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SelrovelMainForm));
-            ChartFX.WinForms.Gauge.LinearScale linearScale1 = new ChartFX.WinForms.Gauge.LinearScale();
-            ChartFX.WinForms.Gauge.Marker marker1 = new ChartFX.WinForms.Gauge.Marker();
-            ChartFX.WinForms.Gauge.Section section1 = new ChartFX.WinForms.Gauge.Section();
-            ChartFX.WinForms.Gauge.Section section2 = new ChartFX.WinForms.Gauge.Section();
-            ChartFX.WinForms.Gauge.Section section3 = new ChartFX.WinForms.Gauge.Section();
-            ChartFX.WinForms.Gauge.Title title1 = new ChartFX.WinForms.Gauge.Title();
-            
+            this.tabControlMaster = new System.Windows.Forms.TabControl();
+            this.tabDataSummary = new System.Windows.Forms.TabPage();
+            this.tabBatterySummary = new System.Windows.Forms.TabControl();
+            this.tabVX1Ni = new System.Windows.Forms.TabPage();
+            this.gbBatteryTemperatures = new System.Windows.Forms.GroupBox();
+            this.lstViewBatteryTemperatures = new System.Windows.Forms.ListView();
+            this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
+            this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
+            this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
+            this.tabVX1Li = new System.Windows.Forms.TabPage();
+            this.gblipack = new System.Windows.Forms.GroupBox();
+            this.label38 = new System.Windows.Forms.Label();
+            this.label39 = new System.Windows.Forms.Label();
+            this.label40 = new System.Windows.Forms.Label();
+            this.label41 = new System.Windows.Forms.Label();
+            this.label42 = new System.Windows.Forms.Label();
+            this.label36 = new System.Windows.Forms.Label();
+            this.label35 = new System.Windows.Forms.Label();
+            this.label34 = new System.Windows.Forms.Label();
+            this.label33 = new System.Windows.Forms.Label();
+            this.label31 = new System.Windows.Forms.Label();
+            this.front = new System.Windows.Forms.Label();
+            this.gbBMS1Status = new System.Windows.Forms.GroupBox();
+            this.tbBMS1at = new System.Windows.Forms.TextBox();
+            this.tbBMS1ht = new System.Windows.Forms.TextBox();
+            this.tbBMS1lt = new System.Windows.Forms.TextBox();
+            this.tbBMS1hv = new System.Windows.Forms.TextBox();
+            this.tbBMS1lv = new System.Windows.Forms.TextBox();
+            this.gbBMS3Status = new System.Windows.Forms.GroupBox();
+            this.groupBox5 = new System.Windows.Forms.GroupBox();
+            this.textBox16 = new System.Windows.Forms.TextBox();
+            this.textBox17 = new System.Windows.Forms.TextBox();
+            this.textBox18 = new System.Windows.Forms.TextBox();
+            this.textBox19 = new System.Windows.Forms.TextBox();
+            this.textBox25 = new System.Windows.Forms.TextBox();
+            this.tbBMS3at = new System.Windows.Forms.TextBox();
+            this.tbBMS3ht = new System.Windows.Forms.TextBox();
+            this.tbBMS3lt = new System.Windows.Forms.TextBox();
+            this.tbBMS3hv = new System.Windows.Forms.TextBox();
+            this.tbBMS3lv = new System.Windows.Forms.TextBox();
+            this.gbBMS2Status = new System.Windows.Forms.GroupBox();
+            this.tbBMS2at = new System.Windows.Forms.TextBox();
+            this.tbBMS2ht = new System.Windows.Forms.TextBox();
+            this.tbBMS2lt = new System.Windows.Forms.TextBox();
+            this.tbBMS2hv = new System.Windows.Forms.TextBox();
+            this.tbBMS2lv = new System.Windows.Forms.TextBox();
+            this.gbBMS0Status = new System.Windows.Forms.GroupBox();
+            this.tbBMS0at = new System.Windows.Forms.TextBox();
+            this.tbBMS0hv = new System.Windows.Forms.TextBox();
+            this.tbBMS0ht = new System.Windows.Forms.TextBox();
+            this.tbBMS0lv = new System.Windows.Forms.TextBox();
+            this.tbBMS0lt = new System.Windows.Forms.TextBox();
+            this.btnTestDS = new System.Windows.Forms.Button();
+            this.gbIcStatus = new System.Windows.Forms.GroupBox();
+            this.digitalPanel2 = new ChartFX.WinForms.Gauge.DigitalPanel();
+            this.gbIcmStatus = new System.Windows.Forms.GroupBox();
+            this.tbthrottledatasummary = new System.Windows.Forms.TextBox();
+            this.cbDSsidestand = new System.Windows.Forms.CheckBox();
+            this.cbDSkillswitch = new System.Windows.Forms.CheckBox();
+            this.cbDSleftbrake = new System.Windows.Forms.CheckBox();
+            this.cbDSrightbrake = new System.Windows.Forms.CheckBox();
+            this.throttlegauge = new ChartFX.WinForms.Gauge.HorizontalGauge();
+            this.gbMotorControlStatus = new System.Windows.Forms.GroupBox();
+            this.cbEncoderFault = new System.Windows.Forms.CheckBox();
+            this.cbPhaseCurrentFault = new System.Windows.Forms.CheckBox();
+            this.cbCANbusFault = new System.Windows.Forms.CheckBox();
+            this.cbBusCurrentFault = new System.Windows.Forms.CheckBox();
+            this.cbMotorTempFault = new System.Windows.Forms.CheckBox();
+            this.cbThrottleFault = new System.Windows.Forms.CheckBox();
+            this.cbIGBTFault = new System.Windows.Forms.CheckBox();
+            this.cbLowBusVoltageFault = new System.Windows.Forms.CheckBox();
+            this.cbCapTempFault = new System.Windows.Forms.CheckBox();
+            this.cbHeatSinkTempFault = new System.Windows.Forms.CheckBox();
+            this.tbBusCurrent = new System.Windows.Forms.TextBox();
+            this.lblBusCurrent = new System.Windows.Forms.Label();
+            this.tbTotalBusVoltage = new System.Windows.Forms.TextBox();
+            this.lblBusVoltage = new System.Windows.Forms.Label();
+            this.tbCapacitorTemperature3 = new System.Windows.Forms.TextBox();
+            this.lblCaptemp3 = new System.Windows.Forms.Label();
+            this.tbCapacitorTemperature2 = new System.Windows.Forms.TextBox();
+            this.lblCapTemp2 = new System.Windows.Forms.Label();
+            this.tbCapacitorTemperature1 = new System.Windows.Forms.TextBox();
+            this.lblCaptemp1 = new System.Windows.Forms.Label();
+            this.tbMotorControllerTemperature = new System.Windows.Forms.TextBox();
+            this.lblMotorControllerTemp = new System.Windows.Forms.Label();
+            this.tbReady0Indicator = new System.Windows.Forms.TextBox();
+            this.tbGo0Indicator = new System.Windows.Forms.TextBox();
+            this.tbVPEIndicator = new System.Windows.Forms.TextBox();
+            this.tbBLRegenIndicator = new System.Windows.Forms.TextBox();
+            this.gbChargerStatus = new System.Windows.Forms.GroupBox();
+            this.ChargerMode = new System.Windows.Forms.Label();
+            this.ChargerCurrent = new System.Windows.Forms.Label();
+            this.chargervoltage = new System.Windows.Forms.Label();
+            this.tbChargerMode = new System.Windows.Forms.TextBox();
+            this.tbDSChargercurrent = new System.Windows.Forms.TextBox();
+            this.tbChargerVoltage = new System.Windows.Forms.TextBox();
+            this.lblTotalVehicleDistance = new System.Windows.Forms.Label();
+            this.tabService = new System.Windows.Forms.TabPage();
+            this.tabCtrlLiServiceChild = new System.Windows.Forms.TabControl();
+            this.tabCellVoltages = new System.Windows.Forms.TabPage();
+            this.gbChargerLastTermination = new System.Windows.Forms.GroupBox();
+            this.tbChargerLastTermination = new System.Windows.Forms.TextBox();
+            this.gbChargerPower = new System.Windows.Forms.GroupBox();
+            this.lblchargerPower = new System.Windows.Forms.Label();
+            this.tbChargerPowerSettings = new System.Windows.Forms.TextBox();
+            this.rbCharger1300w = new System.Windows.Forms.RadioButton();
+            this.rbCharger1500w = new System.Windows.Forms.RadioButton();
+            this.rbCharger1000w = new System.Windows.Forms.RadioButton();
+            this.rbCharger800w = new System.Windows.Forms.RadioButton();
+            this.gbChargerAH = new System.Windows.Forms.GroupBox();
+            this.lblchargerCapacity = new System.Windows.Forms.Label();
+            this.tbChargerAh = new System.Windows.Forms.TextBox();
+            this.rbchargerBattery30 = new System.Windows.Forms.RadioButton();
+            this.rbchargerBattery42 = new System.Windows.Forms.RadioButton();
+            this.grpBoxTotalVolts = new System.Windows.Forms.GroupBox();
+            this.lbMCMeasCurrent = new System.Windows.Forms.Label();
+            this.tbMCMeasuredCurrent = new System.Windows.Forms.TextBox();
+            this.tbMeasuredChargerVoltage = new System.Windows.Forms.TextBox();
+            this.lblSumAllCellVoltages = new System.Windows.Forms.Label();
+            this.tbSumOfAllCellVoltages = new System.Windows.Forms.TextBox();
+            this.tbChargeCurrent = new System.Windows.Forms.TextBox();
+            this.lblMCMeasuredTotalVoltage = new System.Windows.Forms.Label();
+            this.lblChargeCurrent = new System.Windows.Forms.Label();
+            this.tbMCMeasuredVoltage = new System.Windows.Forms.TextBox();
+            this.label16 = new System.Windows.Forms.Label();
+            this.grpBoxLiChargerModes = new System.Windows.Forms.GroupBox();
+            this.cbLiEndOfChargeMode = new System.Windows.Forms.CheckBox();
+            this.cbLiEqualizationChargeMode = new System.Windows.Forms.CheckBox();
+            this.cbLiConstantVoltageChargeMode = new System.Windows.Forms.CheckBox();
+            this.cbLiConstantCurrentChargeMode = new System.Windows.Forms.CheckBox();
+            this.grpBLiCellCtrl = new System.Windows.Forms.GroupBox();
+            this.tbBatCellDataSamplingInterval = new System.Windows.Forms.TextBox();
+            this.lblBatCellDataSamplingInterval = new System.Windows.Forms.Label();
+            this.btnLiSpecifyDataFile = new System.Windows.Forms.Button();
+            this.btnLiCellTempVoltageRecord = new System.Windows.Forms.Button();
+            this.grpBLimitConfiguration = new System.Windows.Forms.GroupBox();
+            this.btnLiCellVoltageLimitUpdate = new System.Windows.Forms.Button();
+            this.tbLiMaximumCellVoltageLimit = new System.Windows.Forms.TextBox();
+            this.lblLiMinCellVoltageLimit = new System.Windows.Forms.Label();
+            this.btnBMSChargerStimulous = new System.Windows.Forms.Button();
+            this.lblLiMaximumCellVoltageLimit = new System.Windows.Forms.Label();
+            this.tbLiMinimumCellVoltageLimit = new System.Windows.Forms.TextBox();
+            this.grpBoxCellTemps = new System.Windows.Forms.GroupBox();
+            this.tbbmsPTC3 = new System.Windows.Forms.TextBox();
+            this.tbbmsPTC2 = new System.Windows.Forms.TextBox();
+            this.tbbmsPTC1 = new System.Windows.Forms.TextBox();
+            this.lblPTCswitches = new System.Windows.Forms.Label();
+            this.vScrollBar1 = new System.Windows.Forms.VScrollBar();
+            this.tbbmsPTC0 = new System.Windows.Forms.TextBox();
+            this.tbLiBD3AmbTemp = new System.Windows.Forms.TextBox();
+            this.tbLiBD3LoTemp = new System.Windows.Forms.TextBox();
+            this.tbLiBD3HiTemp = new System.Windows.Forms.TextBox();
+            this.tbLiBD2AmbTemp = new System.Windows.Forms.TextBox();
+            this.tbLiBD2LoTemp = new System.Windows.Forms.TextBox();
+            this.tbLiBD2HiTemp = new System.Windows.Forms.TextBox();
+            this.tbLiBD1AmbTemp = new System.Windows.Forms.TextBox();
+            this.tbLiBD1LoTemp = new System.Windows.Forms.TextBox();
+            this.tbLiBD1HiTemp = new System.Windows.Forms.TextBox();
+            this.tbLiBD0AmbTemp = new System.Windows.Forms.TextBox();
+            this.tbLiBD0LoTemp = new System.Windows.Forms.TextBox();
+            this.tbLiBD0HiTemp = new System.Windows.Forms.TextBox();
+            this.lblLiAmbientTemp = new System.Windows.Forms.Label();
+            this.lblLiLoTemp = new System.Windows.Forms.Label();
+            this.lblLiHiTemp = new System.Windows.Forms.Label();
+            this.lblLiBoard3TempHeader = new System.Windows.Forms.Label();
+            this.lblLiBoard2TempHeader = new System.Windows.Forms.Label();
+            this.lblLiBoard1TempHeader = new System.Windows.Forms.Label();
+            this.lblLiBoard0TempHeader = new System.Windows.Forms.Label();
+            this.grpBLiCellVoltages = new System.Windows.Forms.GroupBox();
+            this.tbLiBD3LoVolts = new System.Windows.Forms.TextBox();
+            this.lblBoard3 = new System.Windows.Forms.Label();
+            this.lblBoard2 = new System.Windows.Forms.Label();
+            this.lblLiBD0HiVolts = new System.Windows.Forms.Label();
+            this.lblBoard1 = new System.Windows.Forms.Label();
+            this.tbLiBD1HiVolts = new System.Windows.Forms.TextBox();
+            this.lblLiBoard3LoVCellNum = new System.Windows.Forms.Label();
+            this.lblBoard0 = new System.Windows.Forms.Label();
+            this.lblLiBoard0HiVCellNum = new System.Windows.Forms.Label();
+            this.tbLiCell40 = new System.Windows.Forms.TextBox();
+            this.tbLiBD0HiVolts = new System.Windows.Forms.TextBox();
+            this.lblLiCell40 = new System.Windows.Forms.Label();
+            this.lblLiBoard0LoVCellNum = new System.Windows.Forms.Label();
+            this.tbLiCell39 = new System.Windows.Forms.TextBox();
+            this.lblLiBoard3HiVCellNum = new System.Windows.Forms.Label();
+            this.lblLiCell39 = new System.Windows.Forms.Label();
+            this.tbLiBD2LoVolts = new System.Windows.Forms.TextBox();
+            this.tbLiCell38 = new System.Windows.Forms.TextBox();
+            this.lblLiBoard1HiVCellNum = new System.Windows.Forms.Label();
+            this.lblLiCell38 = new System.Windows.Forms.Label();
+            this.tbLiBD2HiVolts = new System.Windows.Forms.TextBox();
+            this.tbLiCell37 = new System.Windows.Forms.TextBox();
+            this.tbLiBD1LoVolts = new System.Windows.Forms.TextBox();
+            this.lblLiCell37 = new System.Windows.Forms.Label();
+            this.tbLiBD3HiVolts = new System.Windows.Forms.TextBox();
+            this.tbLiCell36 = new System.Windows.Forms.TextBox();
+            this.lblLiBoard1LoVCellNum = new System.Windows.Forms.Label();
+            this.lblLiCell36 = new System.Windows.Forms.Label();
+            this.lblLiBoard2LoVCellNum = new System.Windows.Forms.Label();
+            this.tbLiCell35 = new System.Windows.Forms.TextBox();
+            this.tbLiBD0LoVolts = new System.Windows.Forms.TextBox();
+            this.lblLiCell35 = new System.Windows.Forms.Label();
+            this.lblLiBD0LoVolts = new System.Windows.Forms.Label();
+            this.tbLiCell34 = new System.Windows.Forms.TextBox();
+            this.lblLiBoard2HiVCellNum = new System.Windows.Forms.Label();
+            this.lblLiCell34 = new System.Windows.Forms.Label();
+            this.tbLiCell33 = new System.Windows.Forms.TextBox();
+            this.lblLiCell33 = new System.Windows.Forms.Label();
+            this.tbLiCell32 = new System.Windows.Forms.TextBox();
+            this.lblLiCell32 = new System.Windows.Forms.Label();
+            this.tbLiCell31 = new System.Windows.Forms.TextBox();
+            this.lblLiCell31 = new System.Windows.Forms.Label();
+            this.tbLiCell30 = new System.Windows.Forms.TextBox();
+            this.lblLiCell30 = new System.Windows.Forms.Label();
+            this.tbLiCell29 = new System.Windows.Forms.TextBox();
+            this.lblLiCell29 = new System.Windows.Forms.Label();
+            this.tbLiCell28 = new System.Windows.Forms.TextBox();
+            this.lblLiCell28 = new System.Windows.Forms.Label();
+            this.tbLiCell27 = new System.Windows.Forms.TextBox();
+            this.lblLiCell27 = new System.Windows.Forms.Label();
+            this.tbLiCell26 = new System.Windows.Forms.TextBox();
+            this.lblLiCell26 = new System.Windows.Forms.Label();
+            this.tbLiCell25 = new System.Windows.Forms.TextBox();
+            this.lblLiCell25 = new System.Windows.Forms.Label();
+            this.tbLiCell24 = new System.Windows.Forms.TextBox();
+            this.lblLiCell24 = new System.Windows.Forms.Label();
+            this.tbLiCell23 = new System.Windows.Forms.TextBox();
+            this.lblLiCell23 = new System.Windows.Forms.Label();
+            this.tbLiCell22 = new System.Windows.Forms.TextBox();
+            this.lblLiCell22 = new System.Windows.Forms.Label();
+            this.tbLiCell21 = new System.Windows.Forms.TextBox();
+            this.lblLiCell21 = new System.Windows.Forms.Label();
+            this.tbLiCell20 = new System.Windows.Forms.TextBox();
+            this.lblLiCell20 = new System.Windows.Forms.Label();
+            this.tbLiCell19 = new System.Windows.Forms.TextBox();
+            this.lblLiCell19 = new System.Windows.Forms.Label();
+            this.tbLiCell18 = new System.Windows.Forms.TextBox();
+            this.lblLiCell18 = new System.Windows.Forms.Label();
+            this.tbLiCell17 = new System.Windows.Forms.TextBox();
+            this.lblLiCell17 = new System.Windows.Forms.Label();
+            this.tbLiCell16 = new System.Windows.Forms.TextBox();
+            this.lblLiCell16 = new System.Windows.Forms.Label();
+            this.tbLiCell15 = new System.Windows.Forms.TextBox();
+            this.lblLiCell15 = new System.Windows.Forms.Label();
+            this.tbLiCell14 = new System.Windows.Forms.TextBox();
+            this.lblLiCell14 = new System.Windows.Forms.Label();
+            this.tbLiCell13 = new System.Windows.Forms.TextBox();
+            this.lblLiCell13 = new System.Windows.Forms.Label();
+            this.tbLiCell12 = new System.Windows.Forms.TextBox();
+            this.lblLiCell12 = new System.Windows.Forms.Label();
+            this.tbLiCell11 = new System.Windows.Forms.TextBox();
+            this.lblLiCell11 = new System.Windows.Forms.Label();
+            this.tbLiCell10 = new System.Windows.Forms.TextBox();
+            this.lblLiCell10 = new System.Windows.Forms.Label();
+            this.tbLiCell9 = new System.Windows.Forms.TextBox();
+            this.lblLiCell9 = new System.Windows.Forms.Label();
+            this.tbLiCell8 = new System.Windows.Forms.TextBox();
+            this.lblLiCell8 = new System.Windows.Forms.Label();
+            this.tbLiCell7 = new System.Windows.Forms.TextBox();
+            this.lblLiCell7 = new System.Windows.Forms.Label();
+            this.tbLiCell6 = new System.Windows.Forms.TextBox();
+            this.lblLiCell6 = new System.Windows.Forms.Label();
+            this.tbLiCell5 = new System.Windows.Forms.TextBox();
+            this.lblLiCell5 = new System.Windows.Forms.Label();
+            this.tbLiCell4 = new System.Windows.Forms.TextBox();
+            this.lblLiCell4 = new System.Windows.Forms.Label();
+            this.tbLiCell3 = new System.Windows.Forms.TextBox();
+            this.lblLiCell3 = new System.Windows.Forms.Label();
+            this.tbLiCell2 = new System.Windows.Forms.TextBox();
+            this.lblLiCell2 = new System.Windows.Forms.Label();
+            this.tbLiCell1 = new System.Windows.Forms.TextBox();
+            this.lblLiCell1 = new System.Windows.Forms.Label();
+            this.tabEncoder = new System.Windows.Forms.TabPage();
+            this.gbManualEncolder = new System.Windows.Forms.GroupBox();
+            this.tbManualEncoder = new System.Windows.Forms.TextBox();
+            this.btnReadEncoder = new System.Windows.Forms.Button();
+            this.btnWriteEncoder = new System.Windows.Forms.Button();
+            this.label43 = new System.Windows.Forms.Label();
+            this.label30 = new System.Windows.Forms.Label();
+            this.lblEncoderOffsetCurrentValue = new System.Windows.Forms.Label();
+            this.tbEncoderOffset = new System.Windows.Forms.TextBox();
+            this.lblEncoderOffsetGauge = new System.Windows.Forms.Label();
+            this.btnEncoderCheckPhases = new System.Windows.Forms.Button();
+            this.btnToggleEncoderCalibration = new System.Windows.Forms.Button();
+            this.hgEncoderOffset = new ChartFX.WinForms.Gauge.HorizontalGauge();
+            this.tabPgFirmwareDownload = new System.Windows.Forms.TabPage();
+            this.DownloadProgress = new System.Windows.Forms.Label();
+            this.tabControlMasterFWDownload = new System.Windows.Forms.TabControl();
+            this.tabFirmwareDownloadVX1Ni = new System.Windows.Forms.TabPage();
+            this.grpFWICM = new System.Windows.Forms.GroupBox();
+            this.tbICMFirmwareVersion = new System.Windows.Forms.TextBox();
+            this.lblICMFWVer = new System.Windows.Forms.Label();
+            this.btnICMFirmwareProg = new System.Windows.Forms.Button();
+            this.btnICMFirmwareDldBrowse = new System.Windows.Forms.Button();
+            this.tbICMHexFile = new System.Windows.Forms.TextBox();
+            this.grpMotorController = new System.Windows.Forms.GroupBox();
+            this.tbMCFirmwareVersion = new System.Windows.Forms.TextBox();
+            this.lblMCFWVer = new System.Windows.Forms.Label();
+            this.btnMotorControllerProgram = new System.Windows.Forms.Button();
+            this.btnMotorControllerBrowse = new System.Windows.Forms.Button();
+            this.tbMCHexFile = new System.Windows.Forms.TextBox();
+            this.grpCharger = new System.Windows.Forms.GroupBox();
+            this.tbChargerFirmwareVersion = new System.Windows.Forms.TextBox();
+            this.lblChargerFirmwareVersion = new System.Windows.Forms.Label();
+            this.btnBatteryChargerProgram = new System.Windows.Forms.Button();
+            this.btnBatteryChargerBrowse = new System.Windows.Forms.Button();
+            this.tbChargerHexFile = new System.Windows.Forms.TextBox();
+            this.tabFirmwareDownloadVX1Li = new System.Windows.Forms.TabPage();
+            this.grpBoxLiBMS = new System.Windows.Forms.GroupBox();
+            this.tbVX1LiBMSSFWFileVersion = new System.Windows.Forms.TextBox();
+            this.label27 = new System.Windows.Forms.Label();
+            this.btnVX1LiBMSFWFileProgram = new System.Windows.Forms.Button();
+            this.btnVX1LiBMSFWFileBrowse = new System.Windows.Forms.Button();
+            this.tbVX1LiBMSFirmwareFile = new System.Windows.Forms.TextBox();
+            this.groupBox6 = new System.Windows.Forms.GroupBox();
+            this.tbLiBatteryChargerFWVersion = new System.Windows.Forms.TextBox();
+            this.label15 = new System.Windows.Forms.Label();
+            this.btnLiBatteryChargerProg = new System.Windows.Forms.Button();
+            this.btnLiBatteryChargerBrowse = new System.Windows.Forms.Button();
+            this.tbLiBatteryChargerHexFile = new System.Windows.Forms.TextBox();
+            this.grpBoxVX1LiFWMCDnld = new System.Windows.Forms.GroupBox();
+            this.tbLiMCFirmwareVersion = new System.Windows.Forms.TextBox();
+            this.label14 = new System.Windows.Forms.Label();
+            this.btnVX1LiMCFirmwareFileProg = new System.Windows.Forms.Button();
+            this.btnVX1LiMCFWDownload = new System.Windows.Forms.Button();
+            this.tbVX1LiMCFirmWareFile = new System.Windows.Forms.TextBox();
+            this.grpBoxVX1LiFWDownload = new System.Windows.Forms.GroupBox();
+            this.tbVX1LiFWVersion = new System.Windows.Forms.TextBox();
+            this.lblVX1LiFWVersion = new System.Windows.Forms.Label();
+            this.btnVX1LiTiltFWProgram = new System.Windows.Forms.Button();
+            this.btnVX1LiFWBrowse = new System.Windows.Forms.Button();
+            this.tbVX1LiTiltControllerFWFile = new System.Windows.Forms.TextBox();
+            this.tabFirmwareDownloadVX2 = new System.Windows.Forms.TabPage();
+            this.ReadVX2FWRev = new System.Windows.Forms.Button();
+            this.grpboxVX2MCdcf = new System.Windows.Forms.GroupBox();
+            this.dcfchecksum = new System.Windows.Forms.TextBox();
+            this.label32 = new System.Windows.Forms.Label();
+            this.btnVX2FWDownloadMCdcfProg = new System.Windows.Forms.Button();
+            this.btnVX2DCFDownloadMCBrowse = new System.Windows.Forms.Button();
+            this.tbVX2MCdcfDownload = new System.Windows.Forms.TextBox();
+            this.grpBoxVX2MC = new System.Windows.Forms.GroupBox();
+            this.tbVX2MCFirmwareDownloadVersion = new System.Windows.Forms.TextBox();
+            this.label23 = new System.Windows.Forms.Label();
+            this.btnVX2FWDownloadMCProg = new System.Windows.Forms.Button();
+            this.btnVX2FWDownloadMCBrowse = new System.Windows.Forms.Button();
+            this.tbVX2FWDownloadMCHexFile = new System.Windows.Forms.TextBox();
+            this.groupBox9 = new System.Windows.Forms.GroupBox();
+            this.tbVX2FWDownloadICMVersion = new System.Windows.Forms.TextBox();
+            this.label17 = new System.Windows.Forms.Label();
+            this.btnVX2FWDownloadICMProg = new System.Windows.Forms.Button();
+            this.btnVX2FWDownloadICMBrowse = new System.Windows.Forms.Button();
+            this.tbVX2FWDownloadICMHexFile = new System.Windows.Forms.TextBox();
+            this.ReadFW = new System.Windows.Forms.Label();
+            this.tabFirmwareDownloadVX3Li = new System.Windows.Forms.TabPage();
+            this.groupBox10 = new System.Windows.Forms.GroupBox();
+            this.tbVX3LiFWDownloadBMSVersion = new System.Windows.Forms.TextBox();
+            this.label18 = new System.Windows.Forms.Label();
+            this.btnVX3LiFWDownloadBMSProg = new System.Windows.Forms.Button();
+            this.btnVX3LiFWDownloadBMSBrowse = new System.Windows.Forms.Button();
+            this.tbVX3LiFWDownloadBMSHexFile = new System.Windows.Forms.TextBox();
+            this.groupBox11 = new System.Windows.Forms.GroupBox();
+            this.tbVX3LiFWDownloadICVersion = new System.Windows.Forms.TextBox();
+            this.label19 = new System.Windows.Forms.Label();
+            this.btnVX3LiFWDownloadICProg = new System.Windows.Forms.Button();
+            this.btnVX3LiFWDownloadICBrowse = new System.Windows.Forms.Button();
+            this.tbVX3LiFWDownloadICHexFile = new System.Windows.Forms.TextBox();
+            this.groupBox12 = new System.Windows.Forms.GroupBox();
+            this.tbVX3LiFWDownloadChargerVersion = new System.Windows.Forms.TextBox();
+            this.label20 = new System.Windows.Forms.Label();
+            this.btnVX3LiFWDownloadChargerProg = new System.Windows.Forms.Button();
+            this.btnVX3LiFWDownloadChargerBrowse = new System.Windows.Forms.Button();
+            this.tbVX3LiFWDownloadChargerHexFile = new System.Windows.Forms.TextBox();
+            this.groupBox13 = new System.Windows.Forms.GroupBox();
+            this.tbVX3LiFWDownloadMCVersion = new System.Windows.Forms.TextBox();
+            this.label21 = new System.Windows.Forms.Label();
+            this.btnVX3LiFWDownloadMCProg = new System.Windows.Forms.Button();
+            this.btnVX3LiFWDownloadMCBrowse = new System.Windows.Forms.Button();
+            this.tbVX3LiFWDownloadMCHexFile = new System.Windows.Forms.TextBox();
+            this.groupBox14 = new System.Windows.Forms.GroupBox();
+            this.tbVX3LiFWDownloadTiltControllerVersion = new System.Windows.Forms.TextBox();
+            this.label22 = new System.Windows.Forms.Label();
+            this.btnVX3LiFWDownloadTiltControllerProg = new System.Windows.Forms.Button();
+            this.btnVX3LiFWDownloadTiltControllerBrowse = new System.Windows.Forms.Button();
+            this.tbVX3LiFWDownloadTiltControllerHexFile = new System.Windows.Forms.TextBox();
+            this.tbStatusLine = new System.Windows.Forms.TextBox();
+            this.BatteryChargerProgramPB = new System.Windows.Forms.ProgressBar();
+            this.tabPgFuelGaugeAndThrottleDemo = new System.Windows.Forms.TabPage();
+            this.grpFuelGaugeTest = new System.Windows.Forms.GroupBox();
+            this.tbReadbackErrors = new System.Windows.Forms.TextBox();
+            this.btnFuelGaugeTestToggle = new System.Windows.Forms.Button();
+            this.lblFGReadBackErrors = new System.Windows.Forms.Label();
+            this.lblFGSetCommands = new System.Windows.Forms.Label();
+            this.tbFuelGaugeSetCommands = new System.Windows.Forms.TextBox();
+            this.tbNumericFuelGauge = new System.Windows.Forms.TextBox();
+            this.verticalGaugeScooterFuel = new ChartFX.WinForms.Gauge.VerticalGauge();
+            this.lblScooterFuelGaugeLevel = new System.Windows.Forms.Label();
+            this.tabDataPlot = new System.Windows.Forms.TabPage();
+            this.groupBox4 = new System.Windows.Forms.GroupBox();
+            this.textBox2 = new System.Windows.Forms.TextBox();
+            this.lblCustomPGCScaleFactor = new System.Windows.Forms.Label();
+            this.btnCustomPGNScanEnable = new System.Windows.Forms.Button();
+            this.lblCustomPGNBytes = new System.Windows.Forms.Label();
+            this.tbCustomPGNScaleFactor = new System.Windows.Forms.TextBox();
+            this.lblCustomPGNSourceAddress = new System.Windows.Forms.Label();
+            this.tbCustomPGNValue = new System.Windows.Forms.TextBox();
+            this.lblCustomPGNCode = new System.Windows.Forms.Label();
+            this.lblCustomPGNValue = new System.Windows.Forms.Label();
+            this.tbCustomPGNBytes = new System.Windows.Forms.TextBox();
+            this.tbCustomPGNSourceAddress = new System.Windows.Forms.TextBox();
+            this.tbCustomPGNCode = new System.Windows.Forms.TextBox();
+            this.grpPlotDataFile = new System.Windows.Forms.GroupBox();
+            this.btnDataFileToPlotBrowse = new System.Windows.Forms.Button();
+            this.tbDataFileToPlot = new System.Windows.Forms.TextBox();
+            this.lblPlotDataFile = new System.Windows.Forms.Label();
+            this.tbPGNFileName = new System.Windows.Forms.TextBox();
+            this.btnClearDataItemSelections = new System.Windows.Forms.Button();
+            this.grpBoxPlotCommands = new System.Windows.Forms.GroupBox();
+            this.btnDataPlotSamplingButton = new System.Windows.Forms.Button();
+            this.btnActivatePlot = new System.Windows.Forms.Button();
+            this.grpBoxPlotConfiguration = new System.Windows.Forms.GroupBox();
+            this.btnPlotDataFileNameBrowse = new System.Windows.Forms.Button();
+            this.tbPlotDataFilePath = new System.Windows.Forms.TextBox();
+            this.lblPlotDataFileName = new System.Windows.Forms.Label();
+            this.btnSavePlotTestTemplate = new System.Windows.Forms.Button();
+            this.btnPlotTestTemplateBrowse = new System.Windows.Forms.Button();
+            this.tbPlotTestTemplate = new System.Windows.Forms.TextBox();
+            this.lblPlotTestTemplate = new System.Windows.Forms.Label();
+            this.tbTotalSamplePlotTime = new System.Windows.Forms.TextBox();
+            this.lblTotalTestTime = new System.Windows.Forms.Label();
+            this.lblTotalSampleTimeScale = new System.Windows.Forms.Label();
+            this.cbLiveDisplay = new System.Windows.Forms.CheckBox();
+            this.tbTotalPlotSamples = new System.Windows.Forms.TextBox();
+            this.lblTotalPlotSamples = new System.Windows.Forms.Label();
+            this.tbDataPlotSamplePeriod = new System.Windows.Forms.TextBox();
+            this.lblTimeIntervalDataPlot = new System.Windows.Forms.Label();
+            this.lblms = new System.Windows.Forms.Label();
+            this.lblDataSamplingProgress = new System.Windows.Forms.Label();
+            this.progBDataPlot = new System.Windows.Forms.ProgressBar();
+            this.lblDataPlotItems = new System.Windows.Forms.Label();
+            this.chklbSelrovelDataPlot = new System.Windows.Forms.CheckedListBox();
+            this.tabHistory = new System.Windows.Forms.TabPage();
+            this.btnReadCurrent = new System.Windows.Forms.Button();
+            this.btnSetMaxCurrent = new System.Windows.Forms.Button();
+            this.lblMaxCurrent = new System.Windows.Forms.Label();
+            this.tbMaxCurrent = new System.Windows.Forms.TextBox();
+            this.tbVin = new System.Windows.Forms.TextBox();
+            this.btnSetVin = new System.Windows.Forms.Button();
+            this.lblvin = new System.Windows.Forms.Label();
+            this.btnClearRidingHistory = new System.Windows.Forms.Button();
+            this.grpBoxChargerPackAmps = new System.Windows.Forms.GroupBox();
+            this.rbRidingHistoryPackCharge42Amps = new System.Windows.Forms.RadioButton();
+            this.rbRidingHistoryPackCharge30Amps = new System.Windows.Forms.RadioButton();
+            this.grpBoxDistanceUnits = new System.Windows.Forms.GroupBox();
+            this.rbRidingHistoryDistanceMiUnit = new System.Windows.Forms.RadioButton();
+            this.rbRidingHistoryDistanceKmUnit = new System.Windows.Forms.RadioButton();
+            this.btnRidingHistorySave = new System.Windows.Forms.Button();
+            this.btnUploadRidingHistory = new System.Windows.Forms.Button();
+            this.progBarRidingHistoryUpload = new System.Windows.Forms.ProgressBar();
+            this.lstViewRidingHistory = new System.Windows.Forms.ListView();
+            this.columnTimeStamp = new System.Windows.Forms.ColumnHeader();
+            this.columnOnTime = new System.Windows.Forms.ColumnHeader();
+            this.columnTraveled = new System.Windows.Forms.ColumnHeader();
+            this.columnAmpSecondsLow = new System.Windows.Forms.ColumnHeader();
+            this.columnFaultCause = new System.Windows.Forms.ColumnHeader();
+            this.columnFuelGaugeStartLevel = new System.Windows.Forms.ColumnHeader();
+            this.columnFuelGaugeEndLevel = new System.Windows.Forms.ColumnHeader();
+            this.columnChargeAmpHrs = new System.Windows.Forms.ColumnHeader();
+            this.columnHighBatteryTemp = new System.Windows.Forms.ColumnHeader();
+            this.columnHighCellVoltage = new System.Windows.Forms.ColumnHeader();
+            this.columnLowCellVoltage = new System.Windows.Forms.ColumnHeader();
+            this.columnRidingTime = new System.Windows.Forms.ColumnHeader();
+            this.tbRidingHistoryCurrentAcc = new System.Windows.Forms.TextBox();
+            this.label37 = new System.Windows.Forms.Label();
+            this.tbRidingHistorydischarge = new System.Windows.Forms.TextBox();
+            this.label26 = new System.Windows.Forms.Label();
+            this.tbRidingHistoryCellVoltage = new System.Windows.Forms.TextBox();
+            this.label25 = new System.Windows.Forms.Label();
+            this.tbRidingHistoryBatTemp = new System.Windows.Forms.TextBox();
+            this.lblHistoryAllTimeBatteryTempAddress = new System.Windows.Forms.Label();
+            this.tabUserCmds = new System.Windows.Forms.TabPage();
+            this.splitContainer1Cmds = new System.Windows.Forms.SplitContainer();
+            this.btnNewConfigCmd = new System.Windows.Forms.Button();
+            this.btnDeleteConfigCmd = new System.Windows.Forms.Button();
+            this.btnUserCmdDeleteAll = new System.Windows.Forms.Button();
+            this.btnSaveCmdConfig = new System.Windows.Forms.Button();
+            this.btnImportCmdConfig = new System.Windows.Forms.Button();
+            this.tabPgConfigPGN = new System.Windows.Forms.TabPage();
+            this.splitContainerRead = new System.Windows.Forms.SplitContainer();
+            this.btnUserReadConfigNew = new System.Windows.Forms.Button();
+            this.btnUserReadConfigDelete = new System.Windows.Forms.Button();
+            this.btnUserReadConfigDeleteAll = new System.Windows.Forms.Button();
+            this.btnUserReadConfigSave = new System.Windows.Forms.Button();
+            this.btnUserReadConfigImport = new System.Windows.Forms.Button();
+            this.tabInstrumentPanel = new System.Windows.Forms.TabPage();
+            this.setFuelGauge = new System.Windows.Forms.Button();
+            this.fuelGaugeValue = new System.Windows.Forms.NumericUpDown();
+            this.label28 = new System.Windows.Forms.Label();
+            this.grpBoxManualOverrideCntrlPanel = new System.Windows.Forms.GroupBox();
+            this.tBthrottle = new System.Windows.Forms.TextBox();
+            this.tbthrottlecontrol = new System.Windows.Forms.TextBox();
+            this.label24 = new System.Windows.Forms.Label();
+            this.trackBarThrottle = new System.Windows.Forms.TrackBar();
+            this.cbKickStand = new System.Windows.Forms.CheckBox();
+            this.cbKillSwitch = new System.Windows.Forms.CheckBox();
+            this.cbLeftBrake = new System.Windows.Forms.CheckBox();
+            this.cbRightBrake = new System.Windows.Forms.CheckBox();
+            this.rbMonitorMode = new System.Windows.Forms.RadioButton();
+            this.rbControlMode = new System.Windows.Forms.RadioButton();
+            this.grpBoxSetDateTime = new System.Windows.Forms.GroupBox();
+            this.btnUpdateLocalTime = new System.Windows.Forms.Button();
+            this.btnSetDateTime = new System.Windows.Forms.Button();
+            this.tbSetMinute = new System.Windows.Forms.TextBox();
+            this.lblMinute = new System.Windows.Forms.Label();
+            this.tbSetHour = new System.Windows.Forms.TextBox();
+            this.lblHour = new System.Windows.Forms.Label();
+            this.tbSetYear = new System.Windows.Forms.TextBox();
+            this.lblYear = new System.Windows.Forms.Label();
+            this.tbSetDay = new System.Windows.Forms.TextBox();
+            this.lblDay = new System.Windows.Forms.Label();
+            this.tbSetMonth = new System.Windows.Forms.TextBox();
+            this.lblMonth = new System.Windows.Forms.Label();
+            this.tbVX1NiFuelGaugeTitle = new System.Windows.Forms.TextBox();
+            this.tbVX1NiSpeedometerTitle = new System.Windows.Forms.TextBox();
+            this.vgVX1NiInstrumentPanelFuelGauge = new ChartFX.WinForms.Gauge.VerticalGauge();
+            this.btnVX1NiIncrementTripAB = new System.Windows.Forms.Button();
+            this.btnVX1NiKm_MiToggle = new System.Windows.Forms.Button();
+            this.pbReadyIndicator = new System.Windows.Forms.PictureBox();
+            this.pbGoIndicator = new System.Windows.Forms.PictureBox();
+            this.pbVX1NiBatteryChargingIcon = new System.Windows.Forms.PictureBox();
+            this.pbElectricPlugIndicator = new System.Windows.Forms.PictureBox();
+            this.lblVX1NiTripB = new System.Windows.Forms.Label();
+            this.lblVX1NiTripA = new System.Windows.Forms.Label();
+            this.lblVX1NiTrip = new System.Windows.Forms.Label();
+            this.lblVX1NiOdometer = new System.Windows.Forms.Label();
+            this.dpVX1NiOdometer = new ChartFX.WinForms.Gauge.DigitalPanel();
+            this.pbVX1NiRightBlinker = new System.Windows.Forms.PictureBox();
+            this.pbVX1NiReverseIcon = new System.Windows.Forms.PictureBox();
+            this.pbVX1NiMaintenanceIndicator = new System.Windows.Forms.PictureBox();
+            this.pbVX1NiBatteryChargeAlert = new System.Windows.Forms.PictureBox();
+            this.pbVX1NiHiBeam = new System.Windows.Forms.PictureBox();
+            this.pbVX1NiLowBeam = new System.Windows.Forms.PictureBox();
+            this.pbVX1NiKickStand = new System.Windows.Forms.PictureBox();
+            this.pbVX1NiHotTemp = new System.Windows.Forms.PictureBox();
+            this.pbVX1NiParkingLights = new System.Windows.Forms.PictureBox();
+            this.pbVX1NiLeftBlinker = new System.Windows.Forms.PictureBox();
+            this.lblVX1NiMilesScale = new System.Windows.Forms.Label();
+            this.lblVX1NiKMScale = new System.Windows.Forms.Label();
+            this.dpVX1NiEstimatedRange = new ChartFX.WinForms.Gauge.DigitalPanel();
+            this.lblVX1NiRange = new System.Windows.Forms.Label();
+            this.blVX1NiEst = new System.Windows.Forms.Label();
+            this.pbAntenna = new System.Windows.Forms.PictureBox();
+            this.pbBlueToothSymbol = new System.Windows.Forms.PictureBox();
+            this.dpVX1NiTimePanel = new ChartFX.WinForms.Gauge.DigitalPanel();
+            this.radialSpeedGauge = new ChartFX.WinForms.Gauge.RadialGauge();
+            this.IDPTripMeter = new ChartFX.WinForms.Gauge.InnerDigitalPanel();
+            this.tabAboutPage = new System.Windows.Forms.TabPage();
+            this.rtbAbout = new System.Windows.Forms.RichTextBox();
+            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.tabGlobalStatus = new System.Windows.Forms.TabPage();
+            this.rtbGlobalStatusDisplay = new System.Windows.Forms.RichTextBox();
+            this.btnClearGlobalStatusDisplay = new System.Windows.Forms.Button();
+            this.tabTilt = new System.Windows.Forms.TabPage();
+            this.gbOrientation = new System.Windows.Forms.GroupBox();
+            this.btnCalibratePitch = new System.Windows.Forms.Button();
+            this.tbCalPitch = new System.Windows.Forms.TextBox();
+            this.tbCalRoll = new System.Windows.Forms.TextBox();
+            this.label29 = new System.Windows.Forms.Label();
+            this.tbPitch = new System.Windows.Forms.TextBox();
+            this.tbRoll = new System.Windows.Forms.TextBox();
+            this.Roll = new ChartFX.WinForms.Gauge.RadialGauge();
+            this.Level = new ChartFX.WinForms.Gauge.RadialGauge();
+            this.btnTiltCalibrate = new System.Windows.Forms.Button();
+            this.gbtiltcontrol = new System.Windows.Forms.GroupBox();
+            this.cbtiltcamsw = new System.Windows.Forms.CheckBox();
+            this.cbTilterror = new System.Windows.Forms.CheckBox();
+            this.cbtiltcontroswitch = new System.Windows.Forms.CheckBox();
+            this.btntesttiltlock = new System.Windows.Forms.Button();
+            this.cbproxunlockedswitch = new System.Windows.Forms.CheckBox();
+            this.cbproxlockedswitch = new System.Windows.Forms.CheckBox();
+            this.cbTiltUnlocked = new System.Windows.Forms.CheckBox();
+            this.cbTiltLocked = new System.Windows.Forms.CheckBox();
+            this.parkingbreak = new System.Windows.Forms.GroupBox();
+            this.cbParkError = new System.Windows.Forms.CheckBox();
+            this.btnTestBrake = new System.Windows.Forms.Button();
+            this.cbparkunlockstatus = new System.Windows.Forms.CheckBox();
+            this.cbparkLockstatus = new System.Windows.Forms.CheckBox();
+            this.lblStatus = new System.Windows.Forms.Label();
+            this.tbErrorDisplay = new System.Windows.Forms.TextBox();
+            this.groupBox8 = new System.Windows.Forms.GroupBox();
+            this.rbVX3LiBikeChoice = new System.Windows.Forms.RadioButton();
+            this.rbVX2BikeChoice = new System.Windows.Forms.RadioButton();
+            this.rbVX1LiBikeChoice = new System.Windows.Forms.RadioButton();
+            this.rbVX1NIBikeChoice = new System.Windows.Forms.RadioButton();
+            this.tbCANActiveIndicator = new System.Windows.Forms.TextBox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.pictureBox2 = new System.Windows.Forms.PictureBox();
+            this.pictureBox3 = new System.Windows.Forms.PictureBox();
+            this.digitalPanel1 = new ChartFX.WinForms.Gauge.DigitalPanel();
+            this.verticalGauge2 = new ChartFX.WinForms.Gauge.VerticalGauge();
+            this.radialGauge1 = new ChartFX.WinForms.Gauge.RadialGauge();
+            this.label2 = new System.Windows.Forms.Label();
+            this.textBox3 = new System.Windows.Forms.TextBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.textBox4 = new System.Windows.Forms.TextBox();
+            this.button1 = new System.Windows.Forms.Button();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.button2 = new System.Windows.Forms.Button();
+            this.textBox5 = new System.Windows.Forms.TextBox();
+            this.label4 = new System.Windows.Forms.Label();
+            this.textBox6 = new System.Windows.Forms.TextBox();
+            this.button3 = new System.Windows.Forms.Button();
+            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.button4 = new System.Windows.Forms.Button();
+            this.button5 = new System.Windows.Forms.Button();
+            this.groupBox3 = new System.Windows.Forms.GroupBox();
+            this.button6 = new System.Windows.Forms.Button();
+            this.textBox7 = new System.Windows.Forms.TextBox();
+            this.label5 = new System.Windows.Forms.Label();
+            this.button7 = new System.Windows.Forms.Button();
+            this.button8 = new System.Windows.Forms.Button();
+            this.textBox8 = new System.Windows.Forms.TextBox();
+            this.label6 = new System.Windows.Forms.Label();
+            this.textBox9 = new System.Windows.Forms.TextBox();
+            this.label7 = new System.Windows.Forms.Label();
+            this.label8 = new System.Windows.Forms.Label();
+            this.checkBox1 = new System.Windows.Forms.CheckBox();
+            this.textBox10 = new System.Windows.Forms.TextBox();
+            this.label9 = new System.Windows.Forms.Label();
+            this.textBox11 = new System.Windows.Forms.TextBox();
+            this.label10 = new System.Windows.Forms.Label();
+            this.label11 = new System.Windows.Forms.Label();
+            this.label12 = new System.Windows.Forms.Label();
+            this.progressBar1 = new System.Windows.Forms.ProgressBar();
+            this.label13 = new System.Windows.Forms.Label();
+            this.checkedListBox1 = new System.Windows.Forms.CheckedListBox();
+            this.innerDigitalPanel1 = new ChartFX.WinForms.Gauge.InnerDigitalPanel();
+            this.CANDatatimer = new System.Windows.Forms.Timer(this.components);
+            this.opnFileDlgFirmware = new System.Windows.Forms.OpenFileDialog();
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
+            this.tmrIndicatorFlashing = new System.Windows.Forms.Timer(this.components);
+            this.tmrCellVoltagesDataCollector = new System.Windows.Forms.Timer(this.components);
+            this.tmrMC_CHStimulus = new System.Windows.Forms.Timer(this.components);
+            this.DashTimer = new System.Windows.Forms.Timer(this.components);
+            this.fontDialog1 = new System.Windows.Forms.FontDialog();
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainerRead)).BeginInit();
+            this.splitContainerRead.Panel2.SuspendLayout();
+            this.splitContainerRead.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainer1Cmds)).BeginInit();
+            this.splitContainer1Cmds.Panel2.SuspendLayout();
+            this.splitContainer1Cmds.SuspendLayout();
+            this.tabControlMaster.SuspendLayout();
+            this.tabDataSummary.SuspendLayout();
+            this.tabBatterySummary.SuspendLayout();
+            this.tabVX1Ni.SuspendLayout();
+            this.gbBatteryTemperatures.SuspendLayout();
+            this.tabVX1Li.SuspendLayout();
+            this.gblipack.SuspendLayout();
+            this.gbBMS1Status.SuspendLayout();
+            this.gbBMS3Status.SuspendLayout();
+            this.groupBox5.SuspendLayout();
+            this.gbBMS2Status.SuspendLayout();
+            this.gbBMS0Status.SuspendLayout();
+            this.gbIcStatus.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.digitalPanel2)).BeginInit();
+            this.gbIcmStatus.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.throttlegauge)).BeginInit();
+            this.gbMotorControlStatus.SuspendLayout();
+            this.gbChargerStatus.SuspendLayout();
+            this.tabService.SuspendLayout();
+            this.tabCtrlLiServiceChild.SuspendLayout();
+            this.tabCellVoltages.SuspendLayout();
+            this.gbChargerLastTermination.SuspendLayout();
+            this.gbChargerPower.SuspendLayout();
+            this.gbChargerAH.SuspendLayout();
+            this.grpBoxTotalVolts.SuspendLayout();
+            this.grpBoxLiChargerModes.SuspendLayout();
+            this.grpBLiCellCtrl.SuspendLayout();
+            this.grpBLimitConfiguration.SuspendLayout();
+            this.grpBoxCellTemps.SuspendLayout();
+            this.grpBLiCellVoltages.SuspendLayout();
+            this.tabEncoder.SuspendLayout();
+            this.gbManualEncolder.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.hgEncoderOffset)).BeginInit();
+            this.tabPgFirmwareDownload.SuspendLayout();
+            this.tabControlMasterFWDownload.SuspendLayout();
+            this.tabFirmwareDownloadVX1Ni.SuspendLayout();
+            this.grpFWICM.SuspendLayout();
+            this.grpMotorController.SuspendLayout();
+            this.grpCharger.SuspendLayout();
+            this.tabFirmwareDownloadVX1Li.SuspendLayout();
+            this.grpBoxLiBMS.SuspendLayout();
+            this.groupBox6.SuspendLayout();
+            this.grpBoxVX1LiFWMCDnld.SuspendLayout();
+            this.grpBoxVX1LiFWDownload.SuspendLayout();
+            this.tabFirmwareDownloadVX2.SuspendLayout();
+            this.grpboxVX2MCdcf.SuspendLayout();
+            this.grpBoxVX2MC.SuspendLayout();
+            this.groupBox9.SuspendLayout();
+            this.tabFirmwareDownloadVX3Li.SuspendLayout();
+            this.groupBox10.SuspendLayout();
+            this.groupBox11.SuspendLayout();
+            this.groupBox12.SuspendLayout();
+            this.groupBox13.SuspendLayout();
+            this.groupBox14.SuspendLayout();
+            this.tabPgFuelGaugeAndThrottleDemo.SuspendLayout();
+            this.grpFuelGaugeTest.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.verticalGaugeScooterFuel)).BeginInit();
+            this.tabDataPlot.SuspendLayout();
+            this.groupBox4.SuspendLayout();
+            this.grpPlotDataFile.SuspendLayout();
+            this.grpBoxPlotCommands.SuspendLayout();
+            this.grpBoxPlotConfiguration.SuspendLayout();
+            this.tabHistory.SuspendLayout();
+            this.grpBoxChargerPackAmps.SuspendLayout();
+            this.grpBoxDistanceUnits.SuspendLayout();
+            this.tabUserCmds.SuspendLayout();
+            this.tabPgConfigPGN.SuspendLayout();
+            this.tabInstrumentPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.fuelGaugeValue)).BeginInit();
+            this.grpBoxManualOverrideCntrlPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.trackBarThrottle)).BeginInit();
+            this.grpBoxSetDateTime.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.vgVX1NiInstrumentPanelFuelGauge)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbReadyIndicator)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbGoIndicator)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbVX1NiBatteryChargingIcon)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbElectricPlugIndicator)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dpVX1NiOdometer)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbVX1NiRightBlinker)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbVX1NiReverseIcon)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbVX1NiMaintenanceIndicator)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbVX1NiBatteryChargeAlert)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbVX1NiHiBeam)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbVX1NiLowBeam)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbVX1NiKickStand)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbVX1NiHotTemp)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbVX1NiParkingLights)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbVX1NiLeftBlinker)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dpVX1NiEstimatedRange)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbAntenna)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbBlueToothSymbol)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dpVX1NiTimePanel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.radialSpeedGauge)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.IDPTripMeter)).BeginInit();
+            this.tabAboutPage.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            this.tabGlobalStatus.SuspendLayout();
+            this.tabTilt.SuspendLayout();
+            this.gbOrientation.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.Roll)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.Level)).BeginInit();
+            this.gbtiltcontrol.SuspendLayout();
+            this.parkingbreak.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.innerDigitalPanel1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox3)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.digitalPanel1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.verticalGauge2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.radialGauge1)).BeginInit();
+            this.groupBox1.SuspendLayout();
+            this.groupBox2.SuspendLayout();
+            this.groupBox3.SuspendLayout();
+            this.groupBox8.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // tabControlMaster
+            // 
+            this.tabControlMaster.Controls.Add(this.tabDataSummary);
+            this.tabControlMaster.Controls.Add(this.tabService);
+            this.tabControlMaster.Controls.Add(this.tabPgFirmwareDownload);
+            this.tabControlMaster.Controls.Add(this.tabPgFuelGaugeAndThrottleDemo);
+            this.tabControlMaster.Controls.Add(this.tabDataPlot);
+            this.tabControlMaster.Controls.Add(this.tabHistory);
+            this.tabControlMaster.Controls.Add(this.tabUserCmds);
+            this.tabControlMaster.Controls.Add(this.tabPgConfigPGN);
+            this.tabControlMaster.Controls.Add(this.tabInstrumentPanel);
+            this.tabControlMaster.Controls.Add(this.tabAboutPage);
+            this.tabControlMaster.Controls.Add(this.tabGlobalStatus);
+            this.tabControlMaster.Controls.Add(this.tabTilt);
+            resources.ApplyResources(this.tabControlMaster, "tabControlMaster");
+            this.tabControlMaster.Name = "tabControlMaster";
+            this.tabControlMaster.SelectedIndex = 0;
+            this.tabControlMaster.SelectedIndexChanged += new System.EventHandler(this.tabControlMaster_SelectedIndexChanged);
+            // 
+            // tabDataSummary
+            // 
+            this.tabDataSummary.Controls.Add(this.tabBatterySummary);
+            this.tabDataSummary.Controls.Add(this.btnTestDS);
+            this.tabDataSummary.Controls.Add(this.gbIcStatus);
+            this.tabDataSummary.Controls.Add(this.gbIcmStatus);
+            this.tabDataSummary.Controls.Add(this.gbMotorControlStatus);
+            this.tabDataSummary.Controls.Add(this.gbChargerStatus);
+            resources.ApplyResources(this.tabDataSummary, "tabDataSummary");
+            this.tabDataSummary.Name = "tabDataSummary";
+            this.tabDataSummary.UseVisualStyleBackColor = true;
+            // 
+            // tabBatterySummary
+            // 
+            this.tabBatterySummary.Controls.Add(this.tabVX1Ni);
+            this.tabBatterySummary.Controls.Add(this.tabVX1Li);
+            resources.ApplyResources(this.tabBatterySummary, "tabBatterySummary");
+            this.tabBatterySummary.Name = "tabBatterySummary";
+            this.tabBatterySummary.SelectedIndex = 0;
+            // 
+            // tabVX1Ni
+            // 
+            this.tabVX1Ni.Controls.Add(this.gbBatteryTemperatures);
+            resources.ApplyResources(this.tabVX1Ni, "tabVX1Ni");
+            this.tabVX1Ni.Name = "tabVX1Ni";
+            this.tabVX1Ni.UseVisualStyleBackColor = true;
+            // 
+            // gbBatteryTemperatures
+            // 
+            this.gbBatteryTemperatures.Controls.Add(this.lstViewBatteryTemperatures);
+            resources.ApplyResources(this.gbBatteryTemperatures, "gbBatteryTemperatures");
+            this.gbBatteryTemperatures.Name = "gbBatteryTemperatures";
+            this.gbBatteryTemperatures.TabStop = false;
+            // 
+            // lstViewBatteryTemperatures
+            // 
+            resources.ApplyResources(this.lstViewBatteryTemperatures, "lstViewBatteryTemperatures");
+            this.lstViewBatteryTemperatures.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.columnHeader1,
+            this.columnHeader2,
+            this.columnHeader3});
+            this.lstViewBatteryTemperatures.Name = "lstViewBatteryTemperatures";
+            this.lstViewBatteryTemperatures.UseCompatibleStateImageBehavior = false;
+            this.lstViewBatteryTemperatures.View = System.Windows.Forms.View.Details;
+            // 
+            // columnHeader1
+            // 
+            resources.ApplyResources(this.columnHeader1, "columnHeader1");
+            // 
+            // columnHeader2
+            // 
+            resources.ApplyResources(this.columnHeader2, "columnHeader2");
+            // 
+            // columnHeader3
+            // 
+            resources.ApplyResources(this.columnHeader3, "columnHeader3");
+            // 
+            // tabVX1Li
+            // 
+            this.tabVX1Li.Controls.Add(this.gblipack);
+            resources.ApplyResources(this.tabVX1Li, "tabVX1Li");
+            this.tabVX1Li.Name = "tabVX1Li";
+            this.tabVX1Li.UseVisualStyleBackColor = true;
             // 
             // gblipack
             // 
-            this.gblipack.Controls.Add(this.label34);
-            this.gblipack.Controls.Add(this.label33);
-            this.gblipack.Controls.Add(this.label31);
-            this.gblipack.Controls.Add(this.front);
-            this.gblipack.Controls.Add(this.gbBMS1Status);
-            this.gblipack.Controls.Add(this.gbBMS3Status);
-            this.gblipack.Controls.Add(this.gbBMS2Status);
-            this.gblipack.Controls.Add(this.gbBMS0Status);
-            resources.ApplyResources(this.gblipack, "gblipack");
-            this.gblipack.Name = "gblipack";
-            this.gblipack.TabStop = false;
+            this.gblipack.Controls.Add(this.label38);
+            this.gblipack.Controls.Add(this.label39);
+            this.gblipack.Controls.Add(this.label40);
+            this.gblipack.Controls.Add(this.label41);
+            this.gblipack.Controls.Add(this.label42);
+            this.gblipack.Controls.Add(this.label36);
+            this.gblipack.Controls.Add(this.label35);
             // 
-            // label38
+            // tabDataPlot
             // 
-            resources.ApplyResources(this.label38, "label38");
-            this.label38.Name = "label38";
+            this.tabDataPlot.DragDrop += new System.Windows.Forms.DragEventHandler(this.zedGraphSelrovelDataPlot_DragDrop);
+            this.tabDataPlot.DragEnter += new System.Windows.Forms.DragEventHandler(this.zedGraphSelrovelDataPlot_DragEnter);
             // 
-            // label39
+            // splitContainer1Cmds
             // 
-            resources.ApplyResources(this.label39, "label39");
-            this.label39.Name = "label39";
+            resources.ApplyResources(this.splitContainer1Cmds, "splitContainer1Cmds");
+            this.splitContainer1Cmds.Name = "splitContainer1Cmds";
             // 
-            // label40
+            // splitContainer1Cmds.Panel1
             // 
-            resources.ApplyResources(this.label40, "label40");
-            this.label40.Name = "label40";
+            resources.ApplyResources(this.splitContainer1Cmds.Panel1, "splitContainer1Cmds.Panel1");
             // 
-            // label41
+            // splitContainer1Cmds.Panel2
             // 
-            resources.ApplyResources(this.label41, "label41");
-            this.label41.Name = "label41";
+            this.splitContainer1Cmds.Panel2.Controls.Add(this.btnNewConfigCmd);
+            this.splitContainer1Cmds.Panel2.Controls.Add(this.btnDeleteConfigCmd);
+            this.splitContainer1Cmds.Panel2.Controls.Add(this.btnUserCmdDeleteAll);
+            this.splitContainer1Cmds.Panel2.Controls.Add(this.btnSaveCmdConfig);
+            this.splitContainer1Cmds.Panel2.Controls.Add(this.btnImportCmdConfig);
+            resources.ApplyResources(this.splitContainer1Cmds.Panel2, "splitContainer1Cmds.Panel2");
             // 
-            // label42
+            // btnNewConfigCmd
             // 
-            resources.ApplyResources(this.label42, "label42");
-            this.label42.Name = "label42";
+            resources.ApplyResources(this.btnNewConfigCmd, "btnNewConfigCmd");
+            this.btnNewConfigCmd.Name = "btnNewConfigCmd";
+            this.btnNewConfigCmd.UseVisualStyleBackColor = true;
+            this.btnNewConfigCmd.Click += new System.EventHandler(this.btnNewConfigCmd_Click);
             // 
-            // label36
+            // btnDeleteConfigCmd
             // 
-            resources.ApplyResources(this.label36, "label36");
-            this.label36.Name = "label36";
+            resources.ApplyResources(this.btnDeleteConfigCmd, "btnDeleteConfigCmd");
+            this.btnDeleteConfigCmd.Name = "btnDeleteConfigCmd";
+            this.btnDeleteConfigCmd.UseVisualStyleBackColor = true;
+            this.btnDeleteConfigCmd.Click += new System.EventHandler(this.btnDeleteConfigCmd_Click);
             // 
-            // label35
+            // btnUserCmdDeleteAll
             // 
-            resources.ApplyResources(this.label35, "label35");
-            this.label35.Name = "label35";
+            resources.ApplyResources(this.btnUserCmdDeleteAll, "btnUserCmdDeleteAll");
+            this.btnUserCmdDeleteAll.Name = "btnUserCmdDeleteAll";
+            this.btnUserCmdDeleteAll.UseVisualStyleBackColor = true;
+            this.btnUserCmdDeleteAll.Click += new System.EventHandler(this.btnUserCmdDeleteAll_Click);
             // 
-            // label34
+            // btnSaveCmdConfig
             // 
-            resources.ApplyResources(this.label34, "label34");
-            this.label34.Name = "label34";
+            resources.ApplyResources(this.btnSaveCmdConfig, "btnSaveCmdConfig");
+            this.btnSaveCmdConfig.Name = "btnSaveCmdConfig";
+            this.btnSaveCmdConfig.UseVisualStyleBackColor = true;
+            this.btnSaveCmdConfig.Click += new System.EventHandler(this.btnSaveCmdConfig_Click);
             // 
-            // label33
+            // btnImportCmdConfig
             // 
-            resources.ApplyResources(this.label33, "label33");
-            this.label33.Name = "label33";
+            resources.ApplyResources(this.btnImportCmdConfig, "btnImportCmdConfig");
+            this.btnImportCmdConfig.Name = "btnImportCmdConfig";
+            this.btnImportCmdConfig.UseVisualStyleBackColor = true;
+            this.btnImportCmdConfig.Click += new System.EventHandler(this.btnImportCmdConfig_Click);
             // 
-            // label31
+            // splitContainerRead
             // 
-            resources.ApplyResources(this.label31, "label31");
-            this.label31.Name = "label31";
+            resources.ApplyResources(this.splitContainerRead, "splitContainerRead");
+            this.splitContainerRead.Name = "splitContainerRead";
             // 
-            // front
+            // splitContainerRead.Panel1
             // 
-            resources.ApplyResources(this.front, "front");
-            this.front.Name = "front";
+            resources.ApplyResources(this.splitContainerRead.Panel1, "splitContainerRead.Panel1");
             // 
-            // gbBMS1Status
+            // splitContainerRead.Panel2
             // 
-            this.gbBMS1Status.Controls.Add(this.tbBMS1at);
-            this.gbBMS1Status.Controls.Add(this.tbBMS1ht);
-            this.gbBMS1Status.Controls.Add(this.tbBMS1lt);
-            this.gbBMS1Status.Controls.Add(this.tbBMS1hv);
-            this.gbBMS1Status.Controls.Add(this.tbBMS1lv);
-            resources.ApplyResources(this.gbBMS1Status, "gbBMS1Status");
-            this.gbBMS1Status.Name = "gbBMS1Status";
-            this.gbBMS1Status.TabStop = false;
+            this.splitContainerRead.Panel2.Controls.Add(this.btnUserReadConfigNew);
+            this.splitContainerRead.Panel2.Controls.Add(this.btnUserReadConfigDelete);
+            this.splitContainerRead.Panel2.Controls.Add(this.btnUserReadConfigDeleteAll);
+            this.splitContainerRead.Panel2.Controls.Add(this.btnUserReadConfigSave);
+            this.splitContainerRead.Panel2.Controls.Add(this.btnUserReadConfigImport);
+            resources.ApplyResources(this.splitContainerRead.Panel2, "splitContainerRead.Panel2");
             // 
-            // tbBMS1at
+            // btnUserReadConfigNew
             // 
-            resources.ApplyResources(this.tbBMS1at, "tbBMS1at");
-            this.tbBMS1at.Name = "tbBMS1at";
+            resources.ApplyResources(this.btnUserReadConfigNew, "btnUserReadConfigNew");
+            this.btnUserReadConfigNew.Name = "btnUserReadConfigNew";
+            this.btnUserReadConfigNew.UseVisualStyleBackColor = true;
+            this.btnUserReadConfigNew.Click += new System.EventHandler(this.btnUserReadConfigNew_Click);
             // 
-            // tbBMS1ht
+            // btnUserReadConfigDelete
             // 
-            resources.ApplyResources(this.tbBMS1ht, "tbBMS1ht");
-            this.tbBMS1ht.Name = "tbBMS1ht";
+            resources.ApplyResources(this.btnUserReadConfigDelete, "btnUserReadConfigDelete");
+            this.btnUserReadConfigDelete.Name = "btnUserReadConfigDelete";
+            this.btnUserReadConfigDelete.UseVisualStyleBackColor = true;
+            this.btnUserReadConfigDelete.Click += new System.EventHandler(this.btnUserReadConfigDelete_Click);
             // 
-            // tbBMS1lt
+            // btnUserReadConfigDeleteAll
             // 
-            resources.ApplyResources(this.tbBMS1lt, "tbBMS1lt");
-            this.tbBMS1lt.Name = "tbBMS1lt";
-            // 
-            // tbBMS1hv
-            // 
-            resources.ApplyResources(this.tbBMS1hv, "tbBMS1hv");
-            this.tbBMS1hv.Name = "tbBMS1hv";
-            // 
-            // tbBMS1lv
-            // 
-            resources.ApplyResources(this.tbBMS1lv, "tbBMS1lv");
-            this.tbBMS1lv.Name = "tbBMS1lv";
-            // 
-            // gbBMS3Status
-            // 
-            this.gbBMS3Status.Controls.Add(this.groupBox5);
-            this.gbBMS3Status.Controls.Add(this.tbBMS3at);
-            this.gbBMS3Status.Controls.Add(this.tbBMS3ht);
-            this.gbBMS3Status.Controls.Add(this.tbBMS3lt);
-            this.gbBMS3Status.Controls.Add(this.tbBMS3hv);
-            this.gbBMS3Status.Controls.Add(this.tbBMS3lv);
-            resources.ApplyResources(this.gbBMS3Status, "gbBMS3Status");
-            this.gbBMS3Status.Name = "gbBMS3Status";
-            this.gbBMS3Status.TabStop = false;
-            // 
-            // groupBox5
-            // 
-            this.groupBox5.Controls.Add(this.textBox16);
-            this.groupBox5.Controls.Add(this.textBox17);
-            this.groupBox5.Controls.Add(this.textBox18);
-            this.groupBox5.Controls.Add(this.textBox19);
-            this.groupBox5.Controls.Add(this.textBox25);
-            resources.ApplyResources(this.groupBox5, "groupBox5");
-            this.groupBox5.Name = "groupBox5";
-            this.groupBox5.TabStop = false;
-            // 
-            // textBox16
-            // 
-            resources.ApplyResources(this.textBox16, "textBox16");
-            this.textBox16.Name = "textBox16";
-            // 
-            // textBox17
-            // 
-            resources.ApplyResources(this.textBox17, "textBox17");
-            this.textBox17.Name = "textBox17";
-            // 
-            // textBox18
-            // 
-            resources.ApplyResources(this.textBox18, "textBox18");
-            this.textBox18.Name = "textBox18";
-            // 
-            // textBox19
-            // 
-            resources.ApplyResources(this.textBox19, "textBox19");
-            this.textBox19.Name = "textBox19";
-            // 
-            // textBox25
-            // 
-            resources.ApplyResources(this.textBox25, "textBox25");
-            this.textBox25.Name = "textBox25";
-            // 
-            // tbBMS3at
-            // 
-            resources.ApplyResources(this.tbBMS3at, "tbBMS3at");
-            this.tbBMS3at.Name = "tbBMS3at";
-            // 
-            // tbBMS3ht
-            // 
-            resources.ApplyResources(this.tbBMS3ht, "tbBMS3ht");
-            this.tbBMS3ht.Name = "tbBMS3ht";
-            // 
-            // tbBMS3lt
-            // 
-            resources.ApplyResources(this.tbBMS3lt, "tbBMS3lt");
-            this.tbBMS3lt.Name = "tbBMS3lt";
-            // 
-            // tbBMS3hv
-            // 
-            resources.ApplyResources(this.tbBMS3hv, "tbBMS3hv");
-            this.tbBMS3hv.Name = "tbBMS3hv";
-            // 
-            // tbBMS3lv
-            // 
-            resources.ApplyResources(this.tbBMS3lv, "tbBMS3lv");
-            this.tbBMS3lv.Name = "tbBMS3lv";
-            // 
-            // gbBMS2Status
-            // 
-            this.gbBMS2Status.Controls.Add(this.tbBMS2at);
-            this.gbBMS2Status.Controls.Add(this.tbBMS2ht);
-            this.gbBMS2Status.Controls.Add(this.tbBMS2lt);
-            this.gbBMS2Status.Controls.Add(this.tbBMS2hv);
-            this.gbBMS2Status.Controls.Add(this.tbBMS2lv);
-            resources.ApplyResources(this.gbBMS2Status, "gbBMS2Status");
-            this.gbBMS2Status.Name = "gbBMS2Status";
-            this.gbBMS2Status.TabStop = false;
-            // 
-            // tbBMS2at
-            // 
-            resources.ApplyResources(this.tbBMS2at, "tbBMS2at");
-            this.tbBMS2at.Name = "tbBMS2at";
-            // 
-            // tbBMS2ht
-            // 
-            resources.ApplyResources(this.tbBMS2ht, "tbBMS2ht");
-            this.tbBMS2ht.Name = "tbBMS2ht";
-            // 
-            // tbBMS2lt
-            // 
-            resources.ApplyResources(this.tbBMS2lt, "tbBMS2lt");
-            this.tbBMS2lt.Name = "tbBMS2lt";
-            // 
-            // tbBMS2hv
-            // 
-            resources.ApplyResources(this.tbBMS2hv, "tbBMS2hv");
-            this.tbBMS2hv.Name = "tbBMS2hv";
-            // 
-            // tbBMS2lv
-            // 
-            resources.ApplyResources(this.tbBMS2lv, "tbBMS2lv");
-            this.tbBMS2lv.Name = "tbBMS2lv";
-            // 
-            // gbBMS0Status
-            // 
-            this.gbBMS0Status.Controls.Add(this.tbBMS0at);
-            this.gbBMS0Status.Controls.Add(this.tbBMS0hv);
-            this.gbBMS0Status.Controls.Add(this.tbBMS0ht);
-            this.gbBMS0Status.Controls.Add(this.tbBMS0lv);
-            this.gbBMS0Status.Controls.Add(this.tbBMS0lt);
-            resources.ApplyResources(this.gbBMS0Status, "gbBMS0Status");
-            this.gbBMS0Status.Name = "gbBMS0Status";
-            this.gbBMS0Status.TabStop = false;
-            // 
-            // tbBMS0at
-            // 
-            resources.ApplyResources(this.tbBMS0at, "tbBMS0at");
-            this.tbBMS0at.Name = "tbBMS0at";
-            // 
-            // tbBMS0hv
-            // 
-            resources.ApplyResources(this.tbBMS0hv, "tbBMS0hv");
-            this.tbBMS0hv.Name = "tbBMS0hv";
-            // 
-            // tbBMS0ht
-            // 
-            resources.ApplyResources(this.tbBMS0ht, "tbBMS0ht");
-            this.tbBMS0ht.Name = "tbBMS0ht";
-            // 
-            // tbBMS0lv
-            // 
-            resources.ApplyResources(this.tbBMS0lv, "tbBMS0lv");
-            this.tbBMS0lv.Name = "tbBMS0lv";
-            // 
-            // tbBMS0lt
-            // 
-            resources.ApplyResources(this.tbBMS0lt, "tbBMS0lt");
-            this.tbBMS0lt.Name = "tbBMS0lt";
-            // 
-            // btnTestDS
-            // 
-            resources.ApplyResources(this.btnTestDS, "btnTestDS");
-            this.btnTestDS.Name = "btnTestDS";
-            this.btnTestDS.UseVisualStyleBackColor = true;
-            this.btnTestDS.Click += new System.EventHandler(this.btnTestDS_click);
-            // 
-            // gbIcStatus
-            // 
-            this.gbIcStatus.Controls.Add(this.digitalPanel2);
-            resources.ApplyResources(this.gbIcStatus, "gbIcStatus");
-            this.gbIcStatus.Name = "gbIcStatus";
-            this.gbIcStatus.TabStop = false;
-            // 
-            // digitalPanel2
-            // 
-            this.digitalPanel2.Appearance.Style = new ChartFX.WinForms.Gauge.DigitalCharacterStyle("FourteenSegments01");
-            ((ChartFX.WinForms.Gauge.Border)(this.digitalPanel2.Border)).InsideColor = System.Drawing.Color.LightGray;
-            this.digitalPanel2.Border.Style = new ChartFX.WinForms.Gauge.LinearBorderStyle("LinearBorder14");
-            resources.ApplyResources(this.digitalPanel2, "digitalPanel2");
-            this.digitalPanel2.Name = "digitalPanel2";
-            this.digitalPanel2.Value = "00:00";
-            // 
-            // gbIcmStatus
-            // 
-            this.gbIcmStatus.Controls.Add(this.tbthrottledatasummary);
-            this.gbIcmStatus.Controls.Add(this.cbDSsidestand);
-            this.gbIcmStatus.Controls.Add(this.cbDSkillswitch);
-            this.gbIcmStatus.Controls.Add(this.cbDSleftbrake);
-            this.gbIcmStatus.Controls.Add(this.cbDSrightbrake);
-            this.gbIcmStatus.Controls.Add(this.throttlegauge);
-            resources.ApplyResources(this.gbIcmStatus, "gbIcmStatus");
-            this.gbIcmStatus.Name = "gbIcmStatus";
-            this.gbIcmStatus.TabStop = false;
-            // 
-            // tbthrottledatasummary
-            // 
-            resources.ApplyResources(this.tbthrottledatasummary, "tbthrottledatasummary");
-            this.tbthrottledatasummary.Name = "tbthrottledatasummary";
-            // 
-            // cbDSsidestand
-            // 
-            resources.ApplyResources(this.cbDSsidestand, "cbDSsidestand");
-            this.cbDSsidestand.Name = "cbDSsidestand";
-            this.cbDSsidestand.UseVisualStyleBackColor = true;
-            // 
-            // cbDSkillswitch
-            // 
-            resources.ApplyResources(this.cbDSkillswitch, "cbDSkillswitch");
-            this.cbDSkillswitch.Name = "cbDSkillswitch";
-            this.cbDSkillswitch.UseVisualStyleBackColor = true;
-            // 
-            // cbDSleftbrake
-            // 
-            resources.ApplyResources(this.cbDSleftbrake, "cbDSleftbrake");
-            this.cbDSleftbrake.Name = "cbDSleftbrake";
-            this.cbDSleftbrake.UseVisualStyleBackColor = true;
-            // 
-            // cbDSrightbrake
-            // 
-            resources.ApplyResources(this.cbDSrightbrake, "cbDSrightbrake");
-            this.cbDSrightbrake.Name = "cbDSrightbrake";
-            this.cbDSrightbrake.UseVisualStyleBackColor = true;
-            // 
-            // throttlegauge
-            // 
-            resources.ApplyResources(this.throttlegauge, "throttlegauge");
-            this.throttlegauge.Name = "throttlegauge";
-            linearScale1.AutoScaleInterval = null;
-            ((ChartFX.WinForms.Gauge.Primitives.BaseSectionBar)(linearScale1.Bar)).Color = System.Drawing.Color.FromArgb(((int)(((byte)(215)))), ((int)(((byte)(225)))), ((int)(((byte)(243)))));
-            ((ChartFX.WinForms.Gauge.Primitives.BaseViewable)(linearScale1.Bar)).Visible = false;
-            ((ChartFX.WinForms.Gauge.Primitives.BaseColorable)(linearScale1)).Color = System.Drawing.Color.FromArgb(((int)(((byte)(215)))), ((int)(((byte)(225)))), ((int)(((byte)(243)))));
-            ((ChartFX.WinForms.Gauge.Primitives.BaseColorable)(marker1)).Color = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
-            ((ChartFX.WinForms.Gauge.Indicator)(marker1)).Value = 600;
-            linearScale1.Indicators.AddRange(new ChartFX.WinForms.Gauge.Indicator[] {
-                    marker1});
-            ((ChartFX.WinForms.Gauge.Primitives.Range)(linearScale1)).Max = 900D;
-            ((ChartFX.WinForms.Gauge.Primitives.Range)(linearScale1)).Min = 450D;
-            ((ChartFX.WinForms.Gauge.Primitives.BaseSectionBar)(section1.Bar)).Color = System.Drawing.Color.FromArgb(((int)(((byte)(118)))), ((int)(((byte)(200)))), ((int)(((byte)(45)))));
-            ((ChartFX.WinForms.Gauge.Primitives.BaseColorable)(section1)).Color = System.Drawing.Color.FromArgb(((int)(((byte)(118)))), ((int)(((byte)(200)))), ((int)(((byte)(45)))));
-            ((ChartFX.WinForms.Gauge.Primitives.Range)(section1)).Max = 645D;
-            ((ChartFX.WinForms.Gauge.Primitives.Range)(section1)).Min = 605D;
-            ((ChartFX.WinForms.Gauge.Primitives.BaseSectionBar)(section2.Bar)).Color = System.Drawing.Color.FromArgb(((int)(((byte)(70)))), ((int)(((byte)(177)))), ((int)(((byte)(194)))));
-            ((ChartFX.WinForms.Gauge.Primitives.BaseColorable)(section2)).Color = System.Drawing.Color.FromArgb(((int)(((byte)(70)))), ((int)(((byte)(177)))), ((int)(((byte)(194)))));
-            ((ChartFX.WinForms.Gauge.Primitives.Range)(section2)).Max = 900D;
-            ((ChartFX.WinForms.Gauge.Primitives.Range)(section2)).Min = 830D;
-            ((ChartFX.WinForms.Gauge.Primitives.BaseSectionBar)(section3.Bar)).Color = System.Drawing.Color.FromArgb(((int)(((byte)(236)))), ((int)(((byte)(179)))), ((int)(((byte)(70)))));
-            ((ChartFX.WinForms.Gauge.Primitives.BaseColorable)(section3)).Color = System.Drawing.Color.FromArgb(((int)(((byte)(236)))), ((int)(((byte)(179)))), ((int)(((byte)(70)))));
-            ((ChartFX.WinForms.Gauge.Primitives.Range)(section3)).Max = 520D;
-            ((ChartFX.WinForms.Gauge.Primitives.Range)(section3)).Min = 450D;
-            linearScale1.Sections.AddRange(new ChartFX.WinForms.Gauge.Section[] {
-                    section1,
-                    section2,
-                    section3});
-            ((ChartFX.WinForms.Gauge.Primitives.BaseSection)(linearScale1)).Tickmarks.Major.Style = new ChartFX.WinForms.Gauge.TickmarkStyle("None");
-            ((ChartFX.WinForms.Gauge.Primitives.BaseSection)(linearScale1)).Tickmarks.Medium.Style = new ChartFX.WinForms.Gauge.TickmarkStyle("None");
-            ((ChartFX.WinForms.Gauge.Primitives.BaseSection)(linearScale1)).Tickmarks.Minor.Style = new ChartFX.WinForms.Gauge.TickmarkStyle("None");
-            this.throttlegauge.Scales.AddRange(new ChartFX.WinForms.Gauge.LinearScale[] {
-                    linearScale1});
-            ((ChartFX.WinForms.Gauge.Primitives.Annotation)(title1)).Layout.Alignment = System.Drawing.ContentAlignment.BottomCenter;
-            title1.Text = "    regen range        ICM Throttle value neutral        full range";
-            ((ChartFX.WinForms.Gauge.Primitives.Annotation)(title1)).VerticalPosition = ChartFX.WinForms.Gauge.AnnotationVerticalPosition.Bottom;
-            this.throttlegauge.Titles.AddRange(new ChartFX.WinForms.Gauge.Title[] {
-                    title1});
-            // 
-            // gbMotorControlStatus
-            // 
-            this.gbMotorControlStatus.Controls.Add(this.cbEncoderFault);
-            this.gbMotorControlStatus.Controls.Add(this.cbPhaseCurrentFault);
-            this.gbMotorControlStatus.Controls.Add(this.cbCANbusFault);
-            this.gbMotorControlStatus.Controls.Add(this.cbBusCurrentFault);
-            this.gbMotorControlStatus.Controls.Add(this.cbMotorTempFault);
-            this.gbMotorControlStatus.Controls.Add(this.cbThrottleFault);
-            this.gbMotorControlStatus.Controls.Add(this.cbIGBTFault);
-            this.gbMotorControlStatus.Controls.Add(this.cbLowBusVoltageFault);
-            this.gbMotorControlStatus.Controls.Add(this.cbCapTempFault);
-            this.gbMotorControlStatus.Controls.Add(this.cbHeatSinkTempFault);
-            this.gbMotorControlStatus.Controls.Add(this.tbBusCurrent);
-            this.gbMotorControlStatus.Controls.Add(this.lblBusCurrent);
-            this.gbMotorControlStatus.Controls.Add(this.tbTotalBusVoltage);
-            this.gbMotorControlStatus.Controls.Add(this.lblBusVoltage);
-            this.gbMotorControlStatus.Controls.Add(this.tbCapacitorTemperature3);
-            this.gbMotorControlStatus.Controls.Add(this.lblCaptemp3);
-            this.gbMotorControlStatus.Controls.Add(this.tbCapacitorTemperature2);
-            this.gbMotorControlStatus.Controls.Add(this.lblCapTemp2);
-            this.gbMotorControlStatus.Controls.Add(this.tbCapacitorTemperature1);
-            this.gbMotorControlStatus.Controls.Add(this.lblCaptemp1);
-            this.gbMotorControlStatus.Controls.Add(this.tbMotorControllerTemperature);
-            this.gbMotorControlStatus.Controls.Add(this.lblMotorControllerTemp);
-            this.gbMotorControlStatus.Controls.Add(this.tbReady0Indicator);
-            this.gbMotorControlStatus.Controls.Add(this.tbGo0Indicator);
-            this.gbMotorControlStatus.Controls.Add(this.tbVPEIndicator);
-            this.gbMotorControlStatus.Controls.Add(this.tbBLRegenIndicator);
-            resources.ApplyResources(this.gbMotorControlStatus, "gbMotorControlStatus");
-            this.gbMotorControlStatus.Name = "gbMotorControlStatus";
-            this.gbMotorControlStatus.TabStop = false;
-            // 
-            // cbEncoderFault
-            // 
-            resources.ApplyResources(this.cbEncoderFault, "cbEncoderFault");
-            this.cbEncoderFault.Name = "cbEncoderFault";
-            this.cbEncoderFault.UseVisualStyleBackColor = true;
-            // 
-            // cbPhaseCurrentFault
-            // 
-            resources.ApplyResources(this.cbPhaseCurrentFault, "cbPhaseCurrentFault");
-            this.cbPhaseCurrentFault.Name = "cbPhaseCurrentFault";
-            this.cbPhaseCurrentFault.UseVisualStyleBackColor = true;
-            // 
-            // cbCANbusFault
-            // 
-            resources.ApplyResources(this.cbCANbusFault, "cbCANbusFault");
-            this.cbCANbusFault.Name = "cbCANbusFault";
-            this.cbCANbusFault.UseVisualStyleBackColor = true;
-            // 
-            // cbBusCurrentFault
-            // 
-            resources.ApplyResources(this.cbBusCurrentFault, "cbBusCurrentFault");
-            this.cbBusCurrentFault.Name = "cbBusCurrentFault";
-            this.cbBusCurrentFault.UseVisualStyleBackColor = true;
-            // 
-            // cbMotorTempFault
-            // 
-            resources.ApplyResources(this.cbMotorTempFault, "cbMotorTempFault");
-            this.cbMotorTempFault.Name = "cbMotorTempFault";
-            this.cbMotorTempFault.UseVisualStyleBackColor = true;
-            // 
-            // cbThrottleFault
-            // 
-            resources.ApplyResources(this.cbThrottleFault, "cbThrottleFault");
-            this.cbThrottleFault.Name = "cbThrottleFault";
-            this.cbThrottleFault.UseVisualStyleBackColor = true;
-            // 
-            // cbIGBTFault
-            // 
-            resources.ApplyResources(this.cbIGBTFault, "cbIGBTFault");
-            this.cbIGBTFault.Name = "cbIGBTFault";
-            this.cbIGBTFault.UseVisualStyleBackColor = true;
-            // 
-            // cbLowBusVoltageFault
-            // 
-            resources.ApplyResources(this.cbLowBusVoltageFault, "cbLowBusVoltageFault");
-            this.cbLowBusVoltageFault.Name = "cbLowBusVoltageFault";
-            this.cbLowBusVoltageFault.UseVisualStyleBackColor = true;
-            // 
-            // cbCapTempFault
-            // 
-            resources.ApplyResources(this.cbCapTempFault, "cbCapTempFault");
-            this.cbCapTempFault.Name = "cbCapTempFault";
-            this.cbCapTempFault.UseVisualStyleBackColor = true;
-            // 
-            // cbHeatSinkTempFault
-            // 
-            resources.ApplyResources(this.cbHeatSinkTempFault, "cbHeatSinkTempFault");
-            this.cbHeatSinkTempFault.Name = "cbHeatSinkTempFault";
-            this.cbHeatSinkTempFault.UseVisualStyleBackColor = true;
-            // 
-            // tbBusCurrent
-            // 
-            resources.ApplyResources(this.tbBusCurrent, "tbBusCurrent");
-            this.tbBusCurrent.Name = "tbBusCurrent";
-            this.tbBusCurrent.ReadOnly = true;
-            // 
-            // lblBusCurrent
-            // 
-            resources.ApplyResources(this.lblBusCurrent, "lblBusCurrent");
-            this.lblBusCurrent.Name = "lblBusCurrent";
-            // 
-            // tbTotalBusVoltage
-            // 
-            resources.ApplyResources(this.tbTotalBusVoltage, "tbTotalBusVoltage");
-            this.tbTotalBusVoltage.Name = "tbTotalBusVoltage";
-            this.tbTotalBusVoltage.ReadOnly = true;
-            // 
-            // lblBusVoltage
-            // 
-            resources.ApplyResources(this.lblBusVoltage, "lblBusVoltage");
-            this.lblBusVoltage.Name = "lblBusVoltage";
-            // 
-            // tbCapacitorTemperature3
-            // 
-            resources.ApplyResources(this.tbCapacitorTemperature3, "tbCapacitorTemperature3");
-            this.tbCapacitorTemperature3.Name = "tbCapacitorTemperature3";
-            this.tbCapacitorTemperature3.ReadOnly = true;
-            // 
-            // lblCaptemp3
-            // 
-            resources.ApplyResources(this.lblCaptemp3, "lblCaptemp3");
-            this.lblCaptemp3.Name = "lblCaptemp3";
-            // 
-            // tbCapacitorTemperature2
-            // 
-            resources.ApplyResources(this.tbCapacitorTemperature2, "tbCapacitorTemperature2");
-            this.tbCapacitorTemperature2.Name = "tbCapacitorTemperature2";
-            this.tbCapacitorTemperature2.ReadOnly = true;
-            // 
-            // lblCapTemp2
-            // 
-            resources.ApplyResources(this.lblCapTemp2, "lblCapTemp2");
-            this.lblCapTemp2.Name = "lblCapTemp2";
-            this.lblCapTemp2.Tag = "";
-            // 
-            // tbCapacitorTemperature1
-            // 
-            resources.ApplyResources(this.tbCapacitorTemperature1, "tbCapacitorTemperature1");
-            this.tbCapacitorTemperature1.Name = "tbCapacitorTemperature1";
-            this.tbCapacitorTemperature1.ReadOnly = true;
-            // 
-            // lblCaptemp1
-            // 
-            resources.ApplyResources(this.lblCaptemp1, "lblCaptemp1");
-            this.lblCaptemp1.Name = "lblCaptemp1";
-            // 
-            // tbMotorControllerTemperature
-            // 
-            resources.ApplyResources(this.tbMotorControllerTemperature, "tbMotorControllerTemperature");
-            this.tbMotorControllerTemperature.Name = "tbMotorControllerTemperature";
-            this.tbMotorControllerTemperature.ReadOnly = true;
-            // 
-            // lblMotorControllerTemp
-            // 
-            resources.ApplyResources(this.lblMotorControllerTemp, "lblMotorControllerTemp");
-            this.lblMotorControllerTemp.Name = "lblMotorControllerTemp";
-            // 
-            // tbReady0Indicator
-            // 
-            resources.ApplyResources(this.tbReady0Indicator, "tbReady0Indicator");
-            this.tbReady0Indicator.Name = "tbReady0Indicator";
-            // 
-            // tbGo0Indicator
-            // 
-            resources.ApplyResources(this.tbGo0Indicator, "tbGo0Indicator");
-            this.tbGo0Indicator.Name = "tbGo0Indicator";
-            // 
-            // tbVPEIndicator
-            // 
-            resources.ApplyResources(this.tbVPEIndicator, "tbVPEIndicator");
-            this.tbVPEIndicator.Name = "tbVPEIndicator";
-            // 
-            // tbBLRegenIndicator
-            // 
-            resources.ApplyResources(this.tbBLRegenIndicator, "tbBLRegenIndicator");
-            this.tbBLRegenIndicator.Name = "tbBLRegenIndicator";
-            // 
-            // gbChargerStatus
-            // 
-            this.gbChargerStatus.Controls.Add(this.ChargerMode);
-            this.gbChargerStatus.Controls.Add(this.ChargerCurrent);
-            this.gbChargerStatus.Controls.Add(this.chargervoltage);
-            this.gbChargerStatus.Controls.Add(this.tbChargerMode);
-            this.gbChargerStatus.Controls.Add(this.tbDSChargercurrent);
-            this.gbChargerStatus.Controls.Add(this.tbChargerVoltage);
-            this.gbChargerStatus.Controls.Add(this.lblTotalVehicleDistance);
-            resources.ApplyResources(this.gbChargerStatus, "gbChargerStatus");
-            this.gbChargerStatus.Name = "gbChargerStatus";
-            this.gbChargerStatus.TabStop = false;
-            // 
-            // ChargerMode
-            // 
-            resources.ApplyResources(this.ChargerMode, "ChargerMode");
-            this.ChargerMode.Name = "ChargerMode";
-            // 
-            // ChargerCurrent
-            // 
-            resources.ApplyResources(this.ChargerCurrent, "ChargerCurrent");
-            this.ChargerCurrent.Name = "ChargerCurrent";
-            // 
-            // chargervoltage
-            // 
-            resources.ApplyResources(this.chargervoltage, "chargervoltage");
-            this.chargervoltage.Name = "chargervoltage";
-            // 
-            // tbChargerMode
-            // 
-            resources.ApplyResources(this.tbChargerMode, "tbChargerMode");
-            this.tbChargerMode.Name = "tbChargerMode";
-            this.tbChargerMode.ReadOnly = true;
-            // 
-            // tbDSChargercurrent
-            // 
-            resources.ApplyResources(this.tbDSChargercurrent, "tbDSChargercurrent");
-            this.tbDSChargercurrent.Name = "tbDSChargercurrent";
-            this.tbDSChargercurrent.ReadOnly = true;
-            // 
-            // tbChargerVoltage
-            // 
-            resources.ApplyResources(this.tbChargerVoltage, "tbChargerVoltage");
-            this.tbChargerVoltage.Name = "tbChargerVoltage";
-            this.tbChargerVoltage.ReadOnly = true;
-            // 
-            // lblTotalVehicleDistance
-            // 
-            resources.ApplyResources(this.lblTotalVehicleDistance, "lblTotalVehicleDistance");
-            this.lblTotalVehicleDistance.Name = "lblTotalVehicleDistance";
-            // 
-            // tabService
-            // 
-            this.tabService.Controls.Add(this.tabCtrlLiServiceChild);
-            resources.ApplyResources(this.tabService, "tabService");
-            this.tabService.Name = "tabService";
-            this.tabService.UseVisualStyleBackColor = true;
-            // 
-            // tabCtrlLiServiceChild
-            // 
-            this.tabCtrlLiServiceChild.Controls.Add(this.tabCellVoltages);
-            this.tabCtrlLiServiceChild.Controls.Add(this.tabEncoder);
-            resources.ApplyResources(this.tabCtrlLiServiceChild, "tabCtrlLiServiceChild");
-            this.tabCtrlLiServiceChild.Name = "tabCtrlLiServiceChild";
-            this.tabCtrlLiServiceChild.SelectedIndex = 0;
-            // 
-            // tabCellVoltages
-            // 
-            this.tabCellVoltages.Controls.Add(this.gbChargerLastTermination);
-            this.tabCellVoltages.Controls.Add(this.gbChargerPower);
-            this.tabCellVoltages.Controls.Add(this.gbChargerAH);
-            this.tabCellVoltages.Controls.Add(this.grpBoxTotalVolts);
-            this.tabCellVoltages.Controls.Add(this.grpBoxLiChargerModes);
-            this.tabCellVoltages.Controls.Add(this.grpBLiCellCtrl);
-            this.tabCellVoltages.Controls.Add(this.grpBLimitConfiguration);
-            this.tabCellVoltages.Controls.Add(this.grpBoxCellTemps);
-            this.tabCellVoltages.Controls.Add(this.grpBLiCellVoltages);
-            resources.ApplyResources(this.tabCellVoltages, "tabCellVoltages");
-            this.tabCellVoltages.Name = "tabCellVoltages";
-            this.tabCellVoltages.UseVisualStyleBackColor = true;
-            // 
-            // gbChargerLastTermination
-            // 
-            this.gbChargerLastTermination.Controls.Add(this.tbChargerLastTermination);
-            resources.ApplyResources(this.gbChargerLastTermination, "gbChargerLastTermination");
-            this.gbChargerLastTermination.Name = "gbChargerLastTermination";
-            this.gbChargerLastTermination.TabStop = false;
-            // 
-            // tbChargerLastTermination
-            // 
-            resources.ApplyResources(this.tbChargerLastTermination, "tbChargerLastTermination");
-            this.tbChargerLastTermination.Name = "tbChargerLastTermination";
-            // 
-            // gbChargerPower
-            // 
-            this.gbChargerPower.Controls.Add(this.lblchargerPower);
-            this.gbChargerPower.Controls.Add(this.tbChargerPowerSettings);
-            this.gbChargerPower.Controls.Add(this.rbCharger1300w);
-            this.gbChargerPower.Controls.Add(this.rbCharger1500w);
-            this.gbChargerPower.Controls.Add(this.rbCharger1000w);
-            this.gbChargerPower.Controls.Add(this.rbCharger800w);
-            resources.ApplyResources(this.gbChargerPower, "gbChargerPower");
-            this.gbChargerPower.Name = "gbChargerPower";
-            this.gbChargerPower.TabStop = false;
-            // 
-            // tbChargerPowerSettings
-            // 
-            resources.ApplyResources(this.tbChargerPowerSettings, "tbChargerPowerSettings");
-            this.tbChargerPowerSettings.Name = "tbChargerPowerSettings";
-            // 
-            // rbCharger1300w
-            // 
-            resources.ApplyResources(this.rbCharger1300w, "rbCharger1300w");
-            this.rbCharger1300w.Name = "rbCharger1300w";
-            this.rbCharger1300w.TabStop = true;
-            this.rbCharger1300w.UseVisualStyleBackColor = true;
-            this.rbCharger1300w.CheckedChanged += new System.EventHandler(this.rbCharger1300w_CheckedChanged);
-            // 
-            // rbCharger1500w
-            // 
-            resources.ApplyResources(this.rbCharger1500w, "rbCharger1500w");
-            this.rbCharger1500w.Name = "rbCharger1500w";
-            this.rbCharger1500w.TabStop = true;
-            this.rbCharger1500w.UseVisualStyleBackColor = true;
-            this.rbCharger1500w.CheckedChanged += new System.EventHandler(this.rbCharger1500w_CheckedChanged);
-            // 
-            // rbCharger1000w
-            // 
-            resources.ApplyResources(this.rbCharger1000w, "rbCharger1000w");
-            this.rbCharger1000w.Name = "rbCharger1000w";
-            this.rbCharger1000w.TabStop = true;
-            this.rbCharger1000w.UseVisualStyleBackColor = true;
-            this.rbCharger1000w.CheckedChanged += new System.EventHandler(this.rbCharger1000w_CheckedChanged);
-            // 
-            // rbCharger800w
-            // 
-            resources.ApplyResources(this.rbCharger800w, "rbCharger800w");
-            this.rbCharger800w.Name = "rbCharger800w";
-            this.rbCharger800w.TabStop = true;
-            this.rbCharger800w.UseVisualStyleBackColor = true;
-            this.rbCharger800w.CheckedChanged += new System.EventHandler(this.rbCharger800w_CheckedChanged);
-            // 
-            // gbChargerAH
-            // 
-            this.gbChargerAH.Controls.Add(this.lblchargerCapacity);
-            this.gbChargerAH.Controls.Add(this.tbChargerAh);
-            this.gbChargerAH.Controls.Add(this.rbchargerBattery30);
-            this.gbChargerAH.Controls.Add(this.rbchargerBattery42);
-            resources.ApplyResources(this.gbChargerAH, "gbChargerAH");
-            this.gbChargerAH.Name = "gbChargerAH";
-            this.gbChargerAH.TabStop = false;
-            // 
-            // tbChargerAh
-            // 
-            resources.ApplyResources(this.tbChargerAh, "tbChargerAh");
-            this.tbChargerAh.Name = "tbChargerAh";
-            // 
-            // rbchargerBattery30
-            // 
-            resources.ApplyResources(this.rbchargerBattery30, "rbchargerBattery30");
-            this.rbchargerBattery30.Name = "rbchargerBattery30";
-            this.rbchargerBattery30.TabStop = true;
-            this.rbchargerBattery30.UseVisualStyleBackColor = true;
-            // 
-            // rbchargerBattery42
-            // 
-            resources.ApplyResources(this.rbchargerBattery42, "rbchargerBattery42");
-            this.rbchargerBattery42.Name = "rbchargerBattery42";
-            this.rbchargerBattery42.TabStop = true;
-            this.rbchargerBattery42.UseVisualStyleBackColor = true;
-            this.rbchargerBattery42.CheckedChanged += new System.EventHandler(this.rbchargerBattery42_CheckedChanged);
-            // 
-            // grpBoxTotalVolts
-            // 
-            this.grpBoxTotalVolts.Controls.Add(this.lbMCMeasCurrent);
-            this.grpBoxTotalVolts.Controls.Add(this.tbMCMeasuredCurrent);
-            this.grpBoxTotalVolts.Controls.Add(this.tbMeasuredChargerVoltage);
-            this.grpBoxTotalVolts.Controls.Add(this.lblSumAllCellVoltages);
-            this.grpBoxTotalVolts.Controls.Add(this.tbSumOfAllCellVoltages);
-            this.grpBoxTotalVolts.Controls.Add(this.tbChargeCurrent);
-            this.grpBoxTotalVolts.Controls.Add(this.lblMCMeasuredTotalVoltage);
-            this.grpBoxTotalVolts.Controls.Add(this.lblChargeCurrent);
-            this.grpBoxTotalVolts.Controls.Add(this.tbMCMeasuredVoltage);
-            this.grpBoxTotalVolts.Controls.Add(this.label16);
-            resources.ApplyResources(this.grpBoxTotalVolts, "grpBoxTotalVolts");
-            this.grpBoxTotalVolts.Name = "grpBoxTotalVolts";
-            this.grpBoxTotalVolts.TabStop = false;
-            // 
-            // lbMCMeasCurrent
-            // 
-            resources.ApplyResources(this.lbMCMeasCurrent, "lbMCMeasCurrent");
-            this.lbMCMeasCurrent.Name = "lbMCMeasCurrent";
-            // 
-            // tbMCMeasuredCurrent
-            // 
-            resources.ApplyResources(this.tbMCMeasuredCurrent, "tbMCMeasuredCurrent");
-            this.tbMCMeasuredCurrent.Name = "tbMCMeasuredCurrent";
-            this.tbMCMeasuredCurrent.ReadOnly = true;
-            // 
-            // tbMeasuredChargerVoltage
-            // 
-            resources.ApplyResources(this.tbMeasuredChargerVoltage, "tbMeasuredChargerVoltage");
-            this.tbMeasuredChargerVoltage.Name = "tbMeasuredChargerVoltage";
-            this.tbMeasuredChargerVoltage.ReadOnly = true;
-            // 
-            // lblSumAllCellVoltages
-            // 
-            resources.ApplyResources(this.lblSumAllCellVoltages, "lblSumAllCellVoltages");
-            this.lblSumAllCellVoltages.Name = "lblSumAllCellVoltages";
-            // 
-            // tbSumOfAllCellVoltages
-            // 
-            resources.ApplyResources(this.tbSumOfAllCellVoltages, "tbSumOfAllCellVoltages");
-            this.tbSumOfAllCellVoltages.Name = "tbSumOfAllCellVoltages";
-            this.tbSumOfAllCellVoltages.ReadOnly = true;
-            // 
-            // tbChargeCurrent
-            // 
-            resources.ApplyResources(this.tbChargeCurrent, "tbChargeCurrent");
-            this.tbChargeCurrent.Name = "tbChargeCurrent";
-            this.tbChargeCurrent.ReadOnly = true;
-            // 
-            // lblMCMeasuredTotalVoltage
-            // 
-            resources.ApplyResources(this.lblMCMeasuredTotalVoltage, "lblMCMeasuredTotalVoltage");
-            this.lblMCMeasuredTotalVoltage.Name = "lblMCMeasuredTotalVoltage";
-            // 
-            // lblChargeCurrent
-            // 
-            resources.ApplyResources(this.lblChargeCurrent, "lblChargeCurrent");
-            this.lblChargeCurrent.Name = "lblChargeCurrent";
-            // 
-            // tbMCMeasuredVoltage
-            // 
-            resources.ApplyResources(this.tbMCMeasuredVoltage, "tbMCMeasuredVoltage");
-            this.tbMCMeasuredVoltage.Name = "tbMCMeasuredVoltage";
-            this.tbMCMeasuredVoltage.ReadOnly = true;
-            // 
-            // label16
-            // 
-            resources.ApplyResources(this.label16, "label16");
-            this.label16.Name = "label16";
-            // 
-            // grpBoxLiChargerModes
-            // 
-            this.grpBoxLiChargerModes.Controls.Add(this.cbLiEndOfChargeMode);
-            this.grpBoxLiChargerModes.Controls.Add(this.cbLiEqualizationChargeMode);
-            this.grpBoxLiChargerModes.Controls.Add(this.cbLiConstantVoltageChargeMode);
-            this.grpBoxLiChargerModes.Controls.Add(this.cbLiConstantCurrentChargeMode);
-            resources.ApplyResources(this.grpBoxLiChargerModes, "grpBoxLiChargerModes");
-            this.grpBoxLiChargerModes.Name = "grpBoxLiChargerModes";
-            this.grpBoxLiChargerModes.TabStop = false;
-            // 
-            // cbLiEndOfChargeMode
-            // 
-            resources.ApplyResources(this.cbLiEndOfChargeMode, "cbLiEndOfChargeMode");
-            this.cbLiEndOfChargeMode.Name = "cbLiEndOfChargeMode";
-            this.cbLiEndOfChargeMode.UseVisualStyleBackColor = true;
-            // 
-            // cbLiEqualizationChargeMode
-            // 
-            resources.ApplyResources(this.cbLiEqualizationChargeMode, "cbLiEqualizationChargeMode");
-            this.cbLiEqualizationChargeMode.Name = "cbLiEqualizationChargeMode";
-            this.cbLiEqualizationChargeMode.UseVisualStyleBackColor = true;
-            // 
-            // cbLiConstantVoltageChargeMode
-            // 
-            resources.ApplyResources(this.cbLiConstantVoltageChargeMode, "cbLiConstantVoltageChargeMode");
-            this.cbLiConstantVoltageChargeMode.Name = "cbLiConstantVoltageChargeMode";
-            this.cbLiConstantVoltageChargeMode.UseVisualStyleBackColor = true;
-            // 
-            // cbLiConstantCurrentChargeMode
-            // 
-            resources.ApplyResources(this.cbLiConstantCurrentChargeMode, "cbLiConstantCurrentChargeMode");
-            this.cbLiConstantCurrentChargeMode.Name = "cbLiConstantCurrentChargeMode";
-            this.cbLiConstantCurrentChargeMode.UseVisualStyleBackColor = true;
-            // 
-            // grpBLiCellCtrl
-            // 
-            this.grpBLiCellCtrl.Controls.Add(this.tbBatCellDataSamplingInterval);
-            this.grpBLiCellCtrl.Controls.Add(this.lblBatCellDataSamplingInterval);
-            this.grpBLiCellCtrl.Controls.Add(this.btnLiSpecifyDataFile);
-            this.grpBLiCellCtrl.Controls.Add(this.btnLiCellTempVoltageRecord);
-            resources.ApplyResources(this.grpBLiCellCtrl, "grpBLiCellCtrl");
-            this.grpBLiCellCtrl.Name = "grpBLiCellCtrl";
-            this.grpBLiCellCtrl.TabStop = false;
-            // 
-            // tbBatCellDataSamplingInterval
-            // 
-            resources.ApplyResources(this.tbBatCellDataSamplingInterval, "tbBatCellDataSamplingInterval");
-            this.tbBatCellDataSamplingInterval.Name = "tbBatCellDataSamplingInterval";
-            this.tbBatCellDataSamplingInterval.TextChanged += new System.EventHandler(this.tbBatCellDataSamplingInterval_TextChanged);
-            // 
-            // lblBatCellDataSamplingInterval
-            // 
-            resources.ApplyResources(this.lblBatCellDataSamplingInterval, "lblBatCellDataSamplingInterval");
-            this.lblBatCellDataSamplingInterval.Name = "lblBatCellDataSamplingInterval";
-            // 
-            // btnLiSpecifyDataFile
-            // 
-            resources.ApplyResources(this.btnLiSpecifyDataFile, "btnLiSpecifyDataFile");
-            this.btnLiSpecifyDataFile.Name = "btnLiSpecifyDataFile";
-            this.btnLiSpecifyDataFile.UseVisualStyleBackColor = true;
-            this.btnLiSpecifyDataFile.Click += new System.EventHandler(this.btnLiSpecifyDataFile_Click);
-            // 
-            // btnLiCellTempVoltageRecord
-            // 
-            resources.ApplyResources(this.btnLiCellTempVoltageRecord, "btnLiCellTempVoltageRecord");
-            this.btnLiCellTempVoltageRecord.Name = "btnLiCellTempVoltageRecord";
-            this.btnLiCellTempVoltageRecord.UseVisualStyleBackColor = true;
-            this.btnLiCellTempVoltageRecord.Click += new System.EventHandler(this.btnLiCellTempVoltageRecord_Click);
-            // 
-            // grpBLimitConfiguration
-            // 
-            this.grpBLimitConfiguration.Controls.Add(this.btnLiCellVoltageLimitUpdate);
-            this.grpBLimitConfiguration.Controls.Add(this.tbLiMaximumCellVoltageLimit);
-            this.grpBLimitConfiguration.Controls.Add(this.lblLiMinCellVoltageLimit);
-            this.grpBLimitConfiguration.Controls.Add(this.btnBMSChargerStimulous);
-            this.grpBLimitConfiguration.Controls.Add(this.lblLiMaximumCellVoltageLimit);
-            this.grpBLimitConfiguration.Controls.Add(this.tbLiMinimumCellVoltageLimit);
-            resources.ApplyResources(this.grpBLimitConfiguration, "grpBLimitConfiguration");
-            this.grpBLimitConfiguration.Name = "grpBLimitConfiguration";
-            this.grpBLimitConfiguration.TabStop = false;
-            // 
-            // btnLiCellVoltageLimitUpdate
-            // 
-            resources.ApplyResources(this.btnLiCellVoltageLimitUpdate, "btnLiCellVoltageLimitUpdate");
-            this.btnLiCellVoltageLimitUpdate.Name = "btnLiCellVoltageLimitUpdate";
-            this.btnLiCellVoltageLimitUpdate.UseVisualStyleBackColor = true;
-            this.btnLiCellVoltageLimitUpdate.Click += new System.EventHandler(this.btnLiCellVoltageLimitUpdate_Click);
-            // 
-            // tbLiMaximumCellVoltageLimit
-            // 
-            resources.ApplyResources(this.tbLiMaximumCellVoltageLimit, "tbLiMaximumCellVoltageLimit");
-            this.tbLiMaximumCellVoltageLimit.Name = "tbLiMaximumCellVoltageLimit";
-            this.tbLiMaximumCellVoltageLimit.TextChanged += new System.EventHandler(this.tbLiMaximumCellVoltageLimit_TextChanged);
-            // 
-            // lblLiMinCellVoltageLimit
-            // 
-            resources.ApplyResources(this.lblLiMinCellVoltageLimit, "lblLiMinCellVoltageLimit");
-            this.lblLiMinCellVoltageLimit.Name = "lblLiMinCellVoltageLimit";
-            // 
-            // btnBMSChargerStimulous
-            // 
-            resources.ApplyResources(this.btnBMSChargerStimulous, "btnBMSChargerStimulous");
-            this.btnBMSChargerStimulous.Name = "btnBMSChargerStimulous";
-            this.btnBMSChargerStimulous.UseVisualStyleBackColor = true;
-            this.btnBMSChargerStimulous.Click += new System.EventHandler(this.btnBMSChargerStimulous_Click);
-            // 
-            // lblLiMaximumCellVoltageLimit
-            // 
-            resources.ApplyResources(this.lblLiMaximumCellVoltageLimit, "lblLiMaximumCellVoltageLimit");
-            this.lblLiMaximumCellVoltageLimit.Name = "lblLiMaximumCellVoltageLimit";
-            // 
-            // tbLiMinimumCellVoltageLimit
-            // 
-            resources.ApplyResources(this.tbLiMinimumCellVoltageLimit, "tbLiMinimumCellVoltageLimit");
-            this.tbLiMinimumCellVoltageLimit.Name = "tbLiMinimumCellVoltageLimit";
-            this.tbLiMinimumCellVoltageLimit.TextChanged += new System.EventHandler(this.tbLiMinimumCellVoltageLimit_TextChanged);
-            // 
-            // grpBoxCellTemps
-            // 
-            this.grpBoxCellTemps.Controls.Add(this.tbbmsPTC3);
-            this.grpBoxCellTemps.Controls.Add(this.tbbmsPTC2);
-            this.grpBoxCellTemps.Controls.Add(this.tbbmsPTC1);
-            this.grpBoxCellTemps.Controls.Add(this.lblPTCswitches);
-            this.grpBoxCellTemps.Controls.Add(this.vScrollBar1);
-            this.grpBoxCellTemps.Controls.Add(this.tbbmsPTC0);
-            this.grpBoxCellTemps.Controls.Add(this.tbLiBD3AmbTemp);
-            this.grpBoxCellTemps.Controls.Add(this.tbLiBD3LoTemp);
-            this.grpBoxCellTemps.Controls.Add(this.tbLiBD3HiTemp);
-            this.grpBoxCellTemps.Controls.Add(this.tbLiBD2AmbTemp);
-            this.grpBoxCellTemps.Controls.Add(this.tbLiBD2LoTemp);
-            this.grpBoxCellTemps.Controls.Add(this.tbLiBD2HiTemp);
-            this.grpBoxCellTemps.Controls.Add(this.tbLiBD1AmbTemp);
-            this.grpBoxCellTemps.Controls.Add(this.tbLiBD1LoTemp);
-            this.grpBoxCellTemps.Controls.Add(this.tbLiBD1HiTemp);
-            this.grpBoxCellTemps.Controls.Add(this.tbLiBD0AmbTemp);
-            this.grpBoxCellTemps.Controls.Add(this.tbLiBD0LoTemp);
-            this.grpBoxCellTemps.Controls.Add(this.tbLiBD0HiTemp);
-            this.grpBoxCellTemps.Controls.Add(this.lblLiAmbientTemp);
-            this.grpBoxCellTemps.Controls.Add(this.lblLiLoTemp);
-            this.grpBoxCellTemps.Controls.Add(this.lblLiHiTemp);
-            this.grpBoxCellTemps.Controls.Add(this.lblLiBoard3TempHeader);
-            this.grpBoxCellTemps.Controls.Add(this.lblLiBoard2TempHeader);
-            this.grpBoxCellTemps.Controls.Add(this.lblLiBoard1TempHeader);
-            this.grpBoxCellTemps.Controls.Add(this.lblLiBoard0TempHeader);
-            resources.ApplyResources(this.grpBoxCellTemps, "grpBoxCellTemps");
-            this.grpBoxCellTemps.Name = "grpBoxCellTemps";
-            this.grpBoxCellTemps.TabStop = false;
-            // 
-            // tbbmsPTC3
-            // 
-            resources.ApplyResources(this.tbbmsPTC3, "tbbmsPTC3");
-            this.tbbmsPTC3.Name = "tbbmsPTC3";
-            // 
-            // tbbmsPTC2
-            // 
-            resources.ApplyResources(this.tbbmsPTC2, "tbbmsPTC2");
-            this.tbbmsPTC2.Name = "tbbmsPTC2";
-            // 
-            // tbbmsPTC1
-            // 
-            resources.ApplyResources(this.tbbmsPTC1, "tbbmsPTC1");
-            this.tbbmsPTC1.Name = "tbbmsPTC1";
-            // 
-            // lblPTCswitches
-            // 
-            resources.ApplyResources(this.lblPTCswitches, "lblPTCswitches");
-            this.lblPTCswitches.Name = "lblPTCswitches";
-            // 
-            // vScrollBar1
-            // 
-            resources.ApplyResources(this.vScrollBar1, "vScrollBar1");
-            this.vScrollBar1.Name = "vScrollBar1";
-            // 
-            // tbbmsPTC0
-            // 
-            resources.ApplyResources(this.tbbmsPTC0, "tbbmsPTC0");
-            this.tbbmsPTC0.Name = "tbbmsPTC0";
-            // 
-            // tbLiBD3AmbTemp
-            // 
-            resources.ApplyResources(this.tbLiBD3AmbTemp, "tbLiBD3AmbTemp");
-            this.tbLiBD3AmbTemp.Name = "tbLiBD3AmbTemp";
-            this.tbLiBD3AmbTemp.ReadOnly = true;
-            // 
-            // tbLiBD3LoTemp
-            // 
-            resources.ApplyResources(this.tbLiBD3LoTemp, "tbLiBD3LoTemp");
-            this.tbLiBD3LoTemp.Name = "tbLiBD3LoTemp";
-            this.tbLiBD3LoTemp.ReadOnly = true;
-            // 
-            // tbLiBD3HiTemp
-            // 
-            resources.ApplyResources(this.tbLiBD3HiTemp, "tbLiBD3HiTemp");
-            this.tbLiBD3HiTemp.Name = "tbLiBD3HiTemp";
-            this.tbLiBD3HiTemp.ReadOnly = true;
-            // 
-            // tbLiBD2AmbTemp
-            // 
-            resources.ApplyResources(this.tbLiBD2AmbTemp, "tbLiBD2AmbTemp");
-            this.tbLiBD2AmbTemp.Name = "tbLiBD2AmbTemp";
-            this.tbLiBD2AmbTemp.ReadOnly = true;
-            // 
-            // tbLiBD2LoTemp
-            // 
-            resources.ApplyResources(this.tbLiBD2LoTemp, "tbLiBD2LoTemp");
-            this.tbLiBD2LoTemp.Name = "tbLiBD2LoTemp";
-            this.tbLiBD2LoTemp.ReadOnly = true;
-            // 
-            // tbLiBD2HiTemp
-            // 
-            resources.ApplyResources(this.tbLiBD2HiTemp, "tbLiBD2HiTemp");
-            this.tbLiBD2HiTemp.Name = "tbLiBD2HiTemp";
-            this.tbLiBD2HiTemp.ReadOnly = true;
-            // 
-            // tbLiBD1AmbTemp
-            // 
-            resources.ApplyResources(this.tbLiBD1AmbTemp, "tbLiBD1AmbTemp");
-            this.tbLiBD1AmbTemp.Name = "tbLiBD1AmbTemp";
-            this.tbLiBD1AmbTemp.ReadOnly = true;
-            // 
-            // tbLiBD1LoTemp
-            // 
-            resources.ApplyResources(this.tbLiBD1LoTemp, "tbLiBD1LoTemp");
-            this.tbLiBD1LoTemp.Name = "tbLiBD1LoTemp";
-            this.tbLiBD1LoTemp.ReadOnly = true;
-            // 
-            // tbLiBD1HiTemp
-            // 
-            resources.ApplyResources(this.tbLiBD1HiTemp, "tbLiBD1HiTemp");
-            this.tbLiBD1HiTemp.Name = "tbLiBD1HiTemp";
-            this.tbLiBD1HiTemp.ReadOnly = true;
-            // 
-            // tbLiBD0AmbTemp
-            // 
-            resources.ApplyResources(this.tbLiBD0AmbTemp, "tbLiBD0AmbTemp");
-            this.tbLiBD0AmbTemp.Name = "tbLiBD0AmbTemp";
-            this.tbLiBD0AmbTemp.ReadOnly = true;
-            // 
-            // tbLiBD0LoTemp
-            // 
-            resources.ApplyResources(this.tbLiBD0LoTemp, "tbLiBD0LoTemp");
-            this.tbLiBD0LoTemp.Name = "tbLiBD0LoTemp";
-            this.tbLiBD0LoTemp.ReadOnly = true;
-            // 
-            // tbLiBD0HiTemp
-            // 
-            resources.ApplyResources(this.tbLiBD0HiTemp, "tbLiBD0HiTemp");
-            this.tbLiBD0HiTemp.Name = "tbLiBD0HiTemp";
-            this.tbLiBD0HiTemp.ReadOnly = true;
-            // 
-            // lblLiAmbientTemp
-            // 
-            resources.ApplyResources(this.lblLiAmbientTemp, "lblLiAmbientTemp");
-            this.lblLiAmbientTemp.Name = "lblLiAmbientTemp";
-            // 
-            // lblLiLoTemp
-            // 
-            resources.ApplyResources(this.lblLiLoTemp, "lblLiLoTemp");
-            this.lblLiLoTemp.Name = "lblLiLoTemp";
-            // 
-            // lblLiHiTemp
-            // 
-            resources.ApplyResources(this.lblLiHiTemp, "lblLiHiTemp");
-            this.lblLiHiTemp.Name = "lblLiHiTemp";
-            // 
-            // lblLiBoard3TempHeader
-            // 
-            resources.ApplyResources(this.lblLiBoard3TempHeader, "lblLiBoard3TempHeader");
-            this.lblLiBoard3TempHeader.Name = "lblLiBoard3TempHeader";
-            // 
-            // lblLiBoard2TempHeader
-            // 
-            resources.ApplyResources(this.lblLiBoard2TempHeader, "lblLiBoard2TempHeader");
-            this.lblLiBoard2TempHeader.Name = "lblLiBoard2TempHeader";
-            // 
-            // lblLiBoard1TempHeader
-            // 
-            resources.ApplyResources(this.lblLiBoard1TempHeader, "lblLiBoard1TempHeader");
-            this.lblLiBoard1TempHeader.Name = "lblLiBoard1TempHeader";
-            // 
-            // lblLiBoard0TempHeader
-            // 
-            resources.ApplyResources(this.lblLiBoard0TempHeader, "lblLiBoard0TempHeader");
-            this.lblLiBoard0TempHeader.Name = "lblLiBoard0TempHeader";
-            // 
-            // grpBLiCellVoltages
-            // 
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiBD3LoVolts);
-            this.grpBLiCellVoltages.Controls.Add(this.lblBoard3);
-            this.grpBLiCellVoltages.Controls.Add(this.lblBoard2);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiBD0HiVolts);
-            this.grpBLiCellVoltages.Controls.Add(this.lblBoard1);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiBD1HiVolts);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiBoard3LoVCellNum);
-            this.grpBLiCellVoltages.Controls.Add(this.lblBoard0);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiBoard0HiVCellNum);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell40);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiBD0HiVolts);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell40);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiBoard0LoVCellNum);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell39);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiBoard3HiVCellNum);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell39);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiBD2LoVolts);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell38);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiBoard1HiVCellNum);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell38);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiBD2HiVolts);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell37);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiBD1LoVolts);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell37);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiBD3HiVolts);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell36);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiBoard1LoVCellNum);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell36);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiBoard2LoVCellNum);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell35);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiBD0LoVolts);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell35);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiBD0LoVolts);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell34);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiBoard2HiVCellNum);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell34);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell33);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell33);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell32);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell32);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell31);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell31);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell30);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell30);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell29);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell29);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell28);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell28);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell27);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell27);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell26);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell26);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell25);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell25);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell24);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell24);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell23);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell23);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell22);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell22);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell21);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell21);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell20);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell20);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell19);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell19);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell18);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell18);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell17);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell17);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell16);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell16);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell15);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell15);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell14);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell14);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell13);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell13);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell12);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell12);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell11);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell11);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell10);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell10);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell9);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell9);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell8);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell8);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell7);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell7);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell6);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell6);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell5);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell5);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell4);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell4);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell3);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell3);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell2);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell2);
-            this.grpBLiCellVoltages.Controls.Add(this.tbLiCell1);
-            this.grpBLiCellVoltages.Controls.Add(this.lblLiCell1);
-            resources.ApplyResources(this.grpBLiCellVoltages, "grpBLiCellVoltages");
-            this.grpBLiCellVoltages.Name = "grpBLiCellVoltages";
-            this.grpBLiCellVoltages.TabStop = false;
-            // 
-            // tbLiBD3LoVolts
-            // 
-            resources.ApplyResources(this.tbLiBD3LoVolts, "tbLiBD3LoVolts");
-            this.tbLiBD3LoVolts.Name = "tbLiBD3LoVolts";
-            this.tbLiBD3LoVolts.ReadOnly = true;
-            // 
-            // lblBoard3
-            // 
-            resources.ApplyResources(this.lblBoard3, "lblBoard3");
-            this.lblBoard3.Name = "lblBoard3";
-            // 
-            // lblBoard2
-            // 
-            resources.ApplyResources(this.lblBoard2, "lblBoard2");
-            this.lblBoard2.Name = "lblBoard2";
-            // 
-            // lblLiBD0HiVolts
-            // 
-            resources.ApplyResources(this.lblLiBD0HiVolts, "lblLiBD0HiVolts");
-            this.lblLiBD0HiVolts.Name = "lblLiBD0HiVolts";
-            // 
-            // lblBoard1
-            // 
-            resources.ApplyResources(this.lblBoard1, "lblBoard1");
-            this.lblBoard1.Name = "lblBoard1";
-            // 
-            // tbLiBD1HiVolts
-            // 
-            resources.ApplyResources(this.tbLiBD1HiVolts, "tbLiBD1HiVolts");
-            this.tbLiBD1HiVolts.Name = "tbLiBD1HiVolts";
-            this.tbLiBD1HiVolts.ReadOnly = true;
-            // 
-            // lblLiBoard3LoVCellNum
-            // 
-            resources.ApplyResources(this.lblLiBoard3LoVCellNum, "lblLiBoard3LoVCellNum");
-            this.lblLiBoard3LoVCellNum.Name = "lblLiBoard3LoVCellNum";
-            // 
-            // lblBoard0
-            // 
-            resources.ApplyResources(this.lblBoard0, "lblBoard0");
-            this.lblBoard0.Name = "lblBoard0";
-            // 
-            // lblLiBoard0HiVCellNum
-            // 
-            resources.ApplyResources(this.lblLiBoard0HiVCellNum, "lblLiBoard0HiVCellNum");
-            this.lblLiBoard0HiVCellNum.Name = "lblLiBoard0HiVCellNum";
-            // 
-            // tbLiCell40
-            // 
-            resources.ApplyResources(this.tbLiCell40, "tbLiCell40");
-            this.tbLiCell40.Name = "tbLiCell40";
-            this.tbLiCell40.ReadOnly = true;
-            // 
-            // tbLiBD0HiVolts
-            // 
-            resources.ApplyResources(this.tbLiBD0HiVolts, "tbLiBD0HiVolts");
-            this.tbLiBD0HiVolts.Name = "tbLiBD0HiVolts";
-            this.tbLiBD0HiVolts.ReadOnly = true;
-            // 
-            // lblLiCell40
-            // 
-            resources.ApplyResources(this.lblLiCell40, "lblLiCell40");
-            this.lblLiCell40.Name = "lblLiCell40";
-            // 
-            // lblLiBoard0LoVCellNum
-            // 
-            resources.ApplyResources(this.lblLiBoard0LoVCellNum, "lblLiBoard0LoVCellNum");
-            this.lblLiBoard0LoVCellNum.Name = "lblLiBoard0LoVCellNum";
-            // 
-            // tbLiCell39
-            // 
-            resources.ApplyResources(this.tbLiCell39, "tbLiCell39");
-            this.tbLiCell39.Name = "tbLiCell39";
-            this.tbLiCell39.ReadOnly = true;
-            // 
-            // lblLiBoard3HiVCellNum
-            // 
-            resources.ApplyResources(this.lblLiBoard3HiVCellNum, "lblLiBoard3HiVCellNum");
-            this.lblLiBoard3HiVCellNum.Name = "lblLiBoard3HiVCellNum";
-            // 
-            // lblLiCell39
-            // 
-            resources.ApplyResources(this.lblLiCell39, "lblLiCell39");
-            this.lblLiCell39.Name = "lblLiCell39";
-            // 
-            // tbLiBD2LoVolts
-            // 
-            resources.ApplyResources(this.tbLiBD2LoVolts, "tbLiBD2LoVolts");
-            this.tbLiBD2LoVolts.Name = "tbLiBD2LoVolts";
-            this.tbLiBD2LoVolts.ReadOnly = true;
-            // 
-            // tbLiCell38
-            // 
-            resources.ApplyResources(this.tbLiCell38, "tbLiCell38");
-            this.tbLiCell38.Name = "tbLiCell38";
-            this.tbLiCell38.ReadOnly = true;
-            // 
-            // lblLiBoard1HiVCellNum
-            // 
-            resources.ApplyResources(this.lblLiBoard1HiVCellNum, "lblLiBoard1HiVCellNum");
-            this.lblLiBoard1HiVCellNum.Name = "lblLiBoard1HiVCellNum";
-            // 
-            // lblLiCell38
-            // 
-            resources.ApplyResources(this.lblLiCell38, "lblLiCell38");
-            this.lblLiCell38.Name = "lblLiCell38";
-            // 
-            // tbLiBD2HiVolts
-            // 
-            resources.ApplyResources(this.tbLiBD2HiVolts, "tbLiBD2HiVolts");
-            this.tbLiBD2HiVolts.Name = "tbLiBD2HiVolts";
-            this.tbLiBD2HiVolts.ReadOnly = true;
-            // 
-            // tbLiCell37
-            // 
-            resources.ApplyResources(this.tbLiCell37, "tbLiCell37");
-            this.tbLiCell37.Name = "tbLiCell37";
-            this.tbLiCell37.ReadOnly = true;
-            // 
-            // tbLiBD1LoVolts
-            // 
-            resources.ApplyResources(this.tbLiBD1LoVolts, "tbLiBD1LoVolts");
-            this.tbLiBD1LoVolts.Name = "tbLiBD1LoVolts";
-            this.tbLiBD1LoVolts.ReadOnly = true;
-            // 
-            // lblLiCell37
-            // 
-            resources.ApplyResources(this.lblLiCell37, "lblLiCell37");
-            this.lblLiCell37.Name = "lblLiCell37";
-            // 
-            // tbLiBD3HiVolts
-            // 
-            resources.ApplyResources(this.tbLiBD3HiVolts, "tbLiBD3HiVolts");
-            this.tbLiBD3HiVolts.Name = "tbLiBD3HiVolts";
-            this.tbLiBD3HiVolts.ReadOnly = true;
-            // 
-            // tbLiCell36
-            // 
-            resources.ApplyResources(this.tbLiCell36, "tbLiCell36");
-            this.tbLiCell36.Name = "tbLiCell36";
-            this.tbLiCell36.ReadOnly = true;
-            // 
-            // lblLiBoard1LoVCellNum
-            // 
-            resources.ApplyResources(this.lblLiBoard1LoVCellNum, "lblLiBoard1LoVCellNum");
-            this.lblLiBoard1LoVCellNum.Name = "lblLiBoard1LoVCellNum";
-            // 
-            // lblLiCell36
-            // 
-            resources.ApplyResources(this.lblLiCell36, "lblLiCell36");
-            this.lblLiCell36.Name = "lblLiCell36";
-            // 
-            // lblLiBoard2LoVCellNum
-            // 
-            resources.ApplyResources(this.lblLiBoard2LoVCellNum, "lblLiBoard2LoVCellNum");
-            this.lblLiBoard2LoVCellNum.Name = "lblLiBoard2LoVCellNum";
-            // 
-            // tbLiCell35
-            // 
-            resources.ApplyResources(this.tbLiCell35, "tbLiCell35");
-            this.tbLiCell35.Name = "tbLiCell35";
-            this.tbLiCell35.ReadOnly = true;
-            // 
-            // tbLiBD0LoVolts
-            // 
-            resources.ApplyResources(this.tbLiBD0LoVolts, "tbLiBD0LoVolts");
-            this.tbLiBD0LoVolts.Name = "tbLiBD0LoVolts";
-            this.tbLiBD0LoVolts.ReadOnly = true;
-            // 
-            // lblLiCell35
-            // 
-            resources.ApplyResources(this.lblLiCell35, "lblLiCell35");
-            this.lblLiCell35.Name = "lblLiCell35";
-            // 
-            // lblLiBD0LoVolts
-            // 
-            resources.ApplyResources(this.lblLiBD0LoVolts, "lblLiBD0LoVolts");
-            this.lblLiBD0LoVolts.Name = "lblLiBD0LoVolts";
-            // 
-            // tbLiCell34
-            // 
-            resources.ApplyResources(this.tbLiCell34, "tbLiCell34");
-            this.tbLiCell34.Name = "tbLiCell34";
-            this.tbLiCell34.ReadOnly = true;
-            // 
-            // lblLiBoard2HiVCellNum
-            // 
-            resources.ApplyResources(this.lblLiBoard2HiVCellNum, "lblLiBoard2HiVCellNum");
-            this.lblLiBoard2HiVCellNum.Name = "lblLiBoard2HiVCellNum";
-            // 
-            // lblLiCell34
-            // 
-            resources.ApplyResources(this.lblLiCell34, "lblLiCell34");
-            this.lblLiCell34.Name = "lblLiCell34";
-            // 
-            // tbLiCell33
-            // 
-            resources.ApplyResources(this.tbLiCell33, "tbLiCell33");
-            this.tbLiCell33.Name = "tbLiCell33";
-            this.tbLiCell33.ReadOnly = true;
-            // 
-            // lblLiCell33
-            // 
-            resources.ApplyResources(this.lblLiCell33, "lblLiCell33");
-            this.lblLiCell33.Name = "lblLiCell33";
-            // 
-            // tbLiCell32
-            // 
-            resources.ApplyResources(this.tbLiCell32, "tbLiCell32");
-            this.tbLiCell32.Name = "tbLiCell32";
-            this.tbLiCell32.ReadOnly = true;
-            // 
-            // lblLiCell32
-            // 
-            resources.ApplyResources(this.lblLiCell32, "lblLiCell32");
-            this.lblLiCell32.Name = "lblLiCell32";
-            // 
-            // tbLiCell31
-            // 
-            resources.ApplyResources(this.tbLiCell31, "tbLiCell31");
-            this.tbLiCell31.Name = "tbLiCell31";
-            this.tbLiCell31.ReadOnly = true;
-            // 
-            // lblLiCell31
-            // 
-            resources.ApplyResources(this.lblLiCell31, "lblLiCell31");
-            this.lblLiCell31.Name = "lblLiCell31";
-            // 
-            // tbLiCell30
-            // 
-            resources.ApplyResources(this.tbLiCell30, "tbLiCell30");
-            this.tbLiCell30.Name = "tbLiCell30";
-            this.tbLiCell30.ReadOnly = true;
-            // 
-            // lblLiCell30
-            // 
-            resources.ApplyResources(this.lblLiCell30, "lblLiCell30");
-            this.lblLiCell30.Name = "lblLiCell30";
-            // 
-            // tbLiCell29
-            // 
-            resources.ApplyResources(this.tbLiCell29, "tbLiCell29");
-            this.tbLiCell29.Name = "tbLiCell29";
-            this.tbLiCell29.ReadOnly = true;
-            // 
-            // lblLiCell29
-            // 
-            resources.ApplyResources(this.lblLiCell29, "lblLiCell29");
-            this.lblLiCell29.Name = "lblLiCell29";
-            // 
-            // tbLiCell28
-            // 
-            resources.ApplyResources(this.tbLiCell28, "tbLiCell28");
-            this.tbLiCell28.Name = "tbLiCell28";
-            this.tbLiCell28.ReadOnly = true;
-            // 
-            // lblLiCell28
-            // 
-            resources.ApplyResources(this.lblLiCell28, "lblLiCell28");
-            this.lblLiCell28.Name = "lblLiCell28";
-            // 
-            // tbLiCell27
-            // 
-            resources.ApplyResources(this.tbLiCell27, "tbLiCell27");
-            this.tbLiCell27.Name = "tbLiCell27";
-            this.tbLiCell27.ReadOnly = true;
-            // 
-            // lblLiCell27
-            // 
-            resources.ApplyResources(this.lblLiCell27, "lblLiCell27");
-            this.lblLiCell27.Name = "lblLiCell27";
-            // 
-            // tbLiCell26
-            // 
-            resources.ApplyResources(this.tbLiCell26, "tbLiCell26");
-            this.tbLiCell26.Name = "tbLiCell26";
-            this.tbLiCell26.ReadOnly = true;
-            // 
-            // lblLiCell26
-            // 
-            resources.ApplyResources(this.lblLiCell26, "lblLiCell26");
-            this.lblLiCell26.Name = "lblLiCell26";
-            // 
-            // tbLiCell25
-            // 
-            resources.ApplyResources(this.tbLiCell25, "tbLiCell25");
-            this.tbLiCell25.Name = "tbLiCell25";
-            this.tbLiCell25.ReadOnly = true;
-            // 
-            // lblLiCell25
-            // 
-            resources.ApplyResources(this.lblLiCell25, "lblLiCell25");
-            this.lblLiCell25.Name = "lblLiCell25";
+            resources.ApplyResources(this.btnUserReadConfigDeleteAll, "btnUserReadConfigDeleteAll");
+            this.btnUserReadConfigDeleteAll.Name = "btnUserReadConfigDeleteAll";
+            this.btnUserReadConfigDeleteAll.UseVisualStyleBackColor = true;
+            this.btnUserReadConfigDeleteAll.Click += new System.EventHandler(this.btnUserReadConfigDeleteAll_Click);
+            // 
+            // btnUserReadConfigSave
+            // 
+            resources.ApplyResources(this.btnUserReadConfigSave, "btnUserReadConfigSave");
+            this.btnUserReadConfigSave.Name = "btnUserReadConfigSave";
+            this.btnUserReadConfigSave.UseVisualStyleBackColor = true;
+            this.btnUserReadConfigSave.Click += new System.EventHandler(this.btnUserReadConfigSave_Click);
+            // 
+            // btnUserReadConfigImport
+            // 
+            resources.ApplyResources(this.btnUserReadConfigImport, "btnUserReadConfigImport");
+            this.btnUserReadConfigImport.Name = "btnUserReadConfigImport";
+            this.btnUserReadConfigImport.UseVisualStyleBackColor = true;
+            this.btnUserReadConfigImport.Click += new System.EventHandler(this.btnUserReadConfigImport_Click);
+            this.InitializeComponentPart2();
+            this.InitializeComponentPart3();
+            this.InitializeComponentPart4();
+            this.InitializeComponentPart5();
         }
+
+        #endregion
     }
-	
 }
