@@ -359,7 +359,7 @@ namespace SelveTec.Tests
             program.ClearSent();
             program.BeginClick("btnSetDateTime");
             Assert.Contains("hour", program.CloseMessageBox());
-            Assert.Empty(program.Sent().Where(l => l.StartsWith("00FEEBF9")));
+            Assert.DoesNotContain(program.Sent(), l => l.StartsWith("00FEEBF9"));
         }
 
         [Fact]
