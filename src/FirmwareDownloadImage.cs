@@ -129,14 +129,14 @@ namespace SelveTec
 
             Char[] TempStr = new Char[5];
 
-            UInt16 count, count_License;
+            UInt16 count, dataByte;
 
             UInt16 byte_cnt = 0, byte_cnt2 = 0;
 
 
             count = 0;
 
-            count_License = 0;
+            dataByte = 0;
 
             for (Int64 i = 0; i < 65536; i++)
             {
@@ -230,17 +230,17 @@ namespace SelveTec
                                         line += temp_buffer[(byte_cnt)];
                                         line += temp_buffer[(byte_cnt + 1)];
 
-                                        count_License = (UInt16)UInt32.Parse(line, NumberStyles.HexNumber);
+                                        dataByte = (UInt16)UInt32.Parse(line, NumberStyles.HexNumber);
                                         byte_cnt += 2;
                                     
                                         // Read data in bytes
-                                        if (count_License <= 0xff)
+                                        if (dataByte <= 0xff)
                                         {
                                             // The write limit is m_uiBytes. It is set to 16384
                                             // (8192 words) at the start of every load.
                                             if ((byte_cnt2 + count) < m_uiBytes)
                                             {
-                                                fileBuffer[count + byte_cnt2] = (byte)count_License;
+                                                fileBuffer[count + byte_cnt2] = (byte)dataByte;
 
                                                 byte_cnt2++;
                                             }
