@@ -848,7 +848,7 @@ namespace SelveTec
                             UInt32 loadOffset = 0;
                             numberOfSegments = -1;
 
-                             byte hiAddr;
+                             byte dataByte;
                             do
                             {
                                 try
@@ -938,13 +938,13 @@ namespace SelveTec
                                                                         {
                                                                             DeviceBuffers.lowAddress[numberOfSegments] = lOff;
                                                                         }
-                                                                        hiAddr = Byte.Parse(bLine, System.Globalization.NumberStyles.HexNumber);
+                                                                        dataByte = Byte.Parse(bLine, System.Globalization.NumberStyles.HexNumber);
                                                                         numRawBytes++;
                                                                 
                                                                         // Each byte is stored at its offset inside its
                                                                         // segment, not at a flat address. The segment base
                                                                         // is kept separately in pageStorage.
-                                                                        DeviceBuffers.ProgramMemory[numberOfSegments, loadOffset + i] = hiAddr;
+                                                                        DeviceBuffers.ProgramMemory[numberOfSegments, loadOffset + i] = dataByte;
                                                                         index += 2;
                                                                 
                                                                         // The segment's high address is raised to this
