@@ -167,6 +167,15 @@ namespace SelveTec.Tests
             Assert.Equal(expected, blocks.SelectMany(b => b.Item2).ToArray());
             Assert.Equal(0x300, blocks[0].Item2.Length);
 
+            // A controller out of its boot loader that refuses the user ID is asked 16 times, then the download fails.
+            controller = Play(l => !l.StartsWith("601 ") ? null
+                : l.Substring(9, 8) == "18 10 02" ? "581 8 4F 18 10 02 00 00 00 00" : "581 8 80 " + l.Substring(9, 8) + " 00 00 00 00");
+            RunUntil("btnVX2FWDownloadMCProg", s => s == "DownLoad to VX2 Motor Controller Failed...", 30000);
+            stop = true;
+            controller.Join(5000);
+            WaitForBackgroundProcesses();
+            Assert.Equal(16, Tx().Count(l => l == "601 8 2B 00 50 03 00 00 EF FA"));
+
             AssertPathComesBackAfterRestart("m_strVX2MCFirmwareFileName", "tbVX2FWDownloadMCHexFile", image);
         }
 
