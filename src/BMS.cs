@@ -71,7 +71,7 @@ namespace SelveTec
                 mem_erase                       = 0 ; 
                 // Progress denominator: 0x2000 - 0x700 = 0x1900 bytes, so at Addr 0x1580 the bar
                 // shows (0x1580-0x700)/0x1900 = 58 percent.
-                uint memErase8k                 = 0x2000 - Addr ;
+                uint totalBytes                 = 0x2000 - Addr ;
 
                 // Issues command 0 at 100 steps of 0x40 bytes, from 0x700 up to 0x700 + 100*0x40 =
                 // 0x1C00, before any data is written.
@@ -95,25 +95,25 @@ namespace SelveTec
                     // The text says "of 0x2000", the end of this loop, while the percentage is
                     // measured from 0x700.
                     m_vMainForm.BeginInvoke(m_vMainForm.m_selrovelGUIUpdateDelegate, new object[] { "Bms board " + boardNumber.ToString("X") + " Firmware Download::Programming Address 0x" + Addr.ToString("X") + " of 0x" + (8192).ToString("X"),
-                        ((int)((((double)(Addr-0x0700))/(double)(memErase8k))*100))});
+                        ((int)((((double)(Addr-0x0700))/(double)(totalBytes))*100))});
 
                     if ( !selrovelVX1LiBMSTAccess ( Addr , 1 ))       // write commands
                         return ( false ) ;
 
                     uint  dw_cur_addr        = Addr  ;
-                    byte [] normalization_array = new byte [8];
+                    byte [] blockData = new byte [8];
 
 
                     for( int z = 0 ; z < 0x08 ; z++ )
                     {
                         // Image bytes are read as-is by address; addresses past the loaded data
                         // take whatever GetByte returns for them.
-                        normalization_array [ z ] = (byte) fd.GetByte ( ((int)Addr+z) ) ;
+                        blockData [ z ] = (byte) fd.GetByte ( ((int)Addr+z) ) ;
                     }
 
                     
 
-                    if (!selrovelVX1LiBMSTransferRawData(normalization_array, 0x08))
+                    if (!selrovelVX1LiBMSTransferRawData(blockData, 0x08))
                     {
                         m_vMainForm.BeginInvoke(m_vMainForm.m_selrovelGUIUpdateDelegate, new object[] { "Error transferring data to VX1Li BMS while Programming to address: 0x" + dw_cur_addr.ToString("X") + "Board Number" + boardNumber.ToString("X"), 0 });
                         return (false);
@@ -166,23 +166,23 @@ namespace SelveTec
                 {
                     // This label shows 0x1900, the span length, while the loop stops at 0x710.
                     m_vMainForm.BeginInvoke(m_vMainForm.m_selrovelGUIUpdateDelegate, new object[] { "Bms board" + boardNumber.ToString("X") + "Firmware Download::Programming Address 0x" + Addr.ToString("X") + " of 0x" + (0x1900).ToString("X"),
-                        ((int)((((double)(Addr-0x0700))/(double)(memErase8k))*100))});
+                        ((int)((((double)(Addr-0x0700))/(double)(totalBytes))*100))});
 
                     if ( !selrovelVX1LiBMSTAccess ( Addr , 1 ))       // write commands
                         return ( false ) ;
 
                     uint  dw_cur_addr        = Addr  ;
-                    byte [] normalization_array = new byte [8];
+                    byte [] blockData = new byte [8];
 
 
                     for( int z = 0 ; z < 0x08 ; z++ )
                     {
-                        normalization_array [ z ] = (byte) fd.GetByte ( ((int)Addr+z) ) ;
+                        blockData [ z ] = (byte) fd.GetByte ( ((int)Addr+z) ) ;
                     }
 
                     
 
-                    if (!selrovelVX1LiBMSTransferRawData(normalization_array, 0x08))
+                    if (!selrovelVX1LiBMSTransferRawData(blockData, 0x08))
                     {
                         m_vMainForm.BeginInvoke(m_vMainForm.m_selrovelGUIUpdateDelegate, new object[] { "Error transferring data to VX1Li BMS while Programming to address: 0x" + dw_cur_addr.ToString("X") + "Board Number" + boardNumber.ToString("X"), 0 });
                         return (false);

@@ -202,13 +202,13 @@ namespace SelveTec
                 // 0x2000 the loop does not run, so no zero divide occurs.
                 strMessage = "Programming Address: 0x" + currAddress.ToString( "X" ) + " of " + highAddress.ToString( "X" );
                 //increment the progress
-                double percent = highAddress - 0x2000;
-                int percent1 = (int) ((( currAddress - 0x2000 ) / percent) * 100);
+                double spanBytes = highAddress - 0x2000;
+                int percent = (int) ((( currAddress - 0x2000 ) / spanBytes) * 100);
                 // Address is halved because the charger counts 16-bit words: byte address 0x2080
                 // is requested as 0x1040.
                 vMainFrm.BeginInvoke(
                     vMainFrm.m_selrovelGUIUpdateDelegate,
-                        new object[] { strMessage, percent1 }
+                        new object[] { strMessage, percent }
                     );
 
                 //send a message over CAN

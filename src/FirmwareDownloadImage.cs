@@ -129,12 +129,12 @@ namespace SelveTec
 
             Char[] TempStr = new Char[5];
 
-            UInt16 count, dataByte;
+            UInt16 markerOffset, dataByte;
 
             UInt16 byte_cnt = 0, byte_cnt2 = 0;
 
 
-            count = 0;
+            markerOffset = 0;
 
             dataByte = 0;
 
@@ -193,12 +193,12 @@ namespace SelveTec
                                 {
                                     line += TempStr[i];
                                 }
-                                count = UInt16.Parse(line, NumberStyles.HexNumber);
+                                markerOffset = UInt16.Parse(line, NumberStyles.HexNumber);
 
                                 // The word address is doubled into a byte offset into fileBuffer.
                                 // For example, "$A0100" gives 0x0100 words, which is byte offset
                                 // 0x200.
-                                count = (UInt16)(count * 2);
+                                markerOffset = (UInt16)(markerOffset * 2);
 
 								// BeginInvoke posts the message to the form's thread and returns
 								// without waiting for the form to show it.
@@ -238,9 +238,9 @@ namespace SelveTec
                                         {
                                             // The write limit is m_uiBytes. It is set to 16384
                                             // (8192 words) at the start of every load.
-                                            if ((byte_cnt2 + count) < m_uiBytes)
+                                            if ((byte_cnt2 + markerOffset) < m_uiBytes)
                                             {
-                                                fileBuffer[count + byte_cnt2] = (byte)dataByte;
+                                                fileBuffer[markerOffset + byte_cnt2] = (byte)dataByte;
 
                                                 byte_cnt2++;
                                             }
@@ -605,11 +605,11 @@ namespace SelveTec
                                     // Lines containing this marker text are passed over entirely.
                                     if (false == line.Contains("SEVCONFIELD"))
                                     {
-                                        String[] cyml;
-                                        cyml = line.Split('[',']');
-                                        if (cyml.Length > 1)
+                                        String[] lineParts;
+                                        lineParts = line.Split('[',']');
+                                        if (lineParts.Length > 1)
                                         {
-                                            if (IsStringValidHex(cyml[1]))
+                                            if (IsStringValidHex(lineParts[1]))
                                             {
                                                 // A new "[hex]" section header closes the previous
                                                 // object. The previous object's collected fields are
@@ -626,19 +626,19 @@ namespace SelveTec
                                                 ObjectFlags = true;
                                                 accessType = false;
 
-                                                index = cyml[1];
+                                                index = lineParts[1];
                                             }
                                             else
                                             {
-                                                 if (cyml[1].Contains("sub"))
+                                                 if (lineParts[1].Contains("sub"))
                                                  {
                                                      if (fillInData(index, subIndex, dataType, dataValue, ObjectFlags, accessType, NumberOfMsgs))
                                                          NumberOfMsgs++;
 
                                                      // Splitting on 'b' and ']' takes the number after
                                                      // "sub". For example, "[1600sub1]" gives "1".
-                                                     cyml = line.Split('b', ']');
-                                                    subIndex = cyml[1] ;
+                                                     lineParts = line.Split('b', ']');
+                                                    subIndex = lineParts[1] ;
                                                     dataType = null;
                                                     dataValue = null;
                                                     ObjectFlags = true;
@@ -653,19 +653,19 @@ namespace SelveTec
                                                 // The value is the text after the first 'x', as in
                                                 // "0x1F". A value with no 'x' leaves dataValue
                                                 // unchanged.
-                                                cyml = line.Split('x');
-                                                if (cyml.Length > 1)
+                                                lineParts = line.Split('x');
+                                                if (lineParts.Length > 1)
                                                 {
-                                                    dataValue = cyml[1];
+                                                    dataValue = lineParts[1];
                                                 }
                                             }
 
                                             if (line.Contains("ObjFlags"))
                                             {
-                                                cyml = line.Split('x');
-                                                if (cyml.Length > 1)
+                                                lineParts = line.Split('x');
+                                                if (lineParts.Length > 1)
                                                 {
-                                                    UInt32 flagBit = UInt32.Parse(cyml[1],System.Globalization.NumberStyles.HexNumber);
+                                                    UInt32 flagBit = UInt32.Parse(lineParts[1],System.Globalization.NumberStyles.HexNumber);
 
                                                     // Only bit 0 of ObjFlags matters. Set means the
                                                     // object is left out. Clear means it may be stored.
@@ -679,10 +679,10 @@ namespace SelveTec
 
                                             if (line.Contains("DataType"))
                                             {
-                                                cyml = line.Split('=');
-                                                if (cyml.Length > 1)
+                                                lineParts = line.Split('=');
+                                                if (lineParts.Length > 1)
                                                 {
-                                                    dataType = cyml[1];
+                                                    dataType = lineParts[1];
                                                     if (dataType.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
                                                     {
                                                         dataType = dataType.Substring(2);
@@ -692,10 +692,10 @@ namespace SelveTec
 
                                             if (line.Contains("AccessType"))
                                             {
-                                                cyml = line.Split('=');
-                                                // AccessType needs an '=' on the line, or cyml[1] is
+                                                lineParts = line.Split('=');
+                                                // AccessType needs an '=' on the line, or lineParts[1] is
                                                 // out of range.
-                                                if (cyml[1].Contains("rw"))
+                                                if (lineParts[1].Contains("rw"))
                                                 {
                                                     accessType = true;
                                                 }
@@ -768,9 +768,9 @@ namespace SelveTec
                     retVal = enFirmwareLoadErrorCodes.NOT_SUPPORTED;
                 }
             }
-            catch (ArgumentNullException none)
+            catch (ArgumentNullException argNullEx)
             {
-                MessageBox.Show("ERROR - StreamReader: " + none.Message, "Argument Null Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("ERROR - StreamReader: " + argNullEx.Message, "Argument Null Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 retVal = enFirmwareLoadErrorCodes.ARG_NULL_EXC;
             }
             catch (ArgumentException peac)
@@ -1099,9 +1099,9 @@ namespace SelveTec
                     retVal = enFirmwareLoadErrorCodes.NOT_SUPPORTED;
                 }
             }
-            catch (ArgumentNullException none)
+            catch (ArgumentNullException argNullEx)
             {
-                MessageBox.Show("ERROR - StreamReader: " + none.Message, "Argument Null Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("ERROR - StreamReader: " + argNullEx.Message, "Argument Null Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 retVal = enFirmwareLoadErrorCodes.ARG_NULL_EXC;
             }
             catch (ArgumentException peac)
@@ -1413,9 +1413,9 @@ namespace SelveTec
                     retVal = enFirmwareLoadErrorCodes.NOT_SUPPORTED;
                 }
             }
-            catch (ArgumentNullException none)
+            catch (ArgumentNullException argNullEx)
             {
-                MessageBox.Show("ERROR - StreamReader: " + none.Message, "Argument Null Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("ERROR - StreamReader: " + argNullEx.Message, "Argument Null Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 retVal = enFirmwareLoadErrorCodes.ARG_NULL_EXC;
             }
             catch (ArgumentException peac)

@@ -97,7 +97,7 @@ namespace SelveTec
             fd = new FirmwareDownloadImage(m_vMainForm);
             // 12288 is 0x3000, the end of the programmed range and the divisor for the progress
             // percentage.
-            uint address_step = 12288;//need eraser address end : 0x3000
+            uint endAddress = 12288;//need eraser address end : 0x3000
             if (fd.LoadIntelHexImage(m_strFileName) != enFirmwareLoadErrorCodes.NO_ERRORS)
             {
                 m_vMainForm.BeginInvoke(m_vMainForm.m_selrovelGUIUpdateDelegate, new object[2] { "Error Loading Application...", 0 });
@@ -118,7 +118,7 @@ namespace SelveTec
             do
             {
                 // The percentage is Addr / 12288 * 100; for example, Addr 0x1800 shows 50.
-                m_vMainForm.BeginInvoke(m_vMainForm.m_selrovelGUIUpdateDelegate, new object[2] { "Vx2 ICM  Firmware Download::Programming Address 0x" + Addr.ToString("X") + " of 0x" + 0x3000.ToString("X"), (int)((((double)Addr) / (double)address_step) * 100) });
+                m_vMainForm.BeginInvoke(m_vMainForm.m_selrovelGUIUpdateDelegate, new object[2] { "Vx2 ICM  Firmware Download::Programming Address 0x" + Addr.ToString("X") + " of 0x" + 0x3000.ToString("X"), (int)((((double)Addr) / (double)endAddress) * 100) });
                 if (!selrovelVX2ICMTAccess(Addr, 1))
                 {
                     return false;//false-> should retry again
@@ -161,7 +161,7 @@ namespace SelveTec
             Addr = 64;
             do
             {
-                m_vMainForm.BeginInvoke(m_vMainForm.m_selrovelGUIUpdateDelegate, new object[2] { "Vx2 ICM  Firmware Download::Programming Address 0x" + Addr.ToString("X") + " of 0x" + 0x3000.ToString("X"), (int)((((double)Addr) / (double)address_step) * 100) });
+                m_vMainForm.BeginInvoke(m_vMainForm.m_selrovelGUIUpdateDelegate, new object[2] { "Vx2 ICM  Firmware Download::Programming Address 0x" + Addr.ToString("X") + " of 0x" + 0x3000.ToString("X"), (int)((((double)Addr) / (double)endAddress) * 100) });
                 if (!selrovelVX2ICMTAccess(Addr, 1))
                 {
                     return false;
@@ -193,12 +193,12 @@ namespace SelveTec
                 }
                 Addr += 8;
 
-            } while (Addr < address_step);
+            } while (Addr < endAddress);
             // 3rd
             Addr = 0;
             do
             {
-                m_vMainForm.BeginInvoke(m_vMainForm.m_selrovelGUIUpdateDelegate, new object[2] { "Vx2 ICM  Firmware Download::Programming Address 0x" + Addr.ToString("X") + " of 0x" + 0x3000.ToString("X"), (int)((((double)Addr) / (double)address_step) * 100) });
+                m_vMainForm.BeginInvoke(m_vMainForm.m_selrovelGUIUpdateDelegate, new object[2] { "Vx2 ICM  Firmware Download::Programming Address 0x" + Addr.ToString("X") + " of 0x" + 0x3000.ToString("X"), (int)((((double)Addr) / (double)endAddress) * 100) });
                 if (!selrovelVX2ICMTAccess(Addr, 1))
                 {
                     return false;
