@@ -91,16 +91,16 @@ namespace SelveTec
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            TPCANMsg canMessageFromCharger = new TPCANMsg();
+            TPCANMsg rxCanMsg = new TPCANMsg();
             // The reply is awaited even when the send above failed, so both error boxes can appear
             // in one click.
-            if (!canMessage.Receive_PGN_Message(out canMessageFromCharger, m_pcanDevHandle, 0xeff9, 5))
+            if (!canMessage.Receive_PGN_Message(out rxCanMsg, m_pcanDevHandle, 0xeff9, 5))
             {
                 MessageBox.Show("PGN message receive error");
                 return;
             }
-            ushort ch2 = (ushort)(canMessageFromCharger.DATA[2] | (canMessageFromCharger.DATA[3] << 8));
-            tbMaxCurrent.Text = ch2.ToString();
+            ushort maxCurrent = (ushort)(rxCanMsg.DATA[2] | (rxCanMsg.DATA[3] << 8));
+            tbMaxCurrent.Text = maxCurrent.ToString();
         }
 
         private void rbchargerBattery42_CheckedChanged(object sender, EventArgs e)

@@ -15,7 +15,7 @@ namespace SelveTec
             TPCANMsg TXMessage = new TPCANMsg();
             TXMessage.DATA = new byte[8];
             TPCANStatus stsResult;
-            CANMessages CANTPDO = new CANMessages(this);
+            CANMessages canMsgs = new CANMessages(this);
 
             // Everything below runs only while no firmware thread is active. During that time the
             // else branch at the bottom disables the plot controls. No stale marking, bus polling,
@@ -277,7 +277,7 @@ namespace SelveTec
                     {
                         // The message from GetFuelGaugePresetCmd replaces the 8-byte TXMessage
                         // built at the top of the method.
-                        TXMessage = CANTPDO.GetFuelGaugePresetCmd(m_fuelGaugeLevel);
+                        TXMessage = canMsgs.GetFuelGaugePresetCmd(m_fuelGaugeLevel);
                         stsResult = PCANBasic.Write(m_pcanDevHandle, ref TXMessage);
                         if (stsResult != TPCANStatus.PCAN_ERROR_OK)
                         {

@@ -551,7 +551,7 @@ namespace SelveTec
         /// </summary>
         private void SelrovelFirmwareDownloadThreadFunc()
         {
-            Charger cVF;
+            Charger chargertgt;
             TiltControllerSubSystem TiltSubSystem;
             MotorController mctgt;
             ICM icmtgt;
@@ -565,8 +565,8 @@ namespace SelveTec
             {
 
                 case FirmwareDownloadTarget.FW_DNLD_VX1NICHARGER:
-                    cVF = new Charger(this, m_pcanDevHandle, fdImage);
-                    if (cVF.SelrovelFirmwareDownload() == false)
+                    chargertgt = new Charger(this, m_pcanDevHandle, fdImage);
+                    if (chargertgt.SelrovelFirmwareDownload() == false)
                     {
                         this.BeginInvoke(m_selrovelGUIUpdateDelegate,
                                          new object[] { "Transfer Failed to VX1Ni Vehicle Charger", 0 });
@@ -580,8 +580,8 @@ namespace SelveTec
                     break;
 
                 case FirmwareDownloadTarget.FW_DNLD_VX1LICHARGER:
-                    cVF = new Charger(this, m_pcanDevHandle, fdImage);
-                    if (cVF.SelrovelFirmwareDownload() == false)
+                    chargertgt = new Charger(this, m_pcanDevHandle, fdImage);
+                    if (chargertgt.SelrovelFirmwareDownload() == false)
                     {
                         this.BeginInvoke(m_selrovelGUIUpdateDelegate,
                                          new object[] { "Transfer Failed to VX1Ni Vehicle Charger", 0 });
@@ -782,41 +782,41 @@ namespace SelveTec
             {
                 tbDataFileToPlot.Text = ofd.FileName;
 
-                ZedGraphPlottingData zpingDataFileToPlot = new ZedGraphPlottingData(ofd.FileName, this);
+                ZedGraphPlottingData dataFilePlot = new ZedGraphPlottingData(ofd.FileName, this);
 
                 if (rbVX1NIBikeChoice.Checked == true)
                 {
-                    zpingDataFileToPlot.SetBikeModelID = "VX1Ni";
+                    dataFilePlot.SetBikeModelID = "VX1Ni";
                 }
                 else if (rbVX1LiBikeChoice.Checked == true)
                 {
-                    zpingDataFileToPlot.SetBikeModelID = "VX1Li";
+                    dataFilePlot.SetBikeModelID = "VX1Li";
                 }
                 else if (rbVX2BikeChoice.Checked == true)
                 {
-                    zpingDataFileToPlot.SetBikeModelID = "VX2";
+                    dataFilePlot.SetBikeModelID = "VX2";
                 }
                 else if (rbVX3LiBikeChoice.Checked == true)
                 {
-                    zpingDataFileToPlot.SetBikeModelID = "VX3Li";
+                    dataFilePlot.SetBikeModelID = "VX3Li";
                 }
                 else
                 {
-                    zpingDataFileToPlot.SetBikeModelID = "Unknown";
+                    dataFilePlot.SetBikeModelID = "Unknown";
                 }
-                zpingDataFileToPlot.SetPlotDataDirectory = this.m_strCurrentPlotDataDirectory;
-                zpingDataFileToPlot.PGNChartDirectory = this.m_strPGNChartFileDirectory;
+                dataFilePlot.SetPlotDataDirectory = this.m_strCurrentPlotDataDirectory;
+                dataFilePlot.PGNChartDirectory = this.m_strPGNChartFileDirectory;
 
                 // The file is plotted only after it parses without error; otherwise the parser's
                 // own error text is shown.
-                if (zpingDataFileToPlot.InitializeFileDataPlotObject(this.m_strPGNChartFileDirectory)
+                if (dataFilePlot.InitializeFileDataPlotObject(this.m_strPGNChartFileDirectory)
                     == ZedGraphPlottingData.ZedPlotErrorCodes.NO_ERROR)
                 {
-                    zpingDataFileToPlot.PlotFileData();
+                    dataFilePlot.PlotFileData();
                 }
                 else
                 {
-                    MessageBox.Show(zpingDataFileToPlot.GetError, "File Parsing Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(dataFilePlot.GetError, "File Parsing Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
             }

@@ -834,11 +834,11 @@ namespace SelveTec
 			{
 				// minimum cell voltage must be smaller than the maximum cell voltage
 				// minimum cell voltage must be greater than zero.
-				double dblDebugMin = double.Parse(tbLiMinimumCellVoltageLimit.Text);
-				double dblDebugMax = double.Parse(tbLiMaximumCellVoltageLimit.Text);
+				double minCellVoltage = double.Parse(tbLiMinimumCellVoltageLimit.Text);
+				double maxCellVoltage = double.Parse(tbLiMaximumCellVoltageLimit.Text);
 				// Enabled only when the minimum is non-negative and strictly below the maximum.
 				// For example, 2.5 and 4.2 pass, while 4.2 and 4.2 do not.
-				if ((dblDebugMin < dblDebugMax) && (dblDebugMin >= 0.0) && (dblDebugMin >= 0.0))
+				if ((minCellVoltage < maxCellVoltage) && (minCellVoltage >= 0.0) && (minCellVoltage >= 0.0))
 				{
 					btnLiCellVoltageLimitUpdate.Enabled = true;
 				}

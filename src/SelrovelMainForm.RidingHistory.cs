@@ -172,7 +172,7 @@ namespace SelveTec
         /// <param name="length">length of received buffer</param>
         public void ProcessRidingHistoryDataLi(ushort[] buffer, int length)
         {
-            int endian = 0;
+            int byteOffset = 0;
             double temp;
 
             progBarRidingHistoryUpload.Value = 0;
@@ -365,11 +365,11 @@ namespace SelveTec
                 sw = new System.IO.StreamWriter(path, false);
                 // Dumps 1024 words as byte-address/value pairs. The buffer must hold at least 1024
                 // words whatever length reports, or this loop throws.
-                for (endian = 0; endian < 2048; endian += 2)
+                for (byteOffset = 0; byteOffset < 2048; byteOffset += 2)
                 {
                     // The address column is the byte offset, so it steps by 2 while the word index
                     // steps by 1.
-                    sw.WriteLine("0x" + endian.ToString("X").PadLeft(3, '0') + "    0x" + buffer[endian / 2].ToString("X").PadLeft(4, '0'));
+                    sw.WriteLine("0x" + byteOffset.ToString("X").PadLeft(3, '0') + "    0x" + buffer[byteOffset / 2].ToString("X").PadLeft(4, '0'));
                 }
                 sw.Close();
             }
@@ -395,7 +395,7 @@ namespace SelveTec
         /// <param name="length">length of received buffer</param>
         public void ProcessRidingHistoryDataNi(ushort[] buffer, int length)
         {
-            int endian = 0;
+            int byteOffset = 0;
             double temp;
 
             progBarRidingHistoryUpload.Value = 0;
@@ -541,9 +541,9 @@ namespace SelveTec
             try
             {
                 sw = new System.IO.StreamWriter(path, false);
-                for (endian = 0; endian < 2048; endian += 2)
+                for (byteOffset = 0; byteOffset < 2048; byteOffset += 2)
                 {
-                    sw.WriteLine("0x" + endian.ToString("X").PadLeft(3, '0') + "    0x" + buffer[endian / 2].ToString("X").PadLeft(4, '0'));
+                    sw.WriteLine("0x" + byteOffset.ToString("X").PadLeft(3, '0') + "    0x" + buffer[byteOffset / 2].ToString("X").PadLeft(4, '0'));
                 }
                 sw.Close();
             }

@@ -846,9 +846,9 @@ namespace SelveTec
 
             // The encoder value is little-endian in data bytes 2 and 3, so bytes 0x34 and 0x12
             // give 4660.
-            ushort wMCEEResultAddress = rxCanMsg.DATA[2];
-            wMCEEResultAddress |= (ushort)((rxCanMsg.DATA[3] & 0xff) << 8);
-            tbManualEncoder.Text = wMCEEResultAddress.ToString();
+            ushort encoderValue = rxCanMsg.DATA[2];
+            encoderValue |= (ushort)((rxCanMsg.DATA[3] & 0xff) << 8);
+            tbManualEncoder.Text = encoderValue.ToString();
         }
 
         private void btnWriteEncoder_Click(object sender, EventArgs e)

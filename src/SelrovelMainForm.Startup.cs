@@ -469,7 +469,7 @@ namespace SelveTec
 
             #region Instanitiate CANMessages Object
 
-            this.canit = new CANMessages(this);
+            this.stimulusCanMessages = new CANMessages(this);
 
             #endregion
 

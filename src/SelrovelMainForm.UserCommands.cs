@@ -147,17 +147,17 @@ namespace SelveTec
               // ticks before the next try.
               m_iCHStimulusIntervalCnter = 0;
 
-              stsResult = canit.SendCANMessage(m_pcanCHStimulusMsg, m_pcanDevHandle);
+              stsResult = stimulusCanMessages.SendCANMessage(m_pcanCHStimulusMsg, m_pcanDevHandle);
 
               if (stsResult != TPCANStatus.PCAN_ERROR_OK)
-                  canit.PostStatusErrorMessage(stsResult, "Charger Stimulus Messasge");
+                  stimulusCanMessages.PostStatusErrorMessage(stsResult, "Charger Stimulus Messasge");
           }
 
-          stsResult = canit.SendCANMessage(m_pcanMCStimulusMsg, m_pcanDevHandle);
+          stsResult = stimulusCanMessages.SendCANMessage(m_pcanMCStimulusMsg, m_pcanDevHandle);
 
 
           if (stsResult != TPCANStatus.PCAN_ERROR_OK)
-              canit.PostStatusErrorMessage(stsResult, "Motor Controller Stimulus Message");
+              stimulusCanMessages.PostStatusErrorMessage(stsResult, "Motor Controller Stimulus Message");
 
       }
 

@@ -271,7 +271,7 @@ namespace SelveTec
         /// </summary>
         public TPCANMsg m_pcanGeneralMsg;
 
-        public CANMessages canit;
+        public CANMessages stimulusCanMessages;
 
        //--------------------------
         // tilt control members
