@@ -1081,19 +1081,19 @@ namespace SelveTec
 
 
           //----------------- Then set the data bytes------------------------
-          byte bChk;
-          if (!byte.TryParse(tbSetHour.Text, out bChk) || !byte.TryParse(tbSetMinute.Text, out bChk) || !byte.TryParse(tbSetYear.Text, out bChk) ||
-              !byte.TryParse(tbSetMonth.Text, out bChk) || !byte.TryParse(tbSetDay.Text, out bChk))
+          byte hour, minute, year, month, day;
+          if (!byte.TryParse(tbSetHour.Text, out hour) || !byte.TryParse(tbSetMinute.Text, out minute) || !byte.TryParse(tbSetYear.Text, out year) ||
+              !byte.TryParse(tbSetMonth.Text, out month) || !byte.TryParse(tbSetDay.Text, out day))
           {
               MessageBox.Show("Please enter the hour, minute, year, month and day", "Set Date/Time", MessageBoxButtons.OK, MessageBoxIcon.Error);
               return;
           }
-          CANMsg.DATA[0] = byte.Parse(tbSetHour.Text);
-          CANMsg.DATA[1] = byte.Parse(tbSetMinute.Text);
+          CANMsg.DATA[0] = hour;
+          CANMsg.DATA[1] = minute;
           CANMsg.DATA[2] = (byte)(0);
-          CANMsg.DATA[3] = byte.Parse(tbSetYear.Text);
-          CANMsg.DATA[4] = byte.Parse(tbSetMonth.Text);
-          CANMsg.DATA[5] = byte.Parse(tbSetDay.Text);
+          CANMsg.DATA[3] = year;
+          CANMsg.DATA[4] = month;
+          CANMsg.DATA[5] = day;
           CANMsg.DATA[6] = (byte)(0);
           CANMsg.DATA[7] = (byte)(0xAA);
 
