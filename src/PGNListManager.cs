@@ -68,19 +68,18 @@ namespace SelveTec
                     //if default:make default flag
                     if (makedefaultflag == true && !found)
                     {
-                        s_pgnfiles[0] = new SingleBikePGNChart();
-                        s_pgnfiles[0].BikeModelID = m_strCurrentBikeModelID;
-                        s_pgnfiles[0].PGNChartDirectory = m_strDirectory;
-                        if (!s_pgnfiles[0].MakeDefaultPGNChartFile())//default can't generate
+                        s_pgnfiles[m_iNumFiles] = new SingleBikePGNChart();
+                        s_pgnfiles[m_iNumFiles].BikeModelID = m_strCurrentBikeModelID;
+                        s_pgnfiles[m_iNumFiles].PGNChartDirectory = m_strDirectory;
+                        if (!s_pgnfiles[m_iNumFiles].MakeDefaultPGNChartFile())//default can't generate
                         {
-                            MessageBox.Show(s_pgnfiles[0].ErrorMessage, "Default PGN File Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(s_pgnfiles[m_iNumFiles].ErrorMessage, "Default PGN File Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return false;
                         }
-                        // The count is reset rather than incremented because only slot 0 is valid
-                        // after the overwrite.
-                        m_iNumFiles = 1;//already add one
+                        // The default chart goes after the loaded ones, so they can still be found.
+                        m_iNumFiles++;//already add one
                         found = true;
-                        m_currentBikeChart = s_pgnfiles[0];
+                        m_currentBikeChart = s_pgnfiles[m_iNumFiles - 1];
                     }
                 }
 

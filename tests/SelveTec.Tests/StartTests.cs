@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -28,6 +30,27 @@ namespace SelveTec.Tests
             Assert.Contains(model, new[] { "VX1Ni", "VX1Li", "VX2", "VX3Li" });
             Assert.NotEmpty(listed);
             Assert.Equal(expected, listed);
+        }
+
+        [Fact]
+        public void ADefaultChartMadeForTheSelectedBikeKeepsTheOtherLoadedCharts()
+        {
+            // The chart folder holds only the VX2 chart while VX1 Ni is selected, as the start finds it.
+            string folder = Path.Combine(Path.GetTempPath(), "selvetec-pgn-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(program.Folder, "PGNChartFilesDirectory", "VX2.xml"), Path.Combine(folder, "VX2.xml"));
+            string[] selected = program.OnUi(() =>
+            {
+                var charts = new PGNListManager(program.Form) { CurrentBikeModelID = "VX1Ni" };
+                BikeTypeEnums found = 0;
+                charts.ParseAllPGNFiles(folder, ref found);
+                bool made = charts.FindPGNChartByBikeModelID(true);
+                string first = charts.SelectedChart.BikeModelID;
+                charts.CurrentBikeModelID = "VX2";
+                return new[] { made.ToString(), first, charts.FindPGNChartByBikeModelID(false).ToString(), charts.SelectedChart.BikeModelID };
+            });
+            Directory.Delete(folder, true);
+            Assert.Equal(new[] { "True", "VX1Ni", "True", "VX2" }, selected);
         }
     }
 }
