@@ -60,7 +60,7 @@ namespace SelveTec
 
         public FirmwareDownloadImage(SelrovelMainForm mainFrm)
         {
-            // -1 means no segment yet. The first type 04 record raises it to slot 0.
+            // -1 means no segment yet. The first type 04 or data record raises it to slot 0.
             numberOfSegments = -1;
             for (Int64 i = 0; i < 65536; i++)
             {
@@ -919,17 +919,22 @@ namespace SelveTec
                                                                 if (lOff == 0xBE00)
                                                                     lOff = loadOffset;
 
+                                                                // Data before any type 04 record lies in the first
+                                                                // 64K, so it opens segment 0 with base 0.
+                                                                if (numberOfSegments < 0)
+                                                                {
+                                                                    numberOfSegments = 0;
+                                                                    DeviceBuffers.lowAddress[0] = 65536;
+                                                                    DeviceBuffers.highAddress[0] = 0;
+                                                                    DeviceBuffers.pageStorage[0] = 0;
+                                                                }
+
                                                                 for (; (i < recordLength) && (!break_out_of_while_loop); i++)
                                                                 {
                                                                     if (loadOffset < 0x10000)
                                                                     {
 
                                                                         string bLine = line.Substring(index, 2);
-                                                                        // Every data record requires that a type 04 record
-                                                                        // has already been read. numberOfSegments starts at
-                                                                        // -1 and only a type 04 record raises it, so a data
-                                                                        // record before any 04 record would index the
-                                                                        // per-segment arrays at -1.
                                                                         if (lOff > DeviceBuffers.highAddress[numberOfSegments])
                                                                         {
                                                                             DeviceBuffers.highAddress[numberOfSegments] = lOff;

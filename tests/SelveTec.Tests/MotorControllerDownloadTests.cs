@@ -167,7 +167,9 @@ namespace SelveTec.Tests
             Assert.Equal(expected, blocks.SelectMany(b => b.Item2).ToArray());
             Assert.Equal(0x300, blocks[0].Item2.Length);
 
-            // A controller out of its boot loader that refuses the user ID is asked 16 times, then the download fails.
+            // An image whose data comes before any type 04 record loads; a controller out of its boot
+            // loader that refuses the user ID is then asked 16 times, and the download fails.
+            program.Set("m_strVX2MCFirmwareFileName", Write("vx2mc-first64k.hex", Hex(0, 0x100, low), Hex(1, 0)));
             controller = Play(l => !l.StartsWith("601 ") ? null
                 : l.Substring(9, 8) == "18 10 02" ? "581 8 4F 18 10 02 00 00 00 00" : "581 8 80 " + l.Substring(9, 8) + " 00 00 00 00");
             RunUntil("btnVX2FWDownloadMCProg", s => s == "DownLoad to VX2 Motor Controller Failed...", 30000);
