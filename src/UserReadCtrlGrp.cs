@@ -180,6 +180,9 @@ namespace SelveTec
               paramData.Offset = inputUserControl.Offset;
               paramData.LowerBitBoundary = inputUserControl.LowerBitBoundary;
               paramData.UpperBitBoundary = inputUserControl.UpperBitBoundary;
+              paramData.BitMask = inputUserControl.BitMask;
+              paramData.Units = inputUserControl.Units;
+              paramData.DestinationAddress = inputUserControl.DestinationAddress;
           }
         }
 
